@@ -1,0 +1,22 @@
+using System;
+using AstroBrowser;
+using Microsoft.DirectX;
+using LostEmpire.GameLogic.ShipStuff;
+using Pollux.Graphics.PolluxVertices;
+using LostEmpire.DataTableEntries;
+using LostEmpire.LoadSave.DataElements;
+using System.Xml.Serialization;
+
+namespace LostEmpire.GameLogic
+{
+    /// <summary>
+    /// Maps each fleet order to its underlying integer value for use as an index.
+    /// </summary>
+    struct FleetOrderIndexer : IIndexer<FleetOrders>
+    {
+        public int Index(FleetOrders a)
+        {
+            return (int)a;
+        }
+    }
+}

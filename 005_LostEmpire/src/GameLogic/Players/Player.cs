@@ -1,0 +1,5 @@
+using PolluxMDXEngine.VolumeStructure;
+
+namespace LostEmpire.GameLogic.Players
+{
+}

@@ -1,0 +1,5 @@
+using Microsoft.DirectX;
+
+namespace LostEmpire.GameLogic.Players
+{
+}

@@ -1,0 +1,12 @@
+namespace LostEmpire.GameLogic
+{
+    /// <summary>
+    /// Engine support technologies.
+    /// </summary>
+    enum Sci_EngineTechs
+    {
+        HighPressureStorage,
+        SyntheticFuelCatalysts
+    }
+
+}

@@ -1,0 +1,14 @@
+namespace LostEmpire.GameLogic
+{
+    /// <summary>
+    /// Hull technologies that can be researched.
+    /// </summary>
+    enum Sci_HullTechs
+    {
+        HullGuardians,
+        PlaugeContainers,
+        LivingShips,
+        Cloaking,
+    }
+
+}

@@ -1,0 +1,11 @@
+namespace LostEmpire.GameLogic
+{
+    /// <summary>
+    /// Planetary weapon support technology.
+    /// </summary>
+    enum Sci_PlanetaryTechs
+    {
+        SuperCooledCoils
+    }
+
+}

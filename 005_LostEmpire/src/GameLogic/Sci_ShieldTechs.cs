@@ -1,0 +1,13 @@
+namespace LostEmpire.GameLogic
+{
+    /// <summary>
+    /// Shield support technologies.
+    /// </summary>
+    enum Sci_ShieldTechs
+    {
+        EnergyDeflection,
+        MatterConversion,
+        HeatDissipation,
+        ShockwaveHarmonics
+    }
+}

@@ -1,0 +1,13 @@
+namespace LostEmpire.GameLogic
+{
+    /// <summary>
+    /// Categories a player is scored on.
+    /// </summary>
+    enum Score
+    {
+        FleetStrength,
+        EmpireSize,
+        Science,
+        Economy
+    }
+}

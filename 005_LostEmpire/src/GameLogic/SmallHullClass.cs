@@ -1,0 +1,12 @@
+namespace LostEmpire.GameLogic
+{
+    /// <summary>
+    /// Small craft carried by bays.
+    /// </summary>
+    enum SmallHullClass
+    {
+        Fighter,
+        Bomber
+    }
+    
+}

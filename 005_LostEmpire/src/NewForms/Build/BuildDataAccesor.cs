@@ -1,0 +1,15 @@
+using ExcelLoader;
+
+namespace LostEmpire.NewForms.Build
+{
+    class BuildDataAccesor
+    {
+        /// <summary>
+        /// This class holds no state or members.
+        /// </summary>
+        public BuildDataAccesor()
+        {
+        }
+
+    }
+}

@@ -1,0 +1,5 @@
+using GameUI;
+
+namespace LostEmpire.NewForms.WindowManagment
+{
+}

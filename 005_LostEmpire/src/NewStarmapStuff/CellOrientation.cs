@@ -1,0 +1,21 @@
+using Microsoft.DirectX;
+using Microsoft.DirectX.Direct3D;
+using PolluxMDXEngine.VolumeStructure;
+using PolluxMDXEngine;
+using GalaxyGenerator.SpaceObjects;
+
+using LostEmpire.NewStarmapStuff.CollisionDetection;
+
+namespace LostEmpire.NewStarmapStuff
+{
+    /// <summary>
+    /// Quadrant relative to a cell centre: north-east, north-west, south-east or south-west.
+    /// </summary>
+    enum CellOrientation
+    {
+        NE,
+        NW,
+        SE,
+        SW,
+    }
+}

@@ -1,0 +1,12 @@
+using System.Xml.Serialization;
+
+using Microsoft.DirectX;
+using Microsoft.DirectX.Direct3D;
+
+using LostEmpire.GameLogic.CollAlgorithm;
+using LostEmpire.GameLogic;
+using LostEmpire.LoadSave;
+
+namespace LostEmpire.NewStarmapStuff
+{
+}

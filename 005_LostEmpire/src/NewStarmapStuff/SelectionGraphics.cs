@@ -1,0 +1,17 @@
+using Microsoft.DirectX.Direct3D;
+using Microsoft.DirectX;
+using PolluxMDXEngine.VolumeStructure;
+
+namespace LostEmpire.NewStarmapStuff
+{
+    /// <summary>
+    /// Markers drawn on the starmap for selected orbits, fleets and attack targets.
+    /// </summary>
+    enum SelectionGraphics
+    {
+        OrbitSelection1,
+        OrbitSelection2,
+        SelectFleet,
+        AttackSelection,
+    }
+}

@@ -1,0 +1,4 @@
+using System.Xml.Serialization;
+using LostEmpire.LoadSave.DataElements;
+namespace LostEmpire.LoadSave.DataElements.Serializers.PlanetarySystemData {
+}

@@ -1,0 +1,9 @@
+namespace PolluxNet.CommandLevel
+{
+    enum ClientNetStates
+    {
+        connecting,
+        running,
+        stopped
+    }
+}

@@ -1,0 +1,8 @@
+namespace PolluxNet.CommandLevel.Command.Commands
+{
+    public enum CommandTypes
+    {
+        connectCommand,
+        dataCommands
+    }
+}

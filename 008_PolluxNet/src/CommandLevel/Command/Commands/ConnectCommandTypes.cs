@@ -1,0 +1,9 @@
+namespace PolluxNet.CommandLevel.Command.Commands
+{
+    enum ConnectCommandTypes
+    {
+        connect,
+        answer,
+        close
+    }
+}

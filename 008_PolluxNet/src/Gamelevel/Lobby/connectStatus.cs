@@ -1,0 +1,4 @@
+namespace PolluxNet.Gamelevel.Lobby
+{
+    public delegate void connectStatus();
+}

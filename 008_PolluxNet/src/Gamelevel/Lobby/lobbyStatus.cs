@@ -1,0 +1,9 @@
+namespace PolluxNet.Gamelevel.Lobby
+{
+    public enum lobbyStatus
+    {
+        running,
+        connecting,
+        closed
+    }
+}

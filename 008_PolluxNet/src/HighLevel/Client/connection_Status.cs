@@ -1,0 +1,4 @@
+namespace PolluxNet.HighLevel.Client
+{
+    public delegate void connection_Status();
+}

@@ -1,0 +1,4 @@
+namespace PolluxNet.HighLevel.Server
+{
+    public delegate void ConnectionStatus(uint clientID);
+}

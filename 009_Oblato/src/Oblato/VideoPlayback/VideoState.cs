@@ -1,0 +1,13 @@
+namespace Oblato.VideoPlayback
+{
+    /// <summary>
+    /// A player starts out NotInitialized and does not return to it once it leaves.
+    /// </summary>
+    public enum VideoState
+    {
+        Stopped,
+        Paused,
+        Playing,
+        NotInitialized
+    }
+}
