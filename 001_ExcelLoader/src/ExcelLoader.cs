@@ -137,14 +137,14 @@ namespace ExcelLoader
                 while (tReader.Read()){
                     if(tReader.NodeType == XmlNodeType.Element){
                         if(tReader.Name.Equals("t")){
-                            sharedStrings.Add(tReader.ReadInnerXml());
+                            sharedStrings.Add(tReader.ReadString());
                         }
                         else if(tReader.Name.Equals("r")){
                             StringBuilder build = new StringBuilder();
                             tReader.Read();
                             while(! tReader.Name.Equals("si")){
                                 if(tReader.Name.Equals("t")){
-                                    string readPart = tReader.ReadInnerXml();
+                                    string readPart = tReader.ReadString();
                                     if (readPart != null) {
                                         build.Append(readPart);
                                     }
@@ -176,6 +176,7 @@ namespace ExcelLoader
             FileStream fs = new FileStream(workbookFile, FileMode.Open, FileAccess.Read);
             using (XmlTextReader tReader = new XmlTextReader(fs)) {
                 tReader.DtdProcessing = DtdProcessing.Ignore;
+                tReader.WhitespaceHandling = WhitespaceHandling.None;
                 while(tReader.Read()){
                     if((tReader.NodeType == XmlNodeType.Element) && tReader.Name.Equals("sheets")) {
                         tReader.Read();
@@ -200,6 +201,7 @@ namespace ExcelLoader
             using (XmlTextReader tReader = new XmlTextReader(fs))
             {
                 tReader.DtdProcessing = DtdProcessing.Ignore;
+                tReader.WhitespaceHandling = WhitespaceHandling.None;
                 while (tReader.Read())
                 {
                     if ((tReader.NodeType == XmlNodeType.Element) && tReader.Name.Equals("Relationships"))
@@ -504,12 +506,16 @@ namespace ExcelLoader
                             }
                             if (tReader.Name == "v")
                             {
-                                string value = tReader.ReadInnerXml();
+                                string value = tReader.ReadString();
                                 switch (type)
                                 {
                                     case "s":
                                         int sharedstringIndex = int.Parse(value);
                                         data[colum, row] = sharedStrings[sharedstringIndex];
+                                        sheetFormatting[colum, row] = formatting.text;
+                                        break;
+                                    case "str":
+                                        data[colum, row] = value;
                                         sheetFormatting[colum, row] = formatting.text;
                                         break;
                                     case "b":
@@ -667,6 +673,7 @@ namespace ExcelLoader
         }
         public void readFile(string file)
         {
+            cellXfs.Clear();
             FileStream fs = new FileStream(file, FileMode.Open, FileAccess.Read);
             using (XmlTextReader tReader = new XmlTextReader(fs))
             {

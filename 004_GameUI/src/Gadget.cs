@@ -1384,7 +1384,7 @@ namespace GameUI
         /// </summary>
         /// <param name="file">Text file to write data to.</param>
         /// <param name="exceptThese">A list of Gadgets whose data will not be written out.</param>
-        internal void SaveChildren(XmlTextWriter file, Gadget[] exceptThese)
+        internal void SaveChildren(XmlTextWriter file, params Gadget[] exceptThese)
         {
             // This first pass counts children that will actually be written, so an empty Children
             // element is never emitted when every child is excluded or there are none.

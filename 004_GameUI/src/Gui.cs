@@ -1065,13 +1065,12 @@ namespace GameUI
 						{
 							case "children":
 								// The gadget just loaded becomes the parent of the nested
-								// elements. Afterwards, gadget holds whatever the nested call
-								// returned.
-								gadget = LoadGadget(file, gui, gadget, dictionary, isItem);
+								// elements, and stays the current gadget afterwards.
+								LoadGadget(file, gui, gadget, dictionary, isItem);
 								break;
 
 							case "items":
-								gadget = LoadGadget(file, gui, gadget, dictionary, true);
+								LoadGadget(file, gui, gadget, dictionary, true);
 								break;
 
 							#region Gadgets
@@ -1172,35 +1171,12 @@ namespace GameUI
 						switch(file.Name.ToLower())
 						{
 							case "items":
-								isItem = false;
 								loop = false;
 								break;
 
 							case "children":
 								loop = false;
 								break;
-						}
-						break;
-
-					case XmlNodeType.Whitespace:
-						// Gadgets are registered in the dictionary when the next whitespace node
-						// is read, so a file written without indentation adds no names. When a
-						// name is already taken, a counter is added to it and the gadget is
-						// renamed: "ok", "ok1", "ok2".
-						if(gadget != null && !isItem)
-						{
-							if(!dictionary.ContainsValue(gadget))
-							{
-								int number = 0;
-								string originalName = gadget.Name;
-								while(dictionary.ContainsKey(gadget.Name))
-								{
-									number ++;
-									gadget.Name = originalName + number.ToString(CultureInfo.InvariantCulture);
-								}
-
-								dictionary.Add(gadget.Name, gadget);
-							}
 						}
 						break;
 
@@ -1212,6 +1188,21 @@ namespace GameUI
 				if (gadget != null)            
 				{
 					gadget.LoadProperties(file);
+					// Gadgets are registered in the dictionary once their properties are read.
+					// When a name is already taken, a counter is added to it and the gadget is
+					// renamed: "ok", "ok1", "ok2".
+					if(!isItem && !dictionary.ContainsValue(gadget))
+					{
+						int number = 0;
+						string originalName = gadget.Name;
+						while(dictionary.ContainsKey(gadget.Name))
+						{
+							number ++;
+							gadget.Name = originalName + number.ToString(CultureInfo.InvariantCulture);
+						}
+
+						dictionary.Add(gadget.Name, gadget);
+					}
 				}
 			}
 			return gadget;

@@ -820,7 +820,7 @@ namespace GameUI
 
         internal bool IsUsing()
         {
-            return hasFocus || panel.IsUsing();
+            return HasFocus || panel.IsUsing();
         }
 
         private int shiftFromIndex;

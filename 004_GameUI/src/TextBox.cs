@@ -467,6 +467,7 @@ namespace GameUI
                 case Keys.LeftWindows:
                 case Keys.RightWindows:
                 case Keys.Power:
+                case Keys.Insert:
                     break;
 
                 default:

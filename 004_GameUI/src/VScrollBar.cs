@@ -201,7 +201,7 @@ namespace GameUI
 
         internal bool IsUsing()
         {
-            return base.hasFocus || upArrow.HasFocus || downArrow.HasFocus || slider.IsUsing();
+            return base.HasFocus || upArrow.HasFocus || downArrow.HasFocus || slider.IsUsing();
         }
 
         internal override void RefreshDesign()

@@ -3,22 +3,6 @@ using System;
 namespace LostEmpire
 {
     /// <summary>
-    /// enumeration of possible cheats
-    /// </summary>
-    enum Cheat
-    {
-        MaxMoveAndScanInDeepSpace,
-        TransportShipsSafe,
-        ImmidiateArtifacts,
-        ColonySpeedUp,
-        FleetSpeedUp,
-        BuildSpeedUp,
-        ShipsRateOfFire,
-        AbilityToColonizeSameTurn,
-        LoadAndSaveAnytime
-            
-    }
-    /// <summary>
     /// holds status information about whether any particular cheat is active or not 
     /// </summary>
     static class Cheats

@@ -7,7 +7,6 @@ using GameUI.GuiDesigner;
 
 using Microsoft.DirectX;
 using Microsoft.DirectX.Direct3D;
-using Microsoft.DirectX.Direct3DX;
 
 using Oblato.VideoPlayback;
 using Pollux.MDXEngine;

@@ -1,16 +1,11 @@
-using LostEmpire.Debug;
 using LostEmpire.GameLogic.Stories;
 using ExcelLoader;
-using PolluxXEngine;
 using System;
 using System.Collections.Generic;
 using System.IO;
-using LostEmpire.NewForms.StarMap;
 using PolluxNet;
 using LostEmpire.Network;
-using LostEmpire.GameLogic.GalaxyGenerators;
 using System.Runtime;
-using LostEmpire.Settings;
 
 namespace LostEmpire
 {

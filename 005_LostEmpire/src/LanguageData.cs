@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using ExcelLoader;
 using LostEmpire.GameLogic;
-using LostEmpire.GameLogic.Leader;
+using static LostEmpire.GameLogic.Leader;
 using LostEmpire.GameLogic.Science;
 
 namespace LostEmpire

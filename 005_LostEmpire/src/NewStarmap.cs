@@ -30,8 +30,6 @@ using LostEmpire.NewStarmapStuff.Bloom;
 using LostEmpire.NewStarmapStuff.CollisionDetection;
 
 using LostEmpire.GameLogic;
-using LostEmpire.GameLogic.AI;
-using LostEmpire.GameLogic.Spaceships;
 using LostEmpire.GameLogic.Tutorials;
 using LostEmpire.GameLogic.Missions;
 using LostEmpire.GameLogic.Diplomacy;
@@ -40,7 +38,6 @@ using GameUI.Rendering;
 using PolluxNet.Gamelevel.Turnbased.Commands;
 using LostEmpire.NewForms.SystemPanelForm;
 using LostEmpire.NewForms.InterfaceWindow;
-using LostEmpire.NewForms.WindowManagment.modWindow;
 using LostEmpire.Network.LostEmpireCommands;
 
 namespace LostEmpire

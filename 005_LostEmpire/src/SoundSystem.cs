@@ -25,7 +25,7 @@ namespace LostEmpire
 			else
 				throw new Exception("SoundManager already started");
 		}
-		public static void updateTime(Oblato.MDXEngine.GameTime gameTime)
+		public static void updateTime(Pollux.MDXEngine.GameTime gameTime)
 		{
 			MusicManager.Time = gameTime.TotalTime;
 		}

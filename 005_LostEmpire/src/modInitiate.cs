@@ -1,13 +1,10 @@
 using System;
 using System.Collections.Generic;
 using LostEmpire.GameLogic;
-using LostEmpire.GameLogic.Combat;
 using LostEmpire.GameLogic.Contact;
 using LostEmpire.GameLogic.Diplomacy;
-using LostEmpire.GameLogic.Leaders;
 using LostEmpire.GameLogic.MinorRaces;
 using LostEmpire.GameLogic.News;
-using LostEmpire.GameLogic.Projects;
 using LostEmpire.Battleview;
 using LostEmpire.NewStarmapStuff;
 using LostEmpire.NewStarmapStuff.Icons;
@@ -18,6 +15,7 @@ using Microsoft.DirectX;
 using Oblato.GalaxyGeneration;
 using LostEmpire.LoadSave.DataElements;
 using LostEmpire.GameLogic.Missions;
+using LostEmpire.GameLogic.Science;
 
 namespace LostEmpire
 {
@@ -144,7 +142,7 @@ namespace LostEmpire
         #endregion
 
         public static InfluenceMap InfluenceMap;
-        public static QuadTree QuadTree;
+        public static NewStarmapStuff.QuadTree QuadTree;
 
         /// <summary>
         /// Eleven entries, one more than maxPlayers; the inline numbers count colours from 1, not

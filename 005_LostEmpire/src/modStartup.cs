@@ -1,13 +1,6 @@
-using LostEmpire.NewForms.Dialogs;
 using System.Windows.Forms;
-using LostEmpire.PlayingEvents;
-using LostEmpire.NewForms.Displays;
-using Pollux.ScriptSupport;
-using PolluxSystemView;
-using LostEmpire.BattleView.Media;
 using System.IO;
 using LostEmpire.NewStarmapStuff;
-using LostEmpire.NewForms.Events;
 using GameUI;
 using Microsoft.DirectX;
 using Microsoft.DirectX.Direct3D;
@@ -19,15 +12,7 @@ using Size          = System.Drawing.Size;
 using RDevice       = Microsoft.DirectX.Direct3D.Device;
 using RCursor       = Microsoft.DirectX.Direct3D.CursorInformation;
 
-using General.FileIO;
-using General.Graphics;
-using General.Graphics.GraphObjects;
-using General.Diagnostics;
-using General.Graphics.Cürsors;
-using General.Sounds;
-using General.Forms;
 
-using Path = General.FileIO.Path;
 using LostEmpire.Battleview;
 
 namespace LostEmpire

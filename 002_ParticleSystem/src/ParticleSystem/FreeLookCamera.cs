@@ -3,7 +3,7 @@ using Microsoft.DirectX;
 
 namespace ParticleSystem
 {
-	internal class FreeLookCamera : IParticleCamera
+	public class FreeLookCamera : IParticleCamera
 	{
 		Matrix view;
 		Matrix viewInverse;

@@ -198,20 +198,19 @@ namespace ParticleSystem
 			rotation[0] = rotation[1] + ((rotation[2]) - (rotation[1])) * percent;
 			// Each channel is interpolated in float and cast back to byte. Example: alpha 255 to 0
 			// at percent 0.5 gives 127.
-			color[0] = Color.FromArgb(
-				(byte)(color[1].A + (((float)color[2].A) - (float)(color[1].A)) * percent),
+			color[0] = new Color(
 				(byte)(color[1].R + (((float)color[2].R) - (float)(color[1].R)) * percent),
 				(byte)(color[1].G + (((float)color[2].G) - (float)(color[1].G)) * percent),
-				(byte)(color[1].B + (((float)color[2].B) - (float)(color[1].B)) * percent));
+				(byte)(color[1].B + (((float)color[2].B) - (float)(color[1].B)) * percent),
+				(byte)(color[1].A + (((float)color[2].A) - (float)(color[1].A)) * percent));
 			position[0] = position[1] + ((position[2]) - (position[1])) * percent;
 			velocity[0] = velocity[1] + ((velocity[2]) - (velocity[1])) * percent;
 			alignmentRotation[0] = alignmentRotation[1] + ((alignmentRotation[2]) - (alignmentRotation[1])) * percent;
 
 			initialPosition += velocity[0] * elapsedTime;
 
-			// The cast truncates, so the last frame is shown only when percent reaches 1. Example:
-			// frames 0 to 4 at percent 0.99 give frame 3.
-			frame[0] = (int)(frame[1] + (((float)frame[2]) - (float)(frame[1])) * percent);
+			// Rounded to the nearest frame, so the last frame shows from halfway between the last two.
+			frame[0] = (int)(frame[1] + (((float)frame[2]) - (float)(frame[1])) * percent + 0.5f);
 			// UVs are looked up again only when the frame index changes, so the image lookup is
 			// skipped on most updates.
 			if (frame[0] != lastFrame)

@@ -1,9 +1,7 @@
 using System;
 using Microsoft.DirectX;
-using Pollux.MDXEngine;
 using Microsoft.DirectX.Direct3D;
 using System.Drawing;
-using Pollux.MDXEngine.ResourceManagers;
 using System.Xml;
 using System.Globalization;
 

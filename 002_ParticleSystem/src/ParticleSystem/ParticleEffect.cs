@@ -125,6 +125,11 @@ namespace ParticleSystem {
                                 break;
                         }//switch
                         break;
+                    case XmlNodeType.EndElement:
+                        // The effect's own end tag: it has no ParticleBehavior.
+                        if( file.Name.ToLower() == "particleeffect" )
+                            done = true;
+                        break;
                 }//switch
             }//while
             // An effect without a ParticleBehavior child gives null, and the caller must handle

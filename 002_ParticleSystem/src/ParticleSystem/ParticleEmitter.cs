@@ -147,10 +147,8 @@ namespace ParticleSystem {
             }
             foreach( ParticleEffect effect in template.Effects ) {
                 cycleCount.Add( 0 );
-                // Ticks start at EmitFrequency, but the first burst is gated on StartDelay, so
-                // this starting value counts toward the delay. With frequency 1 and delay 0.5, the
-                // first burst comes on the first Update.
-                effectTick.Add( effect.EmitFrequency );
+                // Ticks start at 0, so the first burst comes StartDelay after the start.
+                effectTick.Add( 0 );
                 // Images are looked up once, here. An effect whose image the system lacks gets
                 // null and never spawns particles, though its cycles are still counted.
                 if( system.Images.ContainsKey( effect.ParticleBehavior.Image ) )
@@ -182,7 +180,7 @@ namespace ParticleSystem {
             // This indexes template.Effects, not the copied list. If the template's effect count
             // changed, it runs out of step with cycleCount and effectTick.
             for( int i = 0; i < template.Effects.Count; i++ ) {
-                effectTick[i] = template.Effects[i].EmitFrequency;
+                effectTick[i] = 0;
                 cycleCount[i] = 0;
             }
         }

@@ -74,7 +74,7 @@ namespace ParticleSystem
 			CreateCells();
 		}
 
-		private void CreateCells()
+		internal void CreateCells()
 		{
 			ImageInformation info = TextureLoader.ImageInformationFromFile(fileName);
 

@@ -191,6 +191,8 @@ namespace ParticleSystem
 			{
 				Texture imageTexture = TextureLoader.FromFile(device, image.FileName);
 				imageTextures.Add(imageTexture);
+				// An earlier full load left the cells in sheet coordinates: they start again from the image.
+				image.CreateCells();
 				foreach (ParticleImage.ImageCell cell in image.Cells)
 				{
 					SheetCell sc = new SheetCell();

@@ -18,11 +18,11 @@ namespace ParticleSystem
 		private Vector3 position;
 		private float u;
 		private float v;
-		private System.Drawing.Color color;
+		private Color color;
 		private Vector3 alignment;
 
 		public ParticleVertexAlign(Vector3 position, float u, float v,
-								   System.Drawing.Color color, Vector3 alignment)
+								   Color color, Vector3 alignment)
 		{
 			this.position = position;
 			this.u = u;

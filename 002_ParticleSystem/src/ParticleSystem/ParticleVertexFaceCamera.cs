@@ -25,10 +25,10 @@ namespace ParticleSystem
 		private float v;
 		private float rotation;
 		private float size;
-		private System.Drawing.Color color;
+		private Color color;
 
 		public ParticleVertexFaceCamera(Vector3 position, float u, float v, 
-										float rotation, float size, System.Drawing.Color color)
+										float rotation, float size, Color color)
 		{
 			this.position = position;
 			this.u = u;

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 namespace ParticleSystem
 {
-	class WeaponMesh
+	public class WeaponMesh
 	{
 		string meshFile;
 		Mesh mesh;

@@ -57,20 +57,20 @@ namespace TestParticleSystem
 			input.MouseDownEvent += new InputManager.MouseEvent(input_MouseDownEvent);
 
 			particleSystem = new ParticleSystem.ParticleSystem();
-			particleSystem.AddImage("fire", @"D:\Main Posetory\Lost Empire C#\LostEmpire\Pictures\Battleview\fire.png");
-			particleSystem.AddImage("explosion", @"D:\Main Posetory\Lost Empire C#\LostEmpire\Pictures\Battleview\explosion.png", 128, 128, 0, 64);
-			particleSystem.AddImage("flash", @"D:\Main Posetory\Lost Empire C#\LostEmpire\Pictures\Battleview\particle1.png");
-			particleSystem.AddImage("shockwave", @"D:\Main Posetory\Lost Empire C#\LostEmpire\Pictures\Battleview\shockwave.png");
-			particleSystem.AddImage("plasma", @"D:\Main Posetory\Lost Empire C#\LostEmpire\Pictures\Battleview\plasma.png");
-			particleSystem.AddImage("laserImpact", @"D:\Main Posetory\Lost Empire C#\LostEmpire\Pictures\Battleview\laserImpact.png");
-			particleSystem.AddImage("antimatter", @"D:\Main Posetory\Lost Empire C#\LostEmpire\Pictures\Battleview\antimatter.png");
-			particleSystem.AddImage("flare", @"D:\Main Posetory\Lost Empire C#\LostEmpire\Pictures\Battleview\flare.png");
-			particleSystem.AddImage("fire2", @"D:\ExplosionsTest\flare2.png");
+			particleSystem.AddImage("fire", @"Pictures\Battleview\fire.png");
+			particleSystem.AddImage("explosion", @"Pictures\Battleview\explosion.png", 128, 128, 0, 64);
+			particleSystem.AddImage("flash", @"Pictures\Battleview\particle1.png");
+			particleSystem.AddImage("shockwave", @"Pictures\Battleview\shockwave.png");
+			particleSystem.AddImage("plasma", @"Pictures\Battleview\plasma.png");
+			particleSystem.AddImage("laserImpact", @"Pictures\Battleview\laserImpact.png");
+			particleSystem.AddImage("antimatter", @"Pictures\Battleview\antimatter.png");
+			particleSystem.AddImage("flare", @"Pictures\Battleview\flare.png");
+			particleSystem.AddImage("fire2", @"Pictures\Battleview\flare2.png");
 
 			renderer = new ParticleSystem.ParticleRenderer(camera);
 			
 			testMesh = new ParticleSystem.WeaponMesh(@"Pivot.x", @"Laser.png", @"SelectionShaderMesh.fx");
-			explosionTemplate = ParticleSystem.ParticleTemplate.Load(@"D:\Main Posetory\Lost Empire C#\LostEmpire\Content\Battleview\ParticleEffects\BoostBlueWhite.pps");
+			explosionTemplate = ParticleSystem.ParticleTemplate.Load(@"Content\Battleview\ParticleEffects\BoostBlueWhite.pps");
 		}
 
 		private void input_MouseDownEvent(MouseButton mouseButton, SpecialKeys specialKeys)

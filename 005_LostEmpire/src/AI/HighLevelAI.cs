@@ -1,21 +1,12 @@
 using System;
 using System.Collections.Generic;
-using LostEmpire.AI.Behavior;
 using LostEmpire.AI.StateMachine.States;
 using LostEmpire.AI.Strategies;
 using LostEmpire.GameLogic;
 using LostEmpire.GameLogic.Science;
 using Microsoft.DirectX;
 using ExcelLoader;
-using LostEmpire.AI.PlaybookAi;
-using LostEmpire.UI;
-using LostEmpire.AI.Triggers;
 using LostEmpire.NewStarmapStuff;
-using LostEmpire.USC;
-using LostEmpire.Utility.HiResTimer;
-using LostEmpire.MDX2;
-using LostEmpire.GameLogic.AdvisorSpace;
-using LostEmpire.MDX2.Particles;
 
 namespace LostEmpire.AI
 {

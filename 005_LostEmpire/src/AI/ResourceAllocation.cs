@@ -6,7 +6,6 @@ using LostEmpire.AI.Commands;
 using LostEmpire.GameLogic;
 using LostEmpire.NewStarmapStuff;
 using LostEmpire.AI.Pathfinder;
-using TacticalAI;
 using LostEmpire.AI.Strategies;
 
 namespace LostEmpire.AI

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Microsoft.DirectX;
-using NewStarmap.Galaxy;
-using NewStarmap;
 using LostEmpire.GameLogic;
 
 using LostEmpire.AI.Goals;

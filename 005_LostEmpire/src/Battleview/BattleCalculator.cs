@@ -627,9 +627,9 @@ namespace LostEmpire.Battleview
                 for (int i = 0; i < 8; i++)
                 {
                     HullClasses hullClass = (HullClasses)i;
-                    Dictionary<Science.Scienc<Science.SciWeapon, Science.EffectivenessWeapon>, int> bestWeapons = new Dictionary<LostEmpire.GameLogic.Science.Scienc<LostEmpire.GameLogic.Science.SciWeapon, LostEmpire.GameLogic.Science.EffectivenessWeapon>, int>();
-                    Dictionary<Science.ScienceDescription, int> bestHullEquipment = new Dictionary<LostEmpire.GameLogic.Science.ScienceDescription, int>();
-                    Dictionary<Science.ScienceDescription, int> bestElectronics = new Dictionary<LostEmpire.GameLogic.Science.ScienceDescription, int>();
+                    Dictionary<GameLogic.Science.Scienc<GameLogic.Science.SciWeapon, GameLogic.Science.EffectivenessWeapon>, int> bestWeapons = new Dictionary<LostEmpire.GameLogic.Science.Scienc<LostEmpire.GameLogic.Science.SciWeapon, LostEmpire.GameLogic.Science.EffectivenessWeapon>, int>();
+                    Dictionary<GameLogic.Science.ScienceDescription, int> bestHullEquipment = new Dictionary<LostEmpire.GameLogic.Science.ScienceDescription, int>();
+                    Dictionary<GameLogic.Science.ScienceDescription, int> bestElectronics = new Dictionary<LostEmpire.GameLogic.Science.ScienceDescription, int>();
                     float averageHitpointsDefenders = 0;
                     float averageAttackDefenders = 0;
                     float averageDefenseDefenders = 0;
@@ -724,9 +724,9 @@ namespace LostEmpire.Battleview
                 for (int j = 0; j < 8; j++)
                 {
                     HullClasses hullClass = (HullClasses)j;
-                    Dictionary<Science.Scienc<Science.SciWeapon, Science.EffectivenessWeapon>, int> bestWeapons = new Dictionary<LostEmpire.GameLogic.Science.Scienc<LostEmpire.GameLogic.Science.SciWeapon, LostEmpire.GameLogic.Science.EffectivenessWeapon>, int>();
-                    Dictionary<Science.ScienceDescription, int> bestHullEquipment = new Dictionary<LostEmpire.GameLogic.Science.ScienceDescription, int>();
-                    Dictionary<Science.ScienceDescription, int> bestElectronics = new Dictionary<LostEmpire.GameLogic.Science.ScienceDescription, int>();
+                    Dictionary<GameLogic.Science.Scienc<GameLogic.Science.SciWeapon, GameLogic.Science.EffectivenessWeapon>, int> bestWeapons = new Dictionary<LostEmpire.GameLogic.Science.Scienc<LostEmpire.GameLogic.Science.SciWeapon, LostEmpire.GameLogic.Science.EffectivenessWeapon>, int>();
+                    Dictionary<GameLogic.Science.ScienceDescription, int> bestHullEquipment = new Dictionary<LostEmpire.GameLogic.Science.ScienceDescription, int>();
+                    Dictionary<GameLogic.Science.ScienceDescription, int> bestElectronics = new Dictionary<LostEmpire.GameLogic.Science.ScienceDescription, int>();
                     float averageHitpointsAttackers = 0;
                     float averageAttackAttackers = 0;
                     float averageDefenseAttackers = 0;

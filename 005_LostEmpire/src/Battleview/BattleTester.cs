@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using LostEmpire.GameLogic;
-using LostEmpire.Battleview.BattleResults;
 using LostEmpire.NewStarmapStuff;
 using System.IO;
 using LostEmpire.NewForms;

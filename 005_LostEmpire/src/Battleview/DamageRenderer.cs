@@ -29,7 +29,7 @@ namespace LostEmpire.Battleview
                 label.Width = 0;
                 label.Height = 0;
                 label.HAlign = Label.HAlignment.Center;
-                label.VAlign = Label.VAlignment.Middle;
+                label.VAlign = Label.VAlignment.Center;
             }
 
             public float Age

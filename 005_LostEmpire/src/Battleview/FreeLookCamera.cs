@@ -1,5 +1,5 @@
 using System;
-using Oblato.MDXEngine;
+using Pollux.MDXEngine;
 using Microsoft.DirectX;
 using ParticleSystem;
 

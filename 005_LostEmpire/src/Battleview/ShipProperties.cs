@@ -8,7 +8,6 @@ using System.IO;
 using System.Globalization;
 
 using LostEmpire.GameLogic;
-using LostEmpire.Battleview.Resources;
 
 using Microsoft.DirectX;
 using Microsoft.DirectX.Direct3D;

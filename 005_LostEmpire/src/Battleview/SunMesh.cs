@@ -1,7 +1,7 @@
 using System;
 using Microsoft.DirectX.Direct3D;
 using Microsoft.DirectX;
-using Oblato.MDXEngine;
+using Pollux.MDXEngine;
 
 namespace LostEmpire.Battleview
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Microsoft.DirectX.Direct3D;
 using Microsoft.DirectX;
 using System.IO;
+using ParticleSystem;
 
 namespace LostEmpire.Battleview
 {

@@ -1,7 +1,5 @@
 using System;
 using Microsoft.DirectX;
-using Microsoft.Xna.Framework.Graphics;
-using Pollux.Graphics.PolluxVertices;
 using LostEmpire.LoadSave.DataElements;
 
 namespace LostEmpire.GameLogic

@@ -1,9 +1,5 @@
 using System;
-using AstroBrowser;
 using Microsoft.DirectX;
-using LostEmpire.GameLogic.ShipStuff;
-using Pollux.Graphics.PolluxVertices;
-using LostEmpire.DataTableEntries;
 using LostEmpire.LoadSave.DataElements;
 using System.Xml.Serialization;
 

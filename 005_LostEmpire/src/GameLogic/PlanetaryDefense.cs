@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
 
-using LostEmpire.Boni;
 using System.Globalization;
 using ExcelLoader;
 using LostEmpire.Sound;
 
-using LostEmpire.Forms.Components;
 
 using System.Drawing;
 
@@ -14,17 +12,7 @@ using LostEmpire.LoadSave;
 using LostEmpire.LoadSave.DataElements;
 using LostEmpire.GameLogic.Stories;
 using LostEmpire.GameLogic;
-using LostEmpire.Forms;
-using LostEmpire.Debug;
-using comUI;
 using LostEmpire.Network;
-using LostEmpire.NewForms.Forms;
-using LostEmpire.ComUI.Language;
-using LostEmpire.NewForms.ObjectLists;
-using LostEmpire.NewForms.PlanetarySystemMap;
-using LostEmpire.ComUI.ObjectLists;
-using LostEmpire.ComUI.Components;
-using LostEmpire.NewForms.Components;
 
 namespace LostEmpire.GameLogic
 {

@@ -1,7 +1,6 @@
 using System;
 using ExcelLoader;
 
-using LostEmpire.GameLogic.Events;
 using LostEmpire.GameLogic.MinorRaces;
 
 namespace LostEmpire.GameLogic

@@ -1,8 +1,7 @@
 using System;
 using Microsoft.DirectX;
 using Microsoft.DirectX.Direct3D;
-using LostEmpire.Players;
-using Oblato.MDXEngine;
+using Pollux.MDXEngine;
 using LostEmpire.LoadSave.DataElements;
 
 namespace LostEmpire.GameLogic

@@ -93,7 +93,7 @@ namespace LostEmpire.Network
         {
             // A client that is not idle is disconnected first, so a second connect replaces the
             // old session instead of stacking on it.
-            if (client.CurrentState != GameClient.state.Listening)
+            if (client.CurrentState != GameClient.state.disconnected)
             {
                 client.Disconnect();
             }

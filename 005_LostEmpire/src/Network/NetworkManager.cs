@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using PolluxNet.Packet;
 using PolluxNet.Gamelevel;
 using PolluxNet.Gamelevel.Lobby;
 using PolluxNet.Gamelevel.Turnbased.Server;

@@ -1,14 +1,14 @@
 using System.Drawing;
 using Microsoft.DirectX.Direct3D;
 
-using LostEmpire.SoundSystem;
+using static LostEmpire.SoundSystem;
 using Pollux.MDXEngine;
 using Oblato.VideoPlayback;
 using System.Windows.Forms;
 using LostEmpire.NewForms.MainMenu;
 using Microsoft.DirectX.DirectInput;
 using System.Threading;
-using LostEmpire.Sound;
+using MusicType = LostEmpire.Sound.MusicType;
 using Device = Microsoft.DirectX.Direct3D.Device;
 
 namespace LostEmpire.NewForms

@@ -7,8 +7,6 @@ using LostEmpire.Sound;
 using LostEmpire.LoadSave;
 using LostEmpire.LoadSave.DataElements;
 using LostEmpire.NewForms.WindowManagment;
-using LostEmpire.NewForms.Animation;
-using DrasaRex.GameControls;
 
 namespace LostEmpire.NewForms
 {

@@ -3,7 +3,6 @@ using GameUI;
 using LostEmpire.LoadSave;
 using LostEmpire.NewStarmapStuff;
 using LostEmpire.NewForms.WindowManagment;
-using LostEmpire.NewForms.NewBattleView;
 
 namespace LostEmpire.NewForms
 {

@@ -1,8 +1,5 @@
 using Microsoft.DirectX;
 using Microsoft.DirectX.Direct3D;
-using PolluxMDXEngine.VolumeStructure;
-using PolluxMDXEngine;
-using GalaxyGenerator.SpaceObjects;
 
 using LostEmpire.NewStarmapStuff.CollisionDetection;
 

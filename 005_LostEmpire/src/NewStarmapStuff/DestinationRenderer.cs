@@ -4,7 +4,6 @@ using System.Linq;
 using Microsoft.DirectX;
 using Microsoft.DirectX.Direct3D;
 using Pollux.MDXEngine;
-using Pollux.Gfx;
 using LostEmpire.GameLogic;
 
 namespace LostEmpire.NewStarmapStuff

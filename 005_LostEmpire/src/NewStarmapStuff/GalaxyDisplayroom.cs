@@ -2,7 +2,6 @@ using System;
 using Microsoft.DirectX;
 using Microsoft.DirectX.Direct3D;
 using Oblato.GalaxyGeneration;
-using Pollux.Neuron.TextureLoader;
 using LostEmpire.NewStarmapStuff.GalaxyRendering;
 using LostEmpire.GameLogic;
 using Pollux.MDXEngine;

@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using Microsoft.DirectX;
 using Microsoft.DirectX.Direct3D;
 using Pollux.MDXEngine;
-using Pollux.IO;
-using Pollux.Neuron.TextureLoader;
 using LostEmpire.GameLogic;
 using LostEmpire.NewStarmapStuff.InfluenceMaps.Functions;
 using LostEmpire.AI;

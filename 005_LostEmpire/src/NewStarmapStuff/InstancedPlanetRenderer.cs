@@ -3,7 +3,7 @@ using System;
 using System.Collections.Generic;
 using Microsoft.DirectX;
 using Microsoft.DirectX.Direct3D;
-using Oblato.MDXEngine;
+using Pollux.MDXEngine;
 using LostEmpire.GameLogic;
 #endregion
 

@@ -3,7 +3,6 @@ using System.Xml.Serialization;
 using Microsoft.DirectX;
 using Microsoft.DirectX.Direct3D;
 
-using LostEmpire.GameLogic.CollAlgorithm;
 using LostEmpire.GameLogic;
 using LostEmpire.LoadSave;
 

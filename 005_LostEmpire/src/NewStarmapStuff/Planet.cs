@@ -1,6 +1,5 @@
 using System;
 using Microsoft.DirectX;
-using GameUI.Windows;
 using Pollux.MDXEngine;
 
 namespace LostEmpire.NewStarmapStuff

@@ -1,6 +1,5 @@
 using Microsoft.DirectX.Direct3D;
 using Microsoft.DirectX;
-using PolluxMDXEngine.VolumeStructure;
 
 namespace LostEmpire.NewStarmapStuff
 {

@@ -1,6 +1,6 @@
 using System;
 using Microsoft.DirectX.Direct3D;
-using Oblato.MDXEngine;
+using Pollux.MDXEngine;
 using System.Drawing;
 using System.Windows.Forms;
 using Oblato.VideoPlayback;
@@ -41,6 +41,7 @@ namespace DrasaRex
             // The player is built here rather than in the constructor, and it needs the framework
             // as the window that receives graph notifications.
             player = new VideoPlayer(framework);
+            framework.VideoEvent += framework_VideoEvent;
 
             inputBroadcaster.KeyUpEvent += new KeyEvent(inputBroadcaster_KeyUpEvent);
         }

@@ -1,10 +1,8 @@
 using System;
-using TacticalAI;
 using LostEmpire.AI.Goals;
 using LostEmpire.GameLogic;
 using Microsoft.DirectX;
 using LostEmpire.AI.Pathfinder;
-using LostEmpire.ScriptingInterface.Actions;
 
 namespace LostEmpire.AI.Commands
 {

@@ -1,6 +1,5 @@
 using LostEmpire.NewStarmapStuff;
 using LostEmpire.GameLogic;
-using LostEmpire.AI.Tasks;
 
 namespace LostEmpire.AI.Strategies
 {

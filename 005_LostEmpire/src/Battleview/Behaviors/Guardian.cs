@@ -3,7 +3,6 @@ namespace LostEmpire.Battleview.Behaviors
 	using System;
 	using System.Collections.Generic;
 	using Microsoft.DirectX;
-	using LostEmpire.AI.FuzzyLogic.KnowLedge.Books;
 	using LostEmpire.AI.FuzzyLogic.FuzzySets;
 	
 	/// <summary>

@@ -773,7 +773,7 @@ namespace LostEmpire.GameLogic.Diplomacy
     /// <summary>
     /// Maps a HistoryEvent to its underlying integer value, for use as an array index.
     /// </summary>
-    class IHistoryIndexer : LostEmpire.LoadSave.DataElements.IIndexer<HistoryEvent>
+    class IHistoryIndexer : LostEmpire.IIndexer<HistoryEvent>
     {
         public int Index(HistoryEvent a)
         {

@@ -3,16 +3,8 @@ using System;
 using System.Collections.Generic;
 using Microsoft.DirectX;
 
-using LostEmpire.GameLogic.Ships;
 using LostEmpire.GameLogic.News;
 using LostEmpire.GameLogic.Science;
-using LostEmpire.GameLogic.Techs;
-using LostEmpire.GameLogic.Techs.Weapons;
-using LostEmpire.GameLogic.Techs.Shields;
-using LostEmpire.GameLogic.Techs.Planetary;
-using LostEmpire.GameLogic.Techs.HullComponents;
-using LostEmpire.GameLogic.Techs.Engines;
-using LostEmpire.GameLogic.Hulls;
 using LostEmpire.LoadSave.DataElements;
 
 #endregion

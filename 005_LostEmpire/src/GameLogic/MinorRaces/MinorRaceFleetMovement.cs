@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
 using PolluxNet;
-using PolluxNet.Gamelevel.Player;
 using Microsoft.DirectX;
 using LostEmpire.NewStarmapStuff.CollisionDetection;
 using PolluxNet.CommandLevel.Command;
-using PolluxNet.CommandLevel.StateInfo.AI;
 
 namespace LostEmpire.GameLogic.MinorRaces
 {

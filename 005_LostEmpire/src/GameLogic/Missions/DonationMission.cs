@@ -1,6 +1,4 @@
 using LostEmpire.GameLogic.Missions.Templates;
-using LostEmpire.Tools;
-using LostEmpire.GameLogic.Creatures;
 
 namespace LostEmpire.GameLogic.Missions
 {

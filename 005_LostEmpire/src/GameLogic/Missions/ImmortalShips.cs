@@ -1,6 +1,4 @@
 using System;
-using Pollux.GameLogic;
-using Pollux.GameLogic.Research;
 
 namespace LostEmpire.GameLogic.Missions
 {

@@ -1,8 +1,5 @@
 using System;
 using System.Collections.Generic;
-using LostEmpire.GameLogic.Galaxy;
-using LostEmpire.GameLogic.System;
-using LostEmpire.GameLogic.Fleets;
 using LostEmpire.GameLogic.Missions.Templates;
 using ExcelLoader;
 using LostEmpire.GameLogic.Immortals;

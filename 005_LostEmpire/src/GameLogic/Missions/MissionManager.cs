@@ -4,7 +4,6 @@ using LostEmpire.GameLogic.Missions;
 using ExcelLoader;
 using LostEmpire.GameLogic.Missions.Templates;
 using LostEmpire.GameLogic.Missions.Rewards;
-using LostEmpire.GameLogic.VictoryConditions;
 
 namespace LostEmpire.GameLogic.Missions
 {

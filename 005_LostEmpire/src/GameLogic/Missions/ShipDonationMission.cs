@@ -4,11 +4,9 @@ using System.Collections.Generic;
 using System.Linq;
 
 using LostEmpire.GameLogic.Missions.Templates;
-using LostEmpire.GameLogic.Transactions;
 using PolluxNet;
 
 using LostEmpire.LoadSave.DataElements;
-using LostEmpire.GameLogic.IO;
 using ExcelLoader;
 
 namespace LostEmpire.GameLogic.Missions

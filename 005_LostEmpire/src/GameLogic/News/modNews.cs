@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using LostEmpire.NewForms.Dialogs;
 using GameUI;
 
 namespace LostEmpire.GameLogic.News

@@ -1,4 +1,3 @@
-using PolluxMDXEngine.VolumeStructure;
 
 namespace LostEmpire.GameLogic.Players
 {

@@ -191,7 +191,7 @@ namespace LostEmpire.GameLogic.Science
             this.effectivenessInc = float.Parse(sheet["effectiveness inc.", science].Replace(',', '.'), CultureInfo.InvariantCulture);
             // The percentage flag comes from the cell's formatting, not its value. The third index
             // argument asks for the format of the "effectiveness inc." column.
-            this.percentage = (sheet["effectiveness inc.", science, true] == ExcelLoader.formatting.percentage);
+            this.percentage = (sheet["effectiveness inc.", science, true] == ExcelLoader.formatting.percent);
             this.statName = sheet["statName", science];
         }
 
@@ -261,7 +261,7 @@ namespace LostEmpire.GameLogic.Science
             base.Initialize(sheet, science, scienceArea);
             this.effectiveness = float.Parse(sheet["effectiveness", science].Replace(',', '.'), CultureInfo.InvariantCulture);
             this.effectivenessInc = float.Parse(sheet["effectiveness inc.", science].Replace(',', '.'), CultureInfo.InvariantCulture);
-            this.percentage = sheet["effectiveness inc.", science, true] == ExcelLoader.formatting.percentage;
+            this.percentage = sheet["effectiveness inc.", science, true] == ExcelLoader.formatting.percent;
             this.statName = sheet["statName", science];
         }
 
@@ -303,7 +303,7 @@ namespace LostEmpire.GameLogic.Science
             this.effectType = (Sci_ElectronicsEffectType) Enum.Parse(typeof(Sci_ElectronicsEffectType), sheet["effectType", science], true);
             this.effectiveness = float.Parse(sheet["effectiveness", science].Replace(',', '.'), CultureInfo.InvariantCulture);
             this.effectivenessInc = float.Parse(sheet["effectiveness inc.", science].Replace(',', '.'), CultureInfo.InvariantCulture);
-            this.percentage = sheet["effectiveness inc.", science, true] == ExcelLoader.formatting.percentage;
+            this.percentage = sheet["effectiveness inc.", science, true] == ExcelLoader.formatting.percent;
         }
 
         /// <summary>

@@ -3,10 +3,6 @@ namespace LostEmpire.GameLogic.Science
     using System;
     using System.Collections.Generic;
     using LostEmpire;
-    using LostEmpire.GameLogic.Science.Researches;
-    using LostEmpire.GameLogic.Science.Researches.HullEquipment;
-    using LostEmpire.GameLogic.Science.Researches.Shields;
-    using LostEmpire.GameLogic.Science.Researches.Weapons;
     using LostEmpire.LoadSave.DataElements;
     
     /// <summary>

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 using ExcelLoader;
-using StarFormation;
-using Microsoft.Xna.Framework.Graphics;
 
 namespace LostEmpire.GameLogic.Stories
 {

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using StarFormation;
 using ExcelLoader;
 
 namespace LostEmpire.GameLogic.Stories

@@ -1,8 +1,7 @@
 using System;
 using System.Collections.Generic;
 using GameUI;
-using LostEmpire.GameLogic.Languages;
-using Oblato.MDXEngine;
+using Pollux.MDXEngine;
 using Microsoft.DirectX;
 
 namespace LostEmpire.GameLogic.Tutorials

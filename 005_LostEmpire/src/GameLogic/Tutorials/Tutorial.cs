@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using LostEmpire.GUI;
 using GameUI;
 using LostEmpire.GameLogic.Tutorials;
 

@@ -1,6 +1,5 @@
 using Microsoft.DirectX.Direct3D;
 
-using LostEmpire.GameLogic.CollAlgorithm;
 
 namespace LostEmpire.GameLogic.Tutorials
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using LostEmpire.GameLogic.News;
 using System.Xml.Serialization;
 using LostEmpire.LoadSave.DataElements;
-using LostEmpire.DataTableEntries;
 
 namespace LostEmpire.LoadSave.DataElements
 {

@@ -4,7 +4,6 @@ namespace LostEmpire.LoadSave.DataElements
     using LostEmpire.GameLogic.Diplomacy;
     using LostEmpire.GameLogic.Immortals;
     using LostEmpire.GameLogic.MinorRaces;
-    using Pollux.Game;
     using System;
     using System.Collections.Generic;
 

@@ -1,6 +1,5 @@
 using System;
 using LostEmpire.GameLogic;
-using GeneralClasses;
 
 namespace LostEmpire.Network.LostEmpireCommands
 {

@@ -1,5 +1,4 @@
 using System;
-using LostEmpire.GameHandler;
 using LostEmpire.GameLogic;
 using LostEmpire.LoadSave.DataElements;
 

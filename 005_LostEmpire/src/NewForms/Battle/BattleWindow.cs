@@ -9,10 +9,9 @@ namespace LostEmpire.NewForms.Battle
     using LostEmpire.GameLogic;
     using LostEmpire.Battleview;
     using GameUI;
+    using Window = LostEmpire.NewForms.Window;
     using Microsoft.DirectX;
     using Microsoft.DirectX.Direct3D;
-    using GalaxyGenerator;
-    using Pollux.Engine.Video;
     using Pollux.MDXEngine;
 
     /// <summary>
@@ -388,7 +387,7 @@ namespace LostEmpire.NewForms.Battle
                 loserText = section["loser"];
 
 
-                btnHelp.Text = LanguageData.GetCommonButtonName(LostEmpire.GameLogic.LanguageData.CommonButton.Help);
+                btnHelp.Text = LanguageData.GetCommonButtonName(LostEmpire.LanguageData.CommonButton.Help);
         }
 
         private void battlesList_Changed(Gadget source, float x, float y)

@@ -8,7 +8,6 @@ using LostEmpire.NewForms.Dialog;
 using LostEmpire.GameLogic;
 using LostEmpire.GameLogic.HullDesigner;
 using LostEmpire.Sound;
-using LostEmpire.NewForms.Core;
 using LostEmpire.NewForms.Design;
 using LostEmpire.NewStarmapStuff;
 using LostEmpire.NewStarmapStuff.Ships;

@@ -1,10 +1,10 @@
 namespace LostEmpire.NewForms.Design
 {
     using ExcelLoader;
-    using GalaxyGenerator;
     using GameLogic;
     using GameLogic.Science;
     using GameUI;
+    using Window = LostEmpire.NewForms.Window;
     using Microsoft.DirectX.Direct3D;
     using NewForms.Dialog;
     using NewStarmapStuff.Ships;

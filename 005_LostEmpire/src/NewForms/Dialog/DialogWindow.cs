@@ -3,11 +3,6 @@ using Microsoft.DirectX;
 using Microsoft.DirectX.Direct3D;
 using Microsoft.DirectX.DirectInput;
 using ExcelLoader;
-using PolluxMDXEngine.Xna;
-using PolluxMDXEngine.Direct3D.OctreeNameSpace.Rendering.Effects;
-using PolluxMDXEngine.Direct3D.OctreeNameSpace.Rendering.Effects.BackGround;
-using PolluxMDXEngine.Direct3D.WorldNameSpace;
-using PolluxMDXEngine.EffectEngine.EffectEngineXna.NewEffectControls;
 using LostEmpire.GameLogic;
 using GameUI;
 
@@ -237,9 +232,9 @@ namespace LostEmpire.NewForms.Dialog
             }
 
             //set text for Buttons
-            btnYes.Text = LanguageData.GetYesText(GameLogic.GameData.Language);
-            btnNo.Text = LanguageData.GetNoText(GameLogic.GameData.Language);
-            btnOK.Text = LanguageData.GetOkText(GameLogic.GameData.Language);
+            btnYes.Text = LanguageData.GetYesText(GameData.Language);
+            btnNo.Text = LanguageData.GetNoText(GameData.Language);
+            btnOK.Text = LanguageData.GetOkText(GameData.Language);
 
             //set Window visible
             this.Visible = true;

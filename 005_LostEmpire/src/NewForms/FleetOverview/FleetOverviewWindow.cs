@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using _GameUI = GameUI;
 using ExcelLoader;
 using LostEmpire.GameLogic;
-using LostEmpire.GameLogic.Spacecrafts;
 using LostEmpire.Sound;
 using LostEmpire.NewForms;
 using LostEmpire.NewForms.NewStarMap;

@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using GameUI;
 using LostEmpire.GameLogic;
 using LostEmpire.NewStarmapStuff;
-using LostEmpire.NewStarmapStuff.StarMap;
 using Pollux.MDXEngine;
 using Device = Microsoft.DirectX.Direct3D.Device;
-using Pollux.Graphics;
 using ExcelLoader;
 using LostEmpire.NewStarmapStuff.Ships;
 

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using CommonMethods;
 using ExcelLoader;
 using GameUI;
 using LostEmpire.Network.LostEmpireCommands;
@@ -8,9 +7,7 @@ using PolluxNet.Gamelevel.Lobby.Commands;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
 using PolluxNet.Gamelevel.Commands;
-using LostEmpire.Level;
 using LostEmpire.NewForms.Dialog;
-using PolluxGalaxyGenerator;
 
 namespace LostEmpire.NewForms.GameBrowser
 {

@@ -3,11 +3,6 @@ using Microsoft.DirectX;
 using Microsoft.DirectX.Direct3D;
 using Microsoft.DirectX.DirectInput;
 using ExcelLoader;
-using PolluxMDXEngine.Xna;
-using PolluxMDXEngine.Direct3D.OctreeNameSpace.Rendering.Effects;
-using PolluxMDXEngine.Direct3D.OctreeNameSpace.Rendering.Effects.BackGround;
-using PolluxMDXEngine.Direct3D.WorldNameSpace;
-using PolluxMDXEngine.EffectEngine.EffectEngineXna.NewEffectControls;
 using GameUI;
 using LostEmpire.GameLogic;
 

@@ -3,14 +3,7 @@ using GameUI;
 using LostEmpire.GameLogic;
 using Microsoft.DirectX;
 using LostEmpire.NewStarmapStuff;
-using LostEmpire.NewStarmapStuff.StarmapLogic;
-using LostEmpire.StarmapLogic;
 using LostEmpire.NewForms.NewStarMap;
-using LostEmpire.GameLogic.PlayerIntelligence;
-using LostEmpire.NewForms.Reforms;
-using LostEmpire.GameLogic.LeaderIntelligence;
-using LostEmpire.NewForms.Guild;
-using LostEmpire.GameLogic.LeaderIntelligence.NewAgentIntelligence;
 using ExcelLoader;
 
 namespace LostEmpire.NewForms.InterfaceWindow

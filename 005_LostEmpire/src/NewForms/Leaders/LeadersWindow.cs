@@ -6,9 +6,8 @@ using GameUI;
 using ExcelLoader;
 using LostEmpire.GameLogic;
 using Color = GameUI.Color;
-using Point = GameUI.Point;
 using Gadget = GameUI.Gadget;
-using SoundSystem;
+using static LostEmpire.SoundSystem;
 
 namespace LostEmpire.NewForms.Leaders
 {
@@ -307,7 +306,7 @@ namespace LostEmpire.NewForms.Leaders
 
         void btnHelp_Released(Gadget source, float x, float y)
         {
-            GameData.tutorialManager.ShowHelp(Tutorials.TutorialWindows.leaders);
+            GameData.tutorialManager.ShowHelp(GameLogic.Tutorials.TutorialWindows.leaders);
         }
         #endregion
 

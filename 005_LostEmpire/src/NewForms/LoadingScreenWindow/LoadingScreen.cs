@@ -1,18 +1,11 @@
 using System;
 using System.Collections.Generic;
-using PolluxGalaxyGenerator;
 using Pollux.MDXEngine;
 using PolluxNet.Gamelevel;
 using System.Runtime.Serialization.Formatters.Binary;
 using Microsoft.DirectX.Direct3D;
-using DrasaRex;
 using GameUI;
-using LostEmpire.NewForms.OptionsMenue;
-using PolluxMDXEngine;
-using LostEmpire.NewForms.OptionsMenue.AudioTab;
-using LostEmpire.NewForms.OptionsMenue.VideoTab;
 using ExcelLoader;
-using CommonMethods;
 using LostEmpire.Network;
 
 

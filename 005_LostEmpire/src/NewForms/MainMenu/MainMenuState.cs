@@ -6,18 +6,13 @@ using Microsoft.DirectX.Direct3D;
 using Microsoft.DirectX.DirectInput;
 using System.Windows.Forms;
 using Oblato.GalaxyGeneration;
-using PolluxLostEmpireClient;
 using GameUI;
-using Pollux.Graphics;
-using Pollux.AI.StrategicAI;
+using Label = GameUI.Label;
 
 using LostEmpire;
 using LostEmpire.NewForms;
 using LostEmpire.GameLogic;
-using Pollux.Logic;
 using LostEmpire.NewForms.StartNewGame;
-using LostEmpire.GameLogic.GalaxyStuff;
-using LostEmpire.NewForms.MPSelectPlayerRaceWindow;
 using LostEmpire.LoadSave;
 
 using LostEmpire.NewForms.CustomGame;
@@ -26,7 +21,6 @@ using LostEmpire.NewForms.LoadingScreenWindow;
 using LostEmpire.NewForms.Dialog;
 using LostEmpire.NewForms.MultiplayerStartGame;
 using LostEmpire.Sound;
-using LostEmpire.NewForms.PlayerEmpireWindow;
 using LostEmpire.NewStarmapStuff;
 
 namespace LostEmpire.NewForms.MainMenu

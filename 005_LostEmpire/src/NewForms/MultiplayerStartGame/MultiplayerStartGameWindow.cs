@@ -6,6 +6,7 @@ using PolluxNet;
 using ExcelLoader;
 using LostEmpire.NewForms.Dialog;
 using LostEmpire.Network;
+using LostEmpireCommands = LostEmpire.Network.LostEmpireCommands;
 using Oblato.GalaxyGeneration;
 using System.IO;
 

@@ -219,7 +219,7 @@ namespace LostEmpire.NewForms.NewStarMap
                                             // reset to standard at the end.
                                             if (this.inMergeRange(f, modInitiate.CurrentFleet.AtPlanetarySystem))
                                             {
-                                                Program.cursorHandler.setCursor(LostEmpire.CursorHandler.cursorTypes.mergeon);
+                                                Program.cursorHandler.setCursor(CursorHandler.cursorTypes.mergeon);
                                                 retForMergeCursor = true;
                                             }
                                         }
@@ -341,7 +341,7 @@ namespace LostEmpire.NewForms.NewStarMap
 
             if (!retForMergeCursor)
             {
-                Program.cursorHandler.setCursor(LostEmpire.CursorHandler.cursorTypes.standard);
+                Program.cursorHandler.setCursor(CursorHandler.cursorTypes.standard);
             }
             return;
         }

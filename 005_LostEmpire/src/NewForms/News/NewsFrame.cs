@@ -3,10 +3,7 @@ using System.Collections.Generic;
 
 using Microsoft.DirectX;
 
-using Oblato.Data;
-using Oblato.Graph.Drawing;
-using Oblato.MDXEngine;
-using Oblato.Game.Helpers;
+using Pollux.MDXEngine;
 
 using GameUI;
 

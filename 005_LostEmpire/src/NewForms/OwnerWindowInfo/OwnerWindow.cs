@@ -5,7 +5,6 @@ using DiplomacyHandler = LostEmpire.GameLogic.Diplomacy.DiploMessageHandler;
 using LostEmpire.NewForms.Contact;
 using ExcelLoader;
 using LostEmpire.GameLogic;
-using LostEmpire.GameLogic.Military;
 using Microsoft.DirectX.Direct3D;
 using MinorRaceHandler = LostEmpire.GameLogic.MinorRaces.MinorRaceMessageHandler;
 

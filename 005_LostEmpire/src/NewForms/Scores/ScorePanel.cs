@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
 using Microsoft.DirectX;
-using Oblato.Data;
-using Oblato.Graph.Drawing;
-using Oblato.MDXEngine;
+using Pollux.MDXEngine;
 using GameUI;
-using Oblato.Game.Helpers;
 using LostEmpire.GameLogic;
 using ExcelLoader;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using GameUI;
 using ExcelLoader;
 using LostEmpire.GameLogic;
-using GameUI.DirectX;
 using LostEmpire.LoadSave.DataElements;
 
 namespace LostEmpire.NewForms.Scores

@@ -4,7 +4,6 @@ namespace LostEmpire.NewForms.StartNewGame
     using System.Collections.Generic;
     using System.Windows.Forms;
     using System.IO;
-    using GeneralClasses;
     using LostEmpire.GameLogic;
     using ExcelLoader;
     using Oblato.GalaxyGeneration;
@@ -15,6 +14,7 @@ namespace LostEmpire.NewForms.StartNewGame
     using LostEmpire.NewStarmapStuff;
 
     using GameUI;
+    using Window = LostEmpire.NewForms.Window;
 
     /// <summary>
     /// Selection window for a preset galaxy layout. It lists the presets that fit the human player

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Oblato.GalaxyGeneration;
 using Pollux.MDXEngine;
 using GameUI;
-using Plugins.GameData;
 using System.Runtime.CompilerServices;
 
 namespace LostEmpire.NewForms.StartNewGame

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using GameUI;
 
-using GameFile = GameUI.File;
 
 using LostEmpire.GameLogic;
 

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using LostEmpire.GameLogic;
 using LostEmpire.GameLogic.Tutorials;
 using LostEmpire.NewForms.WindowManagment;
-using LostEmpire.GameLogic.GameCalculations;
 using ExcelLoader;
 using GameUI;
 using System.Collections.Generic;

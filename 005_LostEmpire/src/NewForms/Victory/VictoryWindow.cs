@@ -6,18 +6,8 @@ using Microsoft.DirectX;
 using Microsoft.DirectX.Direct3D;
 using D3D = Microsoft.DirectX.Direct3D;
 
-using IG = LostEmpire.ImageGallery;
-using PolluxLib.Graph2D;
-using Pollux.Engine.Graph2D;
-using PolluxLib;
 using GameUI;
-using Pollux.Connection.TCP;
-using Pollux.Script.Extension;
 using LostEmpire.GameLogic;
-using LostEmpire.GameLogic.Galaxy;
-using LostEmpire.GameLogic.Fleet;
-using LostEmpire.Graph2D;
-using LostEmpire.Connection;
 
 namespace LostEmpire.NewForms.Victory
 {

@@ -8,8 +8,7 @@ using GameUI;
 using Microsoft.Xna.Framework;
 using LostEmpire.NewForms.News;
 using LostEmpire.NewForms.NewStarMap;
-using LostEmpire.Graphics;
-using Oblato.MDXEngine;
+using Pollux.MDXEngine;
 using Microsoft.DirectX.Direct3D;
 using LostEmpire.NewForms.InterfaceWindow;
 using LostEmpire.NewForms.FleetOverview;
@@ -23,9 +22,8 @@ using LostEmpire.NewForms.SystemOverview;
 using LostEmpire.NewForms.Victory;
 using LostEmpire.NewForms.Diplomacy;
 using LostEmpire.NewStarmapStuff.GalaxyRendering;
-using SoundSystem;
-using Oblato.Graphics;
-using LoadSaveMenu = LostEmpire.LoadMenu;
+using static LostEmpire.SoundSystem;
+using LoadSaveMenu = LostEmpire.NewForms.LoadMenu;
 
 namespace LostEmpire.NewForms.WindowManagment
 {
@@ -387,7 +385,7 @@ namespace LostEmpire.NewForms.WindowManagment
             fleetOrganizationWindow.UnloadGraphicsContent(unloadAllContent);
         }
 
-        public void Update(Oblato.MDXEngine.GameTime gameTime)
+        public void Update(Pollux.MDXEngine.GameTime gameTime)
         {
             diploContactWindow.Update(gameTime);
             missionsWindow.Update(gameTime);

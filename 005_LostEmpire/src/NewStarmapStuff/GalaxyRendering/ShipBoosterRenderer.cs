@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Microsoft.DirectX;
 using Microsoft.DirectX.Direct3D;
-using StarFormation;
 using LostEmpire.NewStarmapStuff.Ships;
 using LostEmpire.Battleview;
 using LostEmpire.GameLogic;

@@ -3,7 +3,6 @@ using Microsoft.DirectX;
 using Microsoft.DirectX.Direct3D;
 using System.Collections.Generic;
 
-using Pollux.ShipDesigner;
 using Pollux.MDXEngine;
 using Oblato.GalaxyGeneration;
 

@@ -57,7 +57,7 @@ namespace LostEmpire.NewStarmapStuff.GalaxyRendering
 			device.VertexDeclaration = vDecl;
 		}
 
-		public void Update(Oblato.MDXEngine.GameTime gameTime)
+		public void Update(Pollux.MDXEngine.GameTime gameTime)
 		{
 			// Negative and scaled time makes the shader scroll the texture; 40 seconds of total
 			// time gives -2.

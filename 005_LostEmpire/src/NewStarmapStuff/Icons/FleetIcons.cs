@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Microsoft.DirectX.Direct3D;
 using Microsoft.Xna.Framework;
 using LostEmpire.GameLogic;
-using LostEmpire.Graphics;
 
 namespace LostEmpire.NewStarmapStuff.Icons
 {

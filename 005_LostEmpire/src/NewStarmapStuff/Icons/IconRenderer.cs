@@ -1,7 +1,6 @@
 using System;
 using Microsoft.DirectX.Direct3D;
 using Microsoft.DirectX;
-using LostEmpire.Utils;
 using System.Drawing;
 using LostEmpire;
 

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using LostEmpire.GameLogic.Combat;
 using Microsoft.DirectX;
 using Microsoft.DirectX.Direct3D;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Microsoft.DirectX.Direct3D;
-using LostEmpire.NewForms.Starmap;
 using Microsoft.DirectX;
 
 namespace LostEmpire.NewStarmapStuff.Ships

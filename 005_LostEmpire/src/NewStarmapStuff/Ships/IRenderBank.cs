@@ -1,7 +1,6 @@
 using LostEmpire.GameLogic;
 using LostEmpire.NewStarmapStuff.CollisionDetection;
 using Microsoft.DirectX;
-using PolluxMDXEngine;
 using Microsoft.DirectX.Direct3D;
 
 namespace LostEmpire.NewStarmapStuff.Ships

@@ -104,36 +104,36 @@ namespace LostEmpire.NewStarmapStuff.Ships
             AShipRenderer renderer = this.shipRenderers[RenderOptions.DiffuseGlowEffect];
             foreach (HullClasses hullClass in (HullClasses[])Enum.GetValues(typeof(HullClasses)))
             {
-                renderer = this.shipRenderers[GetRenderOption(hullClass, LostEmpire.GameLogic.Race.Human)];
-                int meshID = ShipRenderManager.CalculateRenderID(hullClass, LostEmpire.GameLogic.Race.Human);
+                renderer = this.shipRenderers[GetRenderOption(hullClass, LostEmpire.Race.Human)];
+                int meshID = ShipRenderManager.CalculateRenderID(hullClass, LostEmpire.Race.Human);
                 renderer.AddShipType(meshID, modBattleVars.dxResources.GetMesh(ResourceGroup.Ships, "Human\\" + hullClass.ToString() + ".x")
                     , new Texture[] { modBattleVars.dxResources.GetTexture(ResourceGroup.Ships, "Human\\" + hullClass.ToString() + ".dds") });
             }
             foreach (HullClasses hullClass in (HullClasses[])Enum.GetValues(typeof(HullClasses)))
             {
-                renderer = this.shipRenderers[GetRenderOption(hullClass, LostEmpire.GameLogic.Race.Horde)];
-                int meshID = ShipRenderManager.CalculateRenderID(hullClass, LostEmpire.GameLogic.Race.Horde);
+                renderer = this.shipRenderers[GetRenderOption(hullClass, LostEmpire.Race.Horde)];
+                int meshID = ShipRenderManager.CalculateRenderID(hullClass, LostEmpire.Race.Horde);
                 renderer.AddShipType(meshID, modBattleVars.dxResources.GetMesh(ResourceGroup.Ships, "Horde\\" + hullClass.ToString() + ".x")
                     , new Texture[] { modBattleVars.dxResources.GetTexture(ResourceGroup.Ships, "Horde\\" + hullClass.ToString() + ".dds") });
             }
             foreach (HullClasses hullClass in (HullClasses[])Enum.GetValues(typeof(HullClasses)))
             {
-                renderer = this.shipRenderers[GetRenderOption(hullClass, LostEmpire.GameLogic.Race.CrystalSpirit)];
-                int meshID = ShipRenderManager.CalculateRenderID(hullClass, LostEmpire.GameLogic.Race.CrystalSpirit);
+                renderer = this.shipRenderers[GetRenderOption(hullClass, LostEmpire.Race.CrystalSpirit)];
+                int meshID = ShipRenderManager.CalculateRenderID(hullClass, LostEmpire.Race.CrystalSpirit);
                 renderer.AddShipType(meshID, modBattleVars.dxResources.GetMesh(ResourceGroup.Ships, "Crystal\\" + hullClass.ToString() + ".x")
                     , new Texture[] { modBattleVars.dxResources.GetTexture(ResourceGroup.Ships, "Crystal\\" + hullClass.ToString() + ".dds") });
             }
             foreach (HullClasses hullClass in (HullClasses[])Enum.GetValues(typeof(HullClasses)))
             {
-                renderer = this.shipRenderers[GetRenderOption(hullClass, LostEmpire.GameLogic.Race.Alkith)];
-                int meshID = ShipRenderManager.CalculateRenderID(hullClass, LostEmpire.GameLogic.Race.Alkith);
+                renderer = this.shipRenderers[GetRenderOption(hullClass, LostEmpire.Race.Alkith)];
+                int meshID = ShipRenderManager.CalculateRenderID(hullClass, LostEmpire.Race.Alkith);
                 renderer.AddShipType(meshID, modBattleVars.dxResources.GetMesh(ResourceGroup.Ships, "Alkith\\" + hullClass.ToString() + ".x")
                     , new Texture[] { modBattleVars.dxResources.GetTexture(ResourceGroup.Ships, "Alkith\\" + hullClass.ToString() + ".dds") });
             }
             foreach (HullClasses hullClass in (HullClasses[])Enum.GetValues(typeof(HullClasses)))
             {
-                renderer = this.shipRenderers[GetRenderOption(hullClass, LostEmpire.GameLogic.Race.Megalanian)];
-                int meshID = ShipRenderManager.CalculateRenderID(hullClass, LostEmpire.GameLogic.Race.Megalanian);
+                renderer = this.shipRenderers[GetRenderOption(hullClass, LostEmpire.Race.Megalanian)];
+                int meshID = ShipRenderManager.CalculateRenderID(hullClass, LostEmpire.Race.Megalanian);
                 renderer.AddShipType(meshID, modBattleVars.dxResources.GetMesh(ResourceGroup.Ships, "Megalanians\\" + hullClass.ToString() + ".x")
                     , new Texture[] { modBattleVars.dxResources.GetTexture(ResourceGroup.Ships, "Megalanians\\" + hullClass.ToString() + ".dds") });
             }

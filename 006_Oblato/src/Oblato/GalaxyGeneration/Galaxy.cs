@@ -86,7 +86,7 @@ namespace Oblato.GalaxyGeneration
             // Umrechnungsfaktoren von Galaxiekoordinaten in die
             // Farbbitmap
             float factorX = (float) colorBitmap.Width / (float) colorBitmapWidth;
-            float factorY = (float) colorBitmap.Height / (float) colorBitmapWidth;
+            float factorY = (float) colorBitmap.Height / (float) colorBitmapHeight;
 
             // dies sind die eigentlichen Pixelpositionen
             float rx = factorX * (px + width/2);
@@ -209,7 +209,7 @@ namespace Oblato.GalaxyGeneration
                             case SystemTypes.Owned:
                                 switch (system.OwnerType)
                                 {
-                                    case GenerationPlayerTypes.Normal:
+                                    case GenerationPlayerTypes.Player:
                                         graph.DrawRectangle(pen2, position.X, position.Y, 3f, 3f);
                                         break;
 

@@ -122,7 +122,7 @@ namespace Oblato.GalaxyGeneration
             }
             else
             {
-                string[] allFiles = System.IO.Directory.GetFiles("Configuration\\Galaxies", "*", SearchOption.TopDirectoryOnly);
+                string[] allFiles = System.IO.Directory.GetFiles(Path.Combine("Configuration", "Galaxies"), "*", SearchOption.TopDirectoryOnly);
                 foreach (string fn in allFiles)
                 {
                     GenerationParameters gp2 = GenerationParameters.LoadFromXML(fn);
@@ -946,11 +946,12 @@ namespace Oblato.GalaxyGeneration
                     minDistanceTo = parameters.playerParameters[(int)s.OwnerType].minimumPlayerDistance;
                 }
                 List<GalaxySystem> otherSystems = tree.FindSystemToDistanceCheck(newPosition, minDistanceTo * 2);
-                // This stays true only while no system lies within minDistanceTo of the new
+                // This stays true only while no other system lies within minDistanceTo of the new
                 // position; only then does the system move.
                 bool somethingTooCloseToNewPosition = true;
                 foreach (GalaxySystem g in otherSystems)
                 {
+                    if (g == s) continue;
                     float newMinDist = parameters.minimumSystemDistance;
                     if(g.Type == SystemTypes.Owned)
                     {

@@ -384,7 +384,6 @@ namespace PolluxNet.CommandLevel.Server
                     commandAnswer = new CommandConnectionAnswer(ConnectAnswer.connectOK);
                     ClientInfo clientInfo = getClientInfo(clientID);
                     clientInfo.CurrentState = ClientNetStates.running;
-                    notifyClientConnected(clientID);
                 }
                 else
                 {
@@ -402,6 +401,8 @@ namespace PolluxNet.CommandLevel.Server
                 //close connection
                 CloseClient(clientID);
             }
+            else
+                notifyClientConnected(clientID); // after the answer, so the game's first command follows it
         }
 
 

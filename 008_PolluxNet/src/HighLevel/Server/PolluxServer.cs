@@ -154,6 +154,7 @@ namespace PolluxNet.HighLevel.Server
         }
         private void connectionLost(UInt32 clientID)
         {
+            bool removed = false;
             lock (connectionList)
             {
                 for (int i = 0; i < connectionList.Count; i++)
@@ -161,14 +162,16 @@ namespace PolluxNet.HighLevel.Server
                     if (connectionList[i].ConnectionID == clientID)
                     {
                         connectionList.RemoveAt(i);
-                        if (ClientConnectionLost != null)
-                        {
-                            ClientConnectionLost(clientID);
-                        }
+                        removed = true;
                         break;
                     }
                 }
             }            
+            // told outside the lock: the listeners take their own locks and call back into sendData/closeClient
+            if (removed && ClientConnectionLost != null)
+            {
+                ClientConnectionLost(clientID);
+            }
         }
         /// <summary>
         /// closes a client

@@ -68,8 +68,8 @@ namespace PolluxNet.LowLevel.Common
                 int bytes = socket.EndReceive(result);
                 if (bytes == 0)
                 {
-                    //empty data string
-                    beginReceive(new SocketState(4, state.socket, true));
+                    //the other side closed the connection
+                    NotifyConnectLost();
                     return;
                 }
                 state.bytesRead += bytes;

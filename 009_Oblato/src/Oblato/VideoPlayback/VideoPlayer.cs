@@ -63,7 +63,7 @@ namespace Oblato.VideoPlayback
                 }
                 else if(evCode == EventCode.Complete) 
                 {
-                    InternalState = VideoState.Stopped;
+                    InternalState = VideoState.Finished;
                 }
                 // Each event taken from the queue must have its parameters freed, or they leak.
                 eMedia.FreeEventParams(evCode, evParam1, evParam2);
@@ -89,13 +89,8 @@ namespace Oblato.VideoPlayback
             }
             catch (Exception)
             {
-                // On failure the allocator and renderer are released with the graph, so they are
-                // left released for later plays.
-                allocator.Dispose();
-
-                Marshal.ReleaseComObject(vmr9);
-                Marshal.ReleaseComObject(graphBuilder);
-
+                // On failure only the graph is dropped; the allocator and renderer stay for later
+                // plays.
                 graphBuilder = null;
 
                 InternalState = VideoState.Stopped;
@@ -119,9 +114,8 @@ namespace Oblato.VideoPlayback
         {
             try
             {
-                // Only a playing graph is stopped and released; a paused graph is kept, and its
-                // mediaControl still refers to it.
-                if (mediaControl != null && state == VideoState.Playing)
+                // A playing, paused or finished graph is stopped and released.
+                if (mediaControl != null && state != VideoState.Stopped)
                 {
                     mediaControl.Stop();
                     InternalState = VideoState.Stopped;

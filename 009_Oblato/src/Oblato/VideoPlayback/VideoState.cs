@@ -8,6 +8,8 @@ namespace Oblato.VideoPlayback
         Stopped,
         Paused,
         Playing,
-        NotInitialized
+        NotInitialized,
+        /// <summary>The clip ran to its end (a single run); Stop or Play leave it.</summary>
+        Finished
     }
 }

@@ -1,15 +1,11 @@
 using System;
 using System.Collections.Generic;
 using Microsoft.DirectX;
-using PolluxCore;
-using PolluxMDXEngine;
 using LostEmpire.LoadSave;
 using LostEmpire.LoadSave.DataElements;
 using LostEmpire.GameLogic.Missions;
 using LostEmpire.GameLogic.Missions.Templates;
 using ExcelLoader;
-using PolluxConfig;
-using Microsoft.Xna;
 
 namespace LostEmpire.GameLogic.Missions.MissionTypes
 {

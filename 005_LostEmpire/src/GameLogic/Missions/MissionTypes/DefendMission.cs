@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using PolluxMDXEngine.DataElements;
 using Microsoft.DirectX;
 
 using LostEmpire.GameLogic.Immortals;

@@ -4,10 +4,6 @@ using LostEmpire.GameLogic.Missions.Templates;
 using ExcelLoader;
 using LostEmpire.GameLogic.Science;
 using LostEmpire.GameLogic.Immortals;
-using LostEmpire.GameLogic.Combat;
-using LostEmpire.GameLogic.Fleets;
-using LostEmpire.GameLogic.System;
-using LostEmpire.GameLogic.Ship.Properties;
 using LostEmpire.LoadSave.DataElements;
 
 namespace LostEmpire.GameLogic.Missions.MissionTypes

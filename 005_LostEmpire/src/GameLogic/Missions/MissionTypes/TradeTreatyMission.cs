@@ -1,12 +1,8 @@
 using System;
 using System.Collections.Generic;
-using GalaxyGenerator;
-using Pul;
-using LostEmpire.GameData.Dialog ;
 using LostEmpire.GameLogic.Missions;
 using LostEmpire.GameLogic.Missions.Templates ;
 using ExcelLoader ;
-using LostEmpire.GameLogic.Achievements;
 using LostEmpire.LoadSave.DataElements;
 
 namespace LostEmpire.GameLogic.Missions.MissionTypes

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using PolluxMDXEngine.Utility;
 using ExcelLoader;
 
 namespace LostEmpire.GameLogic.Missions.Rewards

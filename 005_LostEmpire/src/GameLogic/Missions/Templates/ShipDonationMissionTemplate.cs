@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using PlayerLib;
 using ExcelLoader;        
 
 namespace LostEmpire.GameLogic.Missions.Templates

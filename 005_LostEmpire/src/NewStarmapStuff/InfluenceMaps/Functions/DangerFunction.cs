@@ -13,7 +13,7 @@ namespace LostEmpire.NewStarmapStuff.InfluenceMaps.Functions
 
     #region IFunction Members
 
-    public float calc(LostEmpire.NewStarmapStuff.InfluenceMaps.InfluenceMap.LocationRecord current, LostEmpire.NewStarmapStuff.InfluenceMaps.InfluenceMap.LocationRecord l)
+    public float calc(InfluenceMap.LocationRecord current, InfluenceMap.LocationRecord l)
     {
       // Y is dropped, so distance is measured in the horizontal plane only.
       Vector3 diff = current.City.Position - l.City.Position;

@@ -13,7 +13,6 @@ using PolluxNet.Gamelevel.Turnbased.Commands;
 using PolluxNet.CommandLevel.Command;
 using System.Collections;
 using System.Security.Cryptography;
-using PolluxNet.Utils;
 
 namespace PolluxNet.Gamelevel.Turnbased.Server
 {
