@@ -25,7 +25,7 @@ namespace LostEmpire
         /// Wraps the given array without copying it. Changes through either reference are visible
         /// to both.
         /// </summary>
-        public ConfigArray(Data[] inititalData)
+        public ConfigArray(params Data[] inititalData)
         {
             indexer = new Indexer();
             index = -1;

@@ -42,6 +42,8 @@ using LostEmpire.Network.LostEmpireCommands;
 
 namespace LostEmpire
 {
+    using Window = LostEmpire.NewForms.Window;
+    using Color = System.Drawing.Color;
     internal class NewStarmap : GameState
     {
         private RTSCamera camera;
@@ -223,15 +225,15 @@ namespace LostEmpire
 
             switch (gCommand.GameCommandType)
             {
-                case PolluxNet.Gamelevel.Commands.GameCommandTypes.doCalculations:
+                case PolluxNet.Gamelevel.Commands.GameCommandTypes.ToGamehostDoCalculations:
                     PolluxNet.Gamelevel.Turnbased.Commands.command_ToGamehostDoCalculations cComm = command as PolluxNet.Gamelevel.Turnbased.Commands.command_ToGamehostDoCalculations;
                     this.changeTurnMultiplayerHost(cComm.AllClientTurnCommands);
                     break;
-                case PolluxNet.Gamelevel.Commands.GameCommandTypes.gamehostCalculations:
+                case PolluxNet.Gamelevel.Commands.GameCommandTypes.GamehostCalculations:
                     command_LostEmpireGamehostCalculations gFinishData = command as command_LostEmpireGamehostCalculations;
                     this.changeTurnMultiPlayerClient(gFinishData.saveGame);
                     break;
-                case PolluxNet.Gamelevel.Commands.GameCommandTypes.disconnectPlayerNo:
+                case PolluxNet.Gamelevel.Commands.GameCommandTypes.disconnectPlayer:
                     PolluxNet.Gamelevel.Commands.command_DisconnectPlayerNo discPlayerData = command as PolluxNet.Gamelevel.Commands.command_DisconnectPlayerNo;
                     // A disconnected player's empire is given to the AI so the game can continue.
                     modInitiate.players[discPlayerData.PlayerNo].Active = PlayerType.AI;

@@ -279,7 +279,7 @@ namespace LostEmpire
         /// Returns the first non-null player of this race in slot order, or null if no such player
         /// exists.
         /// </summary>
-        public static Player EnaisPlayer
+        public static GameLogic.Immortals.Immortal EnaisPlayer
         {
             get
             {
@@ -287,13 +287,13 @@ namespace LostEmpire
                 {
                     if (player != null && player.Race == Race.Enais)
                     {
-                        return player;
+                        return (GameLogic.Immortals.Immortal)player;
                     }
                 }
                 return null;
             }
         }
-        public static Player BythosPlayer
+        public static GameLogic.Immortals.Immortal BythosPlayer
         {
             get
             {
@@ -301,7 +301,7 @@ namespace LostEmpire
                 {
                     if (player != null && player.Race == Race.Bythos)
                     {
-                        return player;
+                        return (GameLogic.Immortals.Immortal)player;
                     }
                 }
                 return null;

@@ -785,7 +785,7 @@ namespace LostEmpire.Battleview
 			WeaponEffect weapon = GetCurrentWeapon();
 			if (weapon != null)
 			{
-				CheckBox box = sender as CheckBox;
+				System.Windows.Forms.CheckBox box = sender as System.Windows.Forms.CheckBox;
 				weapon.Glow = box.Checked;
 			}
 		}
@@ -795,7 +795,7 @@ namespace LostEmpire.Battleview
 			WeaponEffect weapon = GetCurrentWeapon();
 			if (weapon != null)
 			{
-				TextBox box = sender as TextBox;
+				System.Windows.Forms.TextBox box = sender as System.Windows.Forms.TextBox;
 				weapon.Name = box.Text;
 				// Renames the entry in place at the current weapon's index, so the list keeps the
 				// same order as weaponProperties.Effects.

@@ -747,7 +747,7 @@ namespace LostEmpire.GameLogic
 				// isProtected field is never written here; only the defense bonus changes.
 				if (systemType == SystemTypes.Fortress)	//fortresses protect themselves per definition, the method CalculateProtectedSystems will make sure , they are not unfortified as well
 					return;
-				PlanetaryDefense.ProtectionBonus = (value) ? ProtectionBonus.Protected : ProtectionBonus.None;
+				PlanetaryDefense.ProtectionBonus = (value) ? ProtectionBonus.NearbyFortress : ProtectionBonus.None;
 			}
 		}
 

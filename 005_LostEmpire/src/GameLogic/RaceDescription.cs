@@ -125,7 +125,7 @@ namespace LostEmpire.GameLogic
 
             RaceBonuses = new ConfigArray<RaceSpecial, IRaceSpecialIndexer, RaceSpecials>(Enum.GetValues(typeof(RaceSpecials)).Length);
             // Minor races have no bonus section
-            if (race < Race.Enaios)
+            if (race < Race.Enais)
             {
                 SheetSection Bonuses = raceSheet.Sections["Bonus" + race.ToString()];
                 for (int i = 0; i < Bonuses.ColumnNames.Count; i++)

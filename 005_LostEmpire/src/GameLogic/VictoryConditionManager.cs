@@ -156,7 +156,7 @@ namespace LostEmpire.GameLogic
 
         public void RaiseDefeatEvent(GameDefeatType defeatType, Player winningPlayer)
         {
-            GameEventsManager.Instance.RaiseEventThreadSafe(GameEvents.gameDefeat, defeatType, winningPlayer);
+            GameEventsManager.Instance.RaiseEventThreadSafe(GameEvents.gameLose, defeatType, winningPlayer);
         }
 
         /// <summary>Disabled victory conditions so that victory can not be met this game.</summary>

@@ -179,11 +179,11 @@ namespace LostEmpire.NewForms
             {
                 case PresentationState.PlayPolluxLogo:
                     currentState = PresentationState.PlayingPolluxLogo;
-                    modBattleVars.dxResources.PlayFile("Pictures\\Video\\LogoAni.mpg", VideoOptions.RenderToTexture);
+                    modBattleVars.dxResources.PlayFile("Pictures\\Video\\LogoAni.mpg", VideoOptions.SingleRun);
                     break;
                 case PresentationState.PlayInto:
                     currentState = PresentationState.PlayingIntro;
-                    modBattleVars.dxResources.PlayFile("Pictures\\Video\\PolluxFilm.wmv", VideoOptions.RenderToTexture);
+                    modBattleVars.dxResources.PlayFile("Pictures\\Video\\PolluxFilm.wmv", VideoOptions.SingleRun);
                     break;
                 case PresentationState.Exit:
                     modBattleVars.dxResources.VideoPlayer.ViodeoStateChanged -= videoEvent;

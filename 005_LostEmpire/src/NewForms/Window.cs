@@ -93,6 +93,22 @@ namespace LostEmpire.NewForms
 		}
 
 
+		/// <summary>
+		/// Returns the gadget called name among the children of source's parent (the list row that
+		/// source sits in), or null when the row has none.
+		/// </summary>
+		protected T GetControlInParent<T>(String name, Gadget source) where T : Gadget
+		{
+			foreach (Gadget gadget in source.Parent.Children)
+			{
+				if (gadget.Name == name)
+				{
+					return gadget as T;
+				}
+			}
+			return null;
+		}
+
 		protected void CenterStarMap(float x, float y, bool closeWindow)
 		{
 			CenterStarMapData centerStarMapData = new CenterStarMapData(x, y);

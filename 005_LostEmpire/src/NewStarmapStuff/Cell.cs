@@ -230,7 +230,7 @@ namespace LostEmpire.NewStarmapStuff
         public void GetItemsInRange<T>(BoundingSphere bSphere, List<T> itemsInRange) where T : class
         {
             OverlapResult overlap = boundingBox.Overlaps(bSphere);
-            if (overlap != OverlapResult.No)
+            if (overlap != OverlapResult.Disjoint)
             {
                 foreach (IVolume v in volumes)
                 {
@@ -256,7 +256,7 @@ namespace LostEmpire.NewStarmapStuff
         public void GetBinaryItemsInRange<T>(BoundingSphere bSphere, BinaryHeap itemsInRange) where T : class
         {
             OverlapResult overlap = boundingBox.Overlaps(bSphere);
-            if (overlap != OverlapResult.No)
+            if (overlap != OverlapResult.Disjoint)
             {
                 foreach (IVolume v in volumes)
                 {

@@ -31,9 +31,9 @@ namespace LostEmpire.GameLogic.Diplomacy
             {//Non war-time
                 if (attitude >= Attitude.Friendly && !reciever.Diplomacy.HasPactWith(player.Index, PactTypes.Trade))
                     list.Add(new MessageType(MessageTypes.AskPact, PactTypes.Trade));
-                if (attitude >= Attitude.Cordial && !reciever.Diplomacy.HasPactWith(player.Index, PactTypes.CombinedForces))
+                if (attitude >= Attitude.Friendly && !reciever.Diplomacy.HasPactWith(player.Index, PactTypes.CombinedForces))
                     list.Add(new MessageType(MessageTypes.AskPact, PactTypes.CombinedForces));
-                if (attitude >= Attitude.Amicable && !reciever.Diplomacy.HasPactWith(player.Index, PactTypes.Alliance))
+                if (attitude >= Attitude.Alliance && !reciever.Diplomacy.HasPactWith(player.Index, PactTypes.Alliance))
                 {
                     list.Add(new MessageType(MessageTypes.AskPact, PactTypes.Alliance));
                 }

@@ -227,7 +227,7 @@ namespace LostEmpire.GameLogic.Diplomacy
             this.relations[withPlayer.Index].Pacts[(int)pact].Activate();
             // Activating a non-aggression pact also ends any war with that player. This only
             // changes the owner's side of the relation.
-            if (pact == PactTypes.NonAggressionPact)
+            if (pact == PactTypes.NonAggression)
                 this.owner.Diplomacy.DeclarePeace(withPlayer);
         }
         public void CancelPact(PactTypes pact, Player withPlayer)

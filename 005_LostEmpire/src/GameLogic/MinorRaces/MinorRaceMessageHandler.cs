@@ -17,7 +17,7 @@ namespace LostEmpire.GameLogic.MinorRaces
 		public static MinorRaceMessage CreatePlayerAskMessage(Player player, Player minorRace)
 		{
 			MinorRace race = minorRace as MinorRace;
-			MinorAttitude att = race.GetAttitude(player);
+			Attitude att = race.GetAttitude(player);
 
 			List<MinorMessage> responses = new List<MinorMessage>();
 			responses.Add(MinorMessage.GiveParts);

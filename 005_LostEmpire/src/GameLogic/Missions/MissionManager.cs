@@ -39,7 +39,7 @@ namespace LostEmpire.GameLogic.Missions
 		{
 			Init();
 			// Single-player mode creates no per-player managers, so there is nothing to restore.
-			if (GameData.GameMode == GalaxyGenerator.gamemode.SinglePlayer)
+			if (GameData.GameMode == GameModes.singlePlayer)
 				return;
 			foreach (Player p in players.Values)
 			{
@@ -56,7 +56,7 @@ namespace LostEmpire.GameLogic.Missions
 		{
 			// Callers must accept null here. It is returned in single-player mode, and also when
 			// the current player is not among the active players.
-			if (GameData.GameMode == GalaxyGenerator.gamemode.SinglePlayer)
+			if (GameData.GameMode == GameModes.singlePlayer)
 				return null;
 			foreach (Player p in players.Values)
 			{
@@ -99,7 +99,7 @@ namespace LostEmpire.GameLogic.Missions
 			// A PlayerMissionManager exists only for the current player, and none at all in
 			// single-player mode. Every per-player method below throws KeyNotFoundException for
 			// any other player.
-			if (GameData.GameMode != GalaxyGenerator.gamemode.SinglePlayer)
+			if (GameData.GameMode != GameModes.singlePlayer)
 			{
 				foreach (Player p in players.Values)
 				{

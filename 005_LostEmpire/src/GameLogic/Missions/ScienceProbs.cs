@@ -23,7 +23,7 @@ namespace LostEmpire.GameLogic.Missions
         public Sci_Areas ChooseRandomScienceAreaFromProbs(QuestGiver questGiver, int probsNo)
         {
             Dictionary<Sci_Areas, int> scienceProbs;
-            if (questGiver == QuestGiver.Enai)
+            if (questGiver == QuestGiver.Enais)
             {
                 scienceProbs = enaisScienceProbs[probsNo - 1];
             }
@@ -77,7 +77,7 @@ namespace LostEmpire.GameLogic.Missions
         public List<IScience> GetScienceFromAllAreasWithProb(Player player, QuestGiver questGiver, int probsNo)
         {
             Dictionary<Sci_Areas, int> scienceProbs;
-            if (questGiver == QuestGiver.Enai)
+            if (questGiver == QuestGiver.Enais)
             {
                 scienceProbs = enaisScienceProbs[probsNo - 1];
             }

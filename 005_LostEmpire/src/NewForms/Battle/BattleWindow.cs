@@ -582,7 +582,7 @@ namespace LostEmpire.NewForms.Battle
                         {
                             // The image design is reset to null before the race design is
                             // assigned.
-                            imgAttackerGround.SetDesign(null);
+                            imgAttackerGround.SetDesign((GuiDesign)null);
                             imgAttackerGround.SetDesign(groundBattle.Attacker.Race.ToString().ToLower());
                         }
                         else
@@ -595,7 +595,7 @@ namespace LostEmpire.NewForms.Battle
                     {
                         if ((int)groundBattle.Defender.Race < 10)
                         {
-                            imgDefenderGround.SetDesign(null);
+                            imgDefenderGround.SetDesign((GuiDesign)null);
                             imgDefenderGround.SetDesign(groundBattle.Defender.Race.ToString().ToLower());
                         }
                         else
@@ -669,7 +669,7 @@ namespace LostEmpire.NewForms.Battle
                 {
                     if ((int)battle.Attacker.Race < 10)
                     {
-                        imgAttacker.SetDesign(null);
+                        imgAttacker.SetDesign((GuiDesign)null);
                         imgAttacker.SetDesign(battle.Attacker.Race.ToString().ToLower());
                     }
                     else
@@ -692,7 +692,7 @@ namespace LostEmpire.NewForms.Battle
                 {
                     if ((int)battle.Defender.Race < 10)
                     {
-                        imgDefender.SetDesign(null);
+                        imgDefender.SetDesign((GuiDesign)null);
                         imgDefender.SetDesign(battle.Defender.Race.ToString().ToLower());
                     }
                     else

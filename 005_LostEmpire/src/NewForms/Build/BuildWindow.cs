@@ -964,7 +964,7 @@ namespace LostEmpire.NewForms.Build
 				{
 					// Only designs that pass validation can be ordered; designs not yet approved
 					// are left out of the list.
-					if (design.hullDesigner.DesignApproved() == ValidationResult.DesignOK)
+					if (design.hullDesigner.DesignApproved() == HullDesigner.ApproveAnswer.ok)
 					{
 						lblDesignListElement.Text = design.Name;
 						imgDesignListElement.Data = design;

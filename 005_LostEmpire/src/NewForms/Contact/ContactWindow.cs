@@ -340,11 +340,11 @@ namespace LostEmpire.NewForms.Contact
             {
                 if ((time.TotalTime % 1) < 0.5)
                 {
-                    contact.SetState(GameUI.Gadget.DesignState.PRESSED);
+                    contact.SetState(GameUI.Gadget.DesignState.MouseDown);
                 }
                 else
                 {
-                    contact.SetState(GameUI.Gadget.DesignState.IDLE);
+                    contact.SetState(GameUI.Gadget.DesignState.Normal);
                 }
             }
         }
@@ -393,7 +393,7 @@ namespace LostEmpire.NewForms.Contact
                 {
                     // The message is already on display, so only the video, which stops on hide,
                     // is restarted.
-                    modBattleVars.dxResources.PlayFile(@"Pictures\Video\" + currentMessage.Sender.RaceDescription.ImageDesingName + ".wmv", VideoOptions.Looping);
+                    modBattleVars.dxResources.PlayFile(@"Pictures\Video\" + currentMessage.Sender.RaceDescription.ImageDesingName + ".wmv", VideoOptions.Repeat);
                 }
                 state = State.Showing;
             }
@@ -408,7 +408,7 @@ namespace LostEmpire.NewForms.Contact
             currentMessage = message;
 
             playingVideo = true;
-            modBattleVars.dxResources.PlayFile(@"Pictures\Video\" + message.Sender.RaceDescription.ImageDesingName + ".wmv", VideoOptions.Looping);
+            modBattleVars.dxResources.PlayFile(@"Pictures\Video\" + message.Sender.RaceDescription.ImageDesingName + ".wmv", VideoOptions.Repeat);
 
             shield.SetDesign(modBattleVars.dxResources.GetPlayerShield(message.Sender));
 

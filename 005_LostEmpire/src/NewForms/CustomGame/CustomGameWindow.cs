@@ -985,8 +985,6 @@ namespace LostEmpire.NewForms.CustomGame
                 {
                     case GenerationPlayerTypes.Player:
                         break;
-                    case GenerationPlayerTypes.HomeWorld:
-                        break;
                     default:
                         tot += (int)currentGalaxyParameters.playerParameters[(int)g].numberOfPlayers;
                         break;

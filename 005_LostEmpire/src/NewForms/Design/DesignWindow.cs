@@ -1719,7 +1719,7 @@ namespace LostEmpire.NewForms.Design
             btnEquipGroup7.Enabled = true;
             btnEquipGroup8.Enabled = true;
             source.Enabled = false;
-            source.SetState(Gadget.DesignState.Checked);
+            source.SetState(Gadget.DesignState.MouseDown);
         }
 
         private void btnEquipGroup0_Released(Gadget source, float x, float y)

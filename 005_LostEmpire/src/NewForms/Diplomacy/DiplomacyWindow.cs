@@ -600,7 +600,7 @@ namespace LostEmpire.NewForms.Diplomacy
                 {
                     shield.SetDesign(modBattleVars.dxResources.GetPlayerShield(opponent));
                     shield.Visible = true;
-                    modBattleVars.dxResources.PlayFile(@"Pictures\Video\" + opponent.RaceDescription.ImageDesingName + ".wmv", Oblato.VideoPlayback.VideoOptions.Loop);
+                    modBattleVars.dxResources.PlayFile(@"Pictures\Video\" + opponent.RaceDescription.ImageDesingName + ".wmv", Oblato.VideoPlayback.VideoOptions.Repeat);
                 }
                 UpdateLeaders(opponent);
                 #endregion

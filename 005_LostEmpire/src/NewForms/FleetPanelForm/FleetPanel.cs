@@ -42,7 +42,7 @@ namespace LostEmpire.NewForms.FleetPanelForm
             this.PositionControls(x, y);
             fleetOrder.SetTextStateColors(new Color((byte)255, (byte)255, (byte)255), new Color((byte)86, (byte)182, (byte)255), new Color((byte)76, (byte)147, (byte)255), new Color((byte)127, (byte)127, (byte)127));
 
-            displayRoom = new ShipDisplayRoom(renderBank, (int)(fleetImage.Width * gui.InputScales[(int)InputScale.X]), (int)(fleetImage.Height * gui.InputScales[(int)InputScale.Y]));
+            displayRoom = new ShipDisplayRoom(renderBank, (int)(fleetImage.Width * gui.InputScales[0]), (int)(fleetImage.Height * gui.InputScales[1]));
 
             languageSheet = sheetData["LANG_FLEETPANEL"];
             FleetPanel_loadLanguage(GameData.Language);

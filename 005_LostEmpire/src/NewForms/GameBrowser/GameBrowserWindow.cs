@@ -271,7 +271,7 @@ namespace LostEmpire.NewForms.GameBrowser
 		{
 			switch (gameCommand.GameCommandType)
 			{
-				case GameCommandTypes.Lockon:
+				case GameCommandTypes.connectOK:
 					GameEventsManager.Instance.RaiseEventThreadSafe(GameEvents.request_passDataToWindow, false);
 					break;
 			}

@@ -145,7 +145,7 @@ namespace LostEmpire.NewForms.InterfaceWindow
       {
         NewSystemSelectedEvent.Invoke();
       }
-      btnFleetToggle.SetState(Gadget.DesignState.normal);
+      btnFleetToggle.SetState(Gadget.DesignState.Normal);
     }
 
     void btnFleetToggle_Released(Gadget source, float x, float y)
@@ -155,7 +155,7 @@ namespace LostEmpire.NewForms.InterfaceWindow
       {
         NewFleetSelectedEvent.Invoke();
       }
-      btnPlanetToggle.SetState(Gadget.DesignState.normal);
+      btnPlanetToggle.SetState(Gadget.DesignState.Normal);
     }
 
     void Interface_WindowShown(Window sender)
@@ -172,12 +172,12 @@ namespace LostEmpire.NewForms.InterfaceWindow
       switch (gameEvent)
       {
         case GameEvents.fleet_Selected:
-          btnFleetToggle.SetState(Gadget.DesignState.active);
-          btnPlanetToggle.SetState(Gadget.DesignState.normal);
+          btnFleetToggle.SetState(Gadget.DesignState.MouseDown);
+          btnPlanetToggle.SetState(Gadget.DesignState.Normal);
           break;
         case GameEvents.planetarySystem_Selected:
-          btnPlanetToggle.SetState(Gadget.DesignState.active);
-          btnFleetToggle.SetState(Gadget.DesignState.normal);
+          btnPlanetToggle.SetState(Gadget.DesignState.MouseDown);
+          btnFleetToggle.SetState(Gadget.DesignState.Normal);
           break;
         case GameEvents.window_InModalMode:
           if (data is bool)
@@ -450,11 +450,11 @@ namespace LostEmpire.NewForms.InterfaceWindow
         // handlers.
         if (SelectManager.MapSelectionType == SelectionType.Fleet)
         {
-          btnFleetToggle.SetState(Gadget.DesignState.active);
+          btnFleetToggle.SetState(Gadget.DesignState.MouseDown);
         }
         else if (SelectManager.MapSelectionType == SelectionType.PlanetarySystem)
         {
-          btnPlanetToggle.SetState(Gadget.DesignState.active);
+          btnPlanetToggle.SetState(Gadget.DesignState.MouseDown);
         }
       }
     }

@@ -740,7 +740,7 @@ namespace LostEmpire.NewForms.Leaders
             for (int i = 0; i < 4; i++)
             {
                 dataLabel[skillRow, i] = new Label(leaderSkillInfo, "font", 22, "",x,y);
-                dataLabel[skillRow, i].VAlign = Label.VAlignment.Middle;
+                dataLabel[skillRow, i].VAlign = Label.VAlignment.Center;
                 if (i > 0)
                     dataLabel[skillRow, i].HAlign = Label.HAlignment.Right;
                 dataLabel[skillRow, i].Width = subWidth[i];

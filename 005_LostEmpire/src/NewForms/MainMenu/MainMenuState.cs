@@ -796,11 +796,11 @@ namespace LostEmpire.NewForms.MainMenu
 						}
 						else
 						{
-							creditsImageFront.SetDesign(null);
+							creditsImageFront.SetDesign((GuiDesign)null);
 						}
 						creditsImageFront.Opacity = 1;
 
-						creditsImageBack.SetDesign(null);
+						creditsImageBack.SetDesign((GuiDesign)null);
 						creditsImageBack.Opacity = 0;
 
 						// The texture that has faded out is disposed here. TurnofCredits later
@@ -830,8 +830,8 @@ namespace LostEmpire.NewForms.MainMenu
 		{
 			creditsRolling = false;
 			frontMenu.Visible = true;
-			creditsImageFront.SetDesign(null);
-			creditsImageBack.SetDesign(null);
+			creditsImageFront.SetDesign((GuiDesign)null);
+			creditsImageBack.SetDesign((GuiDesign)null);
 			loadingTexture = false;
 			loadNext = false;
 			foreach (Texture t in arworkTextures)

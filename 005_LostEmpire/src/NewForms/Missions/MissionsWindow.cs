@@ -42,7 +42,7 @@ namespace LostEmpire.NewForms.Missions
 
             // Outside single player the mission manager is told that this window exists for the
             // player.
-            if (GameData.GameMode != LostEmpire.GameLogic.GameMode.SinglePlayer)
+            if (GameData.GameMode != GameModes.singlePlayer)
             {
                 modInitiate.MissionManager.MissionWindowCreated(player);
             }

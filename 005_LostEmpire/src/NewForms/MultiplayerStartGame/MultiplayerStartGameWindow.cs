@@ -58,7 +58,7 @@ namespace LostEmpire.NewForms.MultiplayerStartGame
 			int numberOfPlayers=0;
 			foreach (GenerationPlayerTypes type in Enum.GetValues(typeof(GenerationPlayerTypes)))
 			{
-				if (type != GenerationPlayerTypes.NoPlayer)
+				if (type != GenerationPlayerTypes.Player)
 					numberOfPlayers +=(int)currentGalaxyParameters.playerParameters[(int)type].numberOfPlayers;
 			}
 			return numberOfPlayers;
@@ -1268,7 +1268,7 @@ namespace LostEmpire.NewForms.MultiplayerStartGame
 
 			switch (command.GameCommandType)
 			{
-				case PolluxNet.Gamelevel.Commands.GameCommandTypes.ConnectOK:
+				case PolluxNet.Gamelevel.Commands.GameCommandTypes.connectOK:
 					Visible = true;
 					toFront();
 					// The list is emptied before setupFromServerSetup so that SetGalaxy reseeds it
@@ -1292,11 +1292,11 @@ namespace LostEmpire.NewForms.MultiplayerStartGame
 					// sees this slot as taken.
 					sendPlayerUpdate(localPlayerNo);
 					break;
-				case PolluxNet.Gamelevel.Commands.GameCommandTypes.promoteToGameHost:
+				case PolluxNet.Gamelevel.Commands.GameCommandTypes.assignGameHost:
 					showMode = CurrentShowModes.gameHost;
 					updateWindowShowMode();
 					break;
-				case PolluxNet.Gamelevel.Commands.GameCommandTypes.GameChat:
+				case PolluxNet.Gamelevel.Commands.GameCommandTypes.gameChat:
 
 					PolluxNet.Gamelevel.Commands.command_GameChat chat = command as PolluxNet.Gamelevel.Commands.command_GameChat;
 					if (chat == null || !isPlayerIndex(chat.fromPlayer))
@@ -1313,7 +1313,7 @@ namespace LostEmpire.NewForms.MultiplayerStartGame
 					lstChat.Scroll = 1f;
 						
 					break;
-				case PolluxNet.Gamelevel.Commands.GameCommandTypes.playerChangesInfo:
+				case PolluxNet.Gamelevel.Commands.GameCommandTypes.updatePlayerInfo:
 					LostEmpireCommands.command_LostEmpireUpdatePlayerInfo infoUpdates = command as LostEmpireCommands.command_LostEmpireUpdatePlayerInfo;
 					if (infoUpdates == null)
 						break;
@@ -1328,13 +1328,13 @@ namespace LostEmpire.NewForms.MultiplayerStartGame
 					playerList[player].ready = infoUpdates.ready;
 					updatePlayerListElement(player);
 					break;
-				case PolluxNet.Gamelevel.Commands.GameCommandTypes.mp_startGame:
+				case PolluxNet.Gamelevel.Commands.GameCommandTypes.requestStartGame:
 					LostEmpire.GameLogic.MultiPlayerGameCreationInfo multiPlayer = CreateMultiPlayerGameSetup();
 
 					LostEmpire.GameLogic.GameCreation.StartGameMultiPlayerHost(multiPlayer,framework);
 					
 					break;
-				case PolluxNet.Gamelevel.Commands.GameCommandTypes.mp_hostStartGameLoadDone:
+				case PolluxNet.Gamelevel.Commands.GameCommandTypes.hostStartGameLoadDone:
 					LostEmpireCommands.command_LostEmpireHostStartGameLoadDone clientCommand = (LostEmpireCommands.command_LostEmpireHostStartGameLoadDone) command;
 					System.IO.MemoryStream stream = new MemoryStream(clientCommand.data);
 
@@ -1345,7 +1345,7 @@ namespace LostEmpire.NewForms.MultiplayerStartGame
 					LostEmpire.GameLogic.GameCreation.StartGameMultiPlayerClient(clientCommand.info, loadedData,framework);
 					
 					break;
-				case PolluxNet.Gamelevel.Commands.GameCommandTypes.disconnectPlayerNo:
+				case PolluxNet.Gamelevel.Commands.GameCommandTypes.disconnectPlayer:
 					// PlayerHasDisconnected
 					PolluxNet.Gamelevel.Commands.command_DisconnectPlayerNo clientDisconnects = command as PolluxNet.Gamelevel.Commands.command_DisconnectPlayerNo;
 					if (clientDisconnects == null || !isPlayerIndex(clientDisconnects.PlayerNo))
@@ -1355,11 +1355,11 @@ namespace LostEmpire.NewForms.MultiplayerStartGame
 					playerList[clientDisconnects.PlayerNo].playerType = PlayerStartupInfo.PlayerType.Open;
 					sendPlayerUpdate(clientDisconnects.PlayerNo);
 					break;
-				case PolluxNet.Gamelevel.Commands.GameCommandTypes.clientAskingQuestion:
+				case PolluxNet.Gamelevel.Commands.GameCommandTypes.waitForGameHostStartGameLoadDone:
 					GameEventsManager.Instance.RaiseEvent(GameEvents.client_WaitForHostLoad,null);
 					break;
 
-				case PolluxNet.Gamelevel.Commands.GameCommandTypes.changeColor:
+				case PolluxNet.Gamelevel.Commands.GameCommandTypes.requestColorChange:
 					PolluxNet.Gamelevel.Commands.command_RequestColorChange colorChange = command as PolluxNet.Gamelevel.Commands.command_RequestColorChange;
 					if (colorChange == null || !isPlayerIndex(colorChange.playerNo))
 						break;
@@ -1372,7 +1372,7 @@ namespace LostEmpire.NewForms.MultiplayerStartGame
 						newList.Add((int)info.color);
 					sendGameCommand(new PolluxNet.Gamelevel.Commands.command_ColorChange(newList));
 					break;
-				case PolluxNet.Gamelevel.Commands.GameCommandTypes.changeAllColors:
+				case PolluxNet.Gamelevel.Commands.GameCommandTypes.colorChange:
 					PolluxNet.Gamelevel.Commands.command_ColorChange newColorList = command as PolluxNet.Gamelevel.Commands.command_ColorChange;
 					if (newColorList == null || newColorList.playerColorIDs == null)
 						break;

@@ -126,7 +126,7 @@ namespace LostEmpire.NewForms.News
             {
                 CenterStarMap(item.X, item.Y, false);
             }
-            else if (item.NewsType == NewsItemType.Technology)
+            else if (item.NewsType == NewsType.NewInvention)
             {
                 GameEventsManager.Instance.RaiseEvent(GameEvents.request_openNewWindow, WindowTypes.science);
             }
@@ -163,7 +163,7 @@ namespace LostEmpire.NewForms.News
                 newsButtons[j].Label.Color = modNews.GetNewsColor(item);
                 newsButtons[j].Data = item;
 
-                if (item.HasLocation || item.NewsType == NewsItemType.Technology)
+                if (item.HasLocation || item.NewsType == NewsType.NewInvention)
                 {
                     newsButtons[j].SetDesign("newsLocationFrame");
                 }

@@ -643,7 +643,7 @@ namespace LostEmpire.NewForms.Science
                     // is removed from all buttons above so only the current area keeps that
                     // highlight.
                     source.Exit += source_Exit;
-                    source.SetState(2);
+                    source.SetState(Gadget.DesignState.MouseDown);
 
                 }                
             }
@@ -652,7 +652,7 @@ namespace LostEmpire.NewForms.Science
 
         void source_Exit(Gadget source, float x, float y)
         {
-            source.SetState(2);
+            source.SetState(Gadget.DesignState.MouseDown);
         }
 
         /// <summary>
@@ -903,14 +903,14 @@ namespace LostEmpire.NewForms.Science
             float width1 = width * 0.7f;
             float width2 = width * 0.3f;
             dataLabel[index, 0] = new Label((Gadget)scienceDataGroup, "font", 22, text, x, y);
-            dataLabel[index, 0].VAlign = Label.VAlignment.Middle;
+            dataLabel[index, 0].VAlign = Label.VAlignment.Center;
             dataLabel[index, 0].Width = width1;
             dataLabel[index, 0].Height = height;
             dataLabel[index, 1] = new Label((Gadget)scienceDataGroup, "font", 22, info, x + width1, y);
             dataLabel[index, 1].Width = width2;
             dataLabel[index, 1].Height = height;
             dataLabel[index, 1].HAlign = Label.HAlignment.Right;
-            dataLabel[index, 1].VAlign = Label.VAlignment.Middle;
+            dataLabel[index, 1].VAlign = Label.VAlignment.Center;
 
         }
 

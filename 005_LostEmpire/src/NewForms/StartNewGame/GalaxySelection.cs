@@ -524,8 +524,8 @@ namespace LostEmpire.NewForms.StartNewGame
         private int CompareByPlayers(GameUI.Gadget name1, GameUI.Gadget name2)
         {
             // Sorts by the maximum number of human players the preset allows.
-            int item1 = (int)((GenerationParameters)name1.Data).playerParameters[(int)GenerationPlayerTypes.Human].numberOfPlayers;
-            int item2 = (int)((GenerationParameters)name2.Data).playerParameters[(int)GenerationPlayerTypes.Human].numberOfPlayers;
+            int item1 = (int)((GenerationParameters)name1.Data).playerParameters[(int)GenerationPlayerTypes.Player].numberOfPlayers;
+            int item2 = (int)((GenerationParameters)name2.Data).playerParameters[(int)GenerationPlayerTypes.Player].numberOfPlayers;
 
             if (item1 > item2)
             {
@@ -755,11 +755,11 @@ namespace LostEmpire.NewForms.StartNewGame
 
             // Only the five MinorRace slots are counted. The total is the sum of their truncated
             // player counts.
-            result += (int)par.playerParameters[(int)GenerationPlayerTypes.MinorRace1].numberOfPlayers;
-            result += (int)par.playerParameters[(int)GenerationPlayerTypes.MinorRace2].numberOfPlayers;
-            result += (int)par.playerParameters[(int)GenerationPlayerTypes.MinorRace3].numberOfPlayers;
-            result += (int)par.playerParameters[(int)GenerationPlayerTypes.MinorRace4].numberOfPlayers;
-            result += (int)par.playerParameters[(int)GenerationPlayerTypes.MinorRace5].numberOfPlayers;
+            result += (int)par.playerParameters[(int)GenerationPlayerTypes.MinorRaceLvl0].numberOfPlayers;
+            result += (int)par.playerParameters[(int)GenerationPlayerTypes.MinorRaceLvl1].numberOfPlayers;
+            result += (int)par.playerParameters[(int)GenerationPlayerTypes.MinorRaceLvl2].numberOfPlayers;
+            result += (int)par.playerParameters[(int)GenerationPlayerTypes.MinorRaceLvl3].numberOfPlayers;
+            result += (int)par.playerParameters[(int)GenerationPlayerTypes.MinorRaceLvl4].numberOfPlayers;
 
             return result;
         }
@@ -775,7 +775,7 @@ namespace LostEmpire.NewForms.StartNewGame
             {
                 // Keeps presets whose human slot count is at least the number of human players in
                 // the match. Fewer players than slots is allowed.
-                if (par.playerParameters[(int)GenerationPlayerTypes.Human].numberOfPlayers >= numberOfPlayer)
+                if (par.playerParameters[(int)GenerationPlayerTypes.Player].numberOfPlayers >= numberOfPlayer)
                 {
                     currentGalaxyList.Add(par);
                 }
@@ -787,17 +787,13 @@ namespace LostEmpire.NewForms.StartNewGame
             {
                 //Anzahl der Rassen ohne menschliche Spieler und Kolonisten
                 int numberOfCivs = 0;
-                // Counts every player type except Human and Colonise, so a new enum value is
+                // Counts every player type except Player, so a new enum value is
                 // counted automatically.
                 foreach (GenerationPlayerTypes type in Enum.GetValues(typeof(GenerationPlayerTypes)))
                 {
                     switch (type)
                     {
-                        case GenerationPlayerTypes.Human:
-                            {
-                                break;
-                            }
-                        case GenerationPlayerTypes.Colonise:
+                        case GenerationPlayerTypes.Player:
                             {
                                 break;
                             }
@@ -820,7 +816,7 @@ namespace LostEmpire.NewForms.StartNewGame
                 ((GameUI.Label)link.Children[3]).Text = "" + GetDistanceDescription(par.CalcPlayerDistance());
                 link.Visible = true;
 
-                ((GameUI.Label)link.Children[2]).Text = "" + par.playerParameters[(int)GenerationPlayerTypes.Human].numberOfPlayers;
+                ((GameUI.Label)link.Children[2]).Text = "" + par.playerParameters[(int)GenerationPlayerTypes.Player].numberOfPlayers;
                 link.Children[2].Visible = true;
                 link.Visible = true;
                 listBox.AddItem(link);

@@ -482,12 +482,10 @@ namespace LostEmpire.NewForms.StartNewGame
             {
                 switch (type)
                 {
-                    case GenerationPlayerTypes.None:
-                        break;
-                    case GenerationPlayerTypes.Barbarian:
+                    case GenerationPlayerTypes.Player:
                         break;
                     default:
-                        // Player slots are indexed by the enum value. None and Barbarian are left
+                        // Player slots are indexed by the enum value. Player is left
                         // out, and every other type's player count is added up. Example: counts of
                         // 3 and 2 in two other types give 5.
                         number += (int)this.currentGalaxyParameters.playerParameters[(int)type].numberOfPlayers;

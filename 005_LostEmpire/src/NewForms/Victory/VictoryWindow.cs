@@ -76,7 +76,7 @@ namespace LostEmpire.NewForms.Victory
         /// </summary>
         private void VictoryWindow_WindowHidden(Window sender)
         {
-            pnlEmpire.SetDesign(null);
+            pnlEmpire.SetDesign((GuiDesign)null);
             background.Dispose();
             modBattleVars.dxResources.VideoPlayer.Stop();
         }
@@ -313,7 +313,7 @@ namespace LostEmpire.NewForms.Victory
             // The video playing now is stopped before the result video starts. Update then feeds
             // the video texture into endGameImage each frame while the window is visible.
             modBattleVars.dxResources.VideoPlayer.Stop();
-            modBattleVars.dxResources.PlayFile(@"Pictures\Video\Winner.mpg", VideoOptions.Sound);
+            modBattleVars.dxResources.PlayFile(@"Pictures\Video\Winner.mpg", VideoOptions.SingleRun);
         }
 
         public void LoadGraphicsContent(Device device)
@@ -339,7 +339,7 @@ namespace LostEmpire.NewForms.Victory
             this.headlineLabel.Text = this.defeatText;
             ShowStatistic();
             modBattleVars.dxResources.VideoPlayer.Stop();
-            modBattleVars.dxResources.PlayFile(@"Pictures\Video\Loser.mpg", VideoOptions.Sound);
+            modBattleVars.dxResources.PlayFile(@"Pictures\Video\Loser.mpg", VideoOptions.SingleRun);
             // After elimination or loss of the capital, continuing is blocked. Nothing shown here
             // enables the button again, so it stays disabled for later showings of this window.
             if(defeatType==GameDefeatType.Elimination || defeatType == GameDefeatType.CapitalDefeat)

@@ -23,14 +23,14 @@ namespace LostEmpire.NewStarmapStuff.Icons
             systemTypeCoords = new TextureUVInfo[9];
 
             systemTypeCoords[(int)SystemTypes.Outpost] = iconTextCoords.IconInfos["icon_outpostplanet"];
-            systemTypeCoords[(int)SystemTypes.Capitol] = iconTextCoords.IconInfos["icon_capitolplanet"];
-            systemTypeCoords[(int)SystemTypes.SecondCapitol] = iconTextCoords.IconInfos["icon_secondcapitolplanet"];
-            systemTypeCoords[(int)SystemTypes.Farming] = iconTextCoords.IconInfos["icon_farmingplanet"];
+            systemTypeCoords[(int)SystemTypes.Capital] = iconTextCoords.IconInfos["icon_capitolplanet"];
+            systemTypeCoords[(int)SystemTypes.SecondCapital] = iconTextCoords.IconInfos["icon_secondcapitolplanet"];
+            systemTypeCoords[(int)SystemTypes.Aggriculture] = iconTextCoords.IconInfos["icon_farmingplanet"];
             systemTypeCoords[(int)SystemTypes.Mining] = iconTextCoords.IconInfos["icon_miningplanet"];
             systemTypeCoords[(int)SystemTypes.Fortress] = iconTextCoords.IconInfos["icon_fortressplanet"];
             systemTypeCoords[(int)SystemTypes.Metropolis] = iconTextCoords.IconInfos["icon_metropolisplanet"];
             systemTypeCoords[(int)SystemTypes.Trade] = iconTextCoords.IconInfos["icon_tradeplanet"];
-            systemTypeCoords[(int)SystemTypes.Shipyard] = iconTextCoords.IconInfos["icon_shipyardplanet"];
+            systemTypeCoords[(int)SystemTypes.Construction] = iconTextCoords.IconInfos["icon_shipyardplanet"];
         }
 
 

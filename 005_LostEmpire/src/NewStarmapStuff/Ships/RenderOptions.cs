@@ -13,5 +13,9 @@ namespace LostEmpire.NewStarmapStuff.Ships
         Transparant = 1 << 3,
         Plasma = 1 << 4,
         PlasmaDouble = 1 << 5,
+        DiffuseGlowEffect = Diffuse | GlowAlpha,
+        DiffusePulseEffect = Diffuse | Pulsating,
+        DiffuseTransparant = Diffuse | Transparant,
+        DiffusePlasmaEffect = Diffuse | Plasma,
     }
 }

@@ -17,7 +17,7 @@ namespace LostEmpire.NewStarmapStuff.Ships
     /// Renders one ship into an off-screen texture for a preview, acting as its own ship and camera
     /// so the shared ship renderer can draw it. Members the preview never uses throw when read.
     /// </summary>
-    internal class ShipDisplayRoom : IShip, IPickable
+    internal class ShipDisplayRoom : IShip, IPickable, ICamera
     {
         private Surface renderSurface;
         

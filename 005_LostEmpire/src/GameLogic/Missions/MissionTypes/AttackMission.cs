@@ -253,7 +253,7 @@ namespace LostEmpire.GameLogic.Missions.MissionTypes
         {
             List<Player> players = null;
 
-            if (raceType == AttackRaceTypes.Bulrath)
+            if (raceType == AttackRaceTypes.Minor)
             {
                 players = GetAllActivePlayersOfCertainType(PlayerType.MinorRace);
             }
@@ -447,8 +447,8 @@ namespace LostEmpire.GameLogic.Missions.MissionTypes
                 foreach (Player player in modInitiate.players)
                 {
                     if (player != null
-                        && player.Race >= ImmortalsLevel.Underlings
-                        && player.Race <= ImmortalsLevel.OuterGods
+                        && player.Race >= Race.Enais
+                        && player.Race <= Race.Bythos
                         && player.Active == PlayerType.Dead)
                     {
                         objectiveTarget += player.Name;

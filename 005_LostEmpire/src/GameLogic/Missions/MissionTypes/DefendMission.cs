@@ -78,12 +78,12 @@ namespace LostEmpire.GameLogic.Missions.MissionTypes
 			// The faction that did not give the mission is the one sent to attack.
 			if(questGiver == QuestGiver.Bythos)
 			{
-				Enais enais = modInitiate.EnaisPlayer;
+				Immortal enais = modInitiate.EnaisPlayer;
 				enais.ForceAttack(systemToDefend);
 			}
 			else
 			{
-				Bythos bythos = modInitiate.BythosPlayer;
+				Immortal bythos = modInitiate.BythosPlayer;
 				bythos.ForceAttack(systemToDefend);
 			}
 		}
