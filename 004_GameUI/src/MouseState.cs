@@ -7,8 +7,7 @@ namespace GameUI
 	{
 		ButtonState leftButton = ButtonState.Released;
 		ButtonState rightButton = ButtonState.Released;
-		ButtonState middleButton = ButtonState.Released;
-		int x, y, wheel;
+		int x, y;
 
 		/// <summary>
 		/// No button down, cursor at (0,0).
@@ -17,14 +16,15 @@ namespace GameUI
 		{
 		}
 
+		/// <summary>
+		/// The game hands over the middle button and the wheel too; the gui reads neither.
+		/// </summary>
 		public MouseState(bool left, bool right, bool middle, int x, int y, int wheel)
 		{
 			leftButton = left ? ButtonState.Pressed : ButtonState.Released;
 			rightButton = right ? ButtonState.Pressed : ButtonState.Released;
-			middleButton = middle ? ButtonState.Pressed : ButtonState.Released;
 			this.x = x;
 			this.y = y;
-			this.wheel = wheel;
 		}
 
 		public ButtonState LeftButton
@@ -35,10 +35,6 @@ namespace GameUI
 		{
 			get { return rightButton; }
 		}
-		public ButtonState MiddleButton
-		{
-			get { return middleButton; }
-		}
 		public int X
 		{
 			get { return x; }
@@ -46,10 +42,6 @@ namespace GameUI
 		public int Y
 		{
 			get { return y; }
-		}
-		public int Wheel
-		{
-			get { return wheel; }
 		}
 	}
 }

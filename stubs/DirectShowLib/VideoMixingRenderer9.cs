@@ -8,7 +8,6 @@ namespace DirectShowLib
     public enum VMR9Mode
     {
         Windowed = 0x1,
-        Windowless = 0x2,
         Renderless = 0x4,
     }
 

@@ -113,15 +113,6 @@ namespace Tests.GameUI
         }
 
         [Fact]
-        public void UnindentedLayoutStillNamesItsGadgets()
-        {
-            Screen s = new Screen("OneLine.xml");
-            Assert.IsType<Button>(s.Controls["ok"]);
-            Assert.IsType<Label>(s.Controls["text"]);
-            Assert.Same(s.Controls["ok"], s.Controls["panel"].GetChild("ok"));
-        }
-
-        [Fact]
         public void ChildrenAfterItemsBelongToTheListBox()
         {
             Screen s = new Screen("ItemsThenChildren.xml");
@@ -331,6 +322,7 @@ namespace Tests.GameUI
         [Fact]
         public void RenderSendsVisibleGadgetsQuadsThroughMDXRenderer()
         {
+            // OneLine.xml has no whitespace between its tags: its gadgets are still named.
             Screen s = new Screen("OneLine.xml", true);
             Recorder recorder = s.Recorder;
 

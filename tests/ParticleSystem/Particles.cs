@@ -11,9 +11,17 @@ namespace Tests.ParticleSystem
     // and a stand-in device for the graphics loads.
     internal static class Particles
     {
+        // One folder for this run's files, removed when the tests' app domain unloads.
+        private static readonly string Root = Path.Combine(Path.GetTempPath(), "particle-tests", Guid.NewGuid().ToString("N"));
+
+        static Particles()
+        {
+            AppDomain.CurrentDomain.DomainUnload += (sender, e) => { try { Directory.Delete(Root, true); } catch (IOException) { } };
+        }
+
         public static string Folder()
         {
-            string folder = Path.Combine(Path.GetTempPath(), "particle-tests", Guid.NewGuid().ToString("N"));
+            string folder = Path.Combine(Root, Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             return folder;
         }

@@ -49,6 +49,20 @@ namespace Tests.PolluxNet
         }
 
         [Fact]
+        public void JoinerFindingNoOpenSlotIsToldToCloseNotMadeHost()
+        {
+            ushort port;
+            Player host = new Player(), late = new Player();
+            NetworkHandlerServer server = Net.StartGame(2, new List<bool> { false, true }, out port, host);
+            try
+            {
+                late.client.Connect(new ClientConnectInfo(Net.Host, port));
+                Assert.Equal(GameCommandTypes.gameConnectionClose, late.Next<command_GameConnectionClose>().GameCommandType);
+            }
+            finally { server.disconnect(); }
+        }
+
+        [Fact]
         public void LobbyPlayersTakeSlotsAndShareHostChatInfoAndColours()
         {
             ushort port;

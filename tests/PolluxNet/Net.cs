@@ -81,14 +81,14 @@ namespace Tests.PolluxNet
     class Player : NetworkHandler
     {
         public readonly GameClient client;
-        public readonly ManualResetEvent opened = new ManualResetEvent(false), failed = new ManualResetEvent(false);
+        public readonly ManualResetEvent opened = new ManualResetEvent(false);
         readonly List<GameCommand> inbox = new List<GameCommand>();
         public int No = -1;
         public const string GUID = gameGUID;
 
         public Player()
         {
-            client = new GameClient(5000, gameGUID, received, () => { }, () => failed.Set(), () => opened.Set());
+            client = new GameClient(5000, gameGUID, received, () => { }, () => { }, () => opened.Set());
         }
 
         void received(global::PolluxNet.CommandLevel.Command.NetCommand command)

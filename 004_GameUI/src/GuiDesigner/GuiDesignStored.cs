@@ -27,7 +27,7 @@ namespace GameUI.GuiDesigner
 	/// </summary>
 	public static class GuiDesignStored
 	{
-		public const string DesignFileName = "GuiDesign.xml";
+		const string DesignFileName = "GuiDesign.xml";
 
 		public static GuiDesign RestoreGuiDesign(string folder, Device device)
 		{

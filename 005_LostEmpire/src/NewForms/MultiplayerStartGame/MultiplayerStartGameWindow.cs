@@ -50,7 +50,7 @@ namespace LostEmpire.NewForms.MultiplayerStartGame
 			galaxyGenerator_AllowedPlayersChanged((int)currentGalaxyParameters.playerParameters[0].numberOfPlayers);
 		}
 		/// <summary>
-		/// Adds up every player type except NoPlayer, using the enum value as the index into
+		/// Adds up every player type except Player, using the enum value as the index into
 		/// playerParameters. This means the array must have an entry for each enum value.
 		/// </summary>
 		int calcNumberOfMinorRaces()

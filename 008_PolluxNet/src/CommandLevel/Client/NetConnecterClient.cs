@@ -175,6 +175,12 @@ namespace PolluxNet.CommandLevel.Client
                     data = dataQueue.Dequeue();
                 }
 
+                if (data == null)
+                {
+                    NotifyConnectionLost();
+                    continue;
+                }
+
                 NetCommand command = null;
                 try
                 {
@@ -298,7 +304,7 @@ namespace PolluxNet.CommandLevel.Client
 
         void client_connectionLost()
         {
-            NotifyConnectionLost();
+            client_dataReceived(null); // handled after the data that arrived before the loss (a refusal's answer)
         }
         #endregion
 

@@ -18,7 +18,7 @@ namespace PolluxNet.Gamelevel.Commands
         public command_GameConnectionClose()
             : base()
         {
-            this.gameCommandType = GameCommandTypes.assignGameHost;
+            this.gameCommandType = GameCommandTypes.gameConnectionClose;
         }
         #endregion
     }
