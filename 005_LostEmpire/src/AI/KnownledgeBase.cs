@@ -259,5 +259,58 @@ namespace LostEmpire.AI
             get { return maxTurnsBeforeAttack; }
             set { maxTurnsBeforeAttack = value; }
         }
+    
+        /// <summary>
+        /// The knowledge as save data; fleets are kept by their index.
+        /// </summary>
+        public LostEmpire.LoadSave.DataElements.KnowledgeBaseData Store()
+        {
+            LostEmpire.LoadSave.DataElements.KnowledgeBaseData data = new LostEmpire.LoadSave.DataElements.KnowledgeBaseData();
+            data.alertLevel = (int)alertLevel;
+            data.investigationFleet = investigationFleet;
+            data.recalledFleets = recalledFleets;
+            data.orderedAttack = orderedAttack;
+            data.spottetEnemyPlanets = spottetEnemyPlanets;
+            data.HullLevel = hullLevel;
+            data.RsLevel = rsLevel;
+            data.TurnToAllyImmortal = turnToAllyImmortal;
+            data.TurnsInPrepair = turnsInPrepair;
+            data.MaxTurnsBeforeAttack = maxTurnsBeforeAttack;
+            data.homeFleets = new List<int>(homeFleets.Keys).ToArray();
+            data.atEnemyFleets = new List<int>(atEnemyFleets.Keys).ToArray();
+            data.contactedRace = (int[])contactedPlayer.Clone();
+            data.warRace = (int[])warPlayer.Clone();
+            data.turnsSinceWar = turnsSinceLastWar;
+            return data;
+        }
+
+        /// <summary>
+        /// Takes the saved knowledge back; fleets that do not exist (yet) are left out.
+        /// </summary>
+        public void Restore(LostEmpire.LoadSave.DataElements.KnowledgeBaseData data)
+        {
+            alertLevel = (AlertLevel)data.alertLevel;
+            investigationFleet = data.investigationFleet;
+            recalledFleets = data.recalledFleets;
+            orderedAttack = data.orderedAttack;
+            spottetEnemyPlanets = data.spottetEnemyPlanets;
+            hullLevel = data.HullLevel;
+            rsLevel = data.RsLevel;
+            turnToAllyImmortal = data.TurnToAllyImmortal;
+            turnsInPrepair = data.TurnsInPrepair;
+            maxTurnsBeforeAttack = data.MaxTurnsBeforeAttack;
+            homeFleets.Clear();
+            atEnemyFleets.Clear();
+            Fleet fleet;
+            if (data.homeFleets != null)
+                foreach (int id in data.homeFleets)
+                    if (modInitiate.Fleets.TryGetValue(id, out fleet)) homeFleets[id] = fleet;
+            if (data.atEnemyFleets != null)
+                foreach (int id in data.atEnemyFleets)
+                    if (modInitiate.Fleets.TryGetValue(id, out fleet)) atEnemyFleets[id] = fleet;
+            if (data.contactedRace != null) contactedPlayer = (int[])data.contactedRace.Clone();
+            if (data.warRace != null) warPlayer = (int[])data.warRace.Clone();
+            turnsSinceLastWar = data.turnsSinceWar;
+        }
     }
 }

@@ -90,17 +90,16 @@ namespace LostEmpire.LoadSave.DataElements
     }
 
     /// <summary>
-    /// Saved AI knowledge. The protected fields are still included by field-based serialization
-    /// such as BinaryFormatter, but an XML serializer would leave them out.
+    /// Saved AI knowledge.
     /// </summary>
     [Serializable]
     public class KnowledgeBaseData
     {
         public int alertLevel;
-        protected int investigationFleet;
-        protected bool recalledFleets;
-        protected bool orderedAttack;
-        protected bool spottetEnemyPlanets;
+        public int investigationFleet;
+        public bool recalledFleets;
+        public bool orderedAttack;
+        public bool spottetEnemyPlanets;
 
         public int HullLevel;
         public int RsLevel;
