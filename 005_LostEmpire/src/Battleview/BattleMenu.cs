@@ -370,7 +370,7 @@ namespace LostEmpire.Battleview
             RecordedStartShip info = ship.Info;
             this.shipDataLayer.Visible = true;
             // Only warp ships have a hull class name; other ship types show their enum name.
-            if (info.ShipType == Battle.ShipType.WarpShip)
+            if (info.ShipType == BattleShip.ShipType.Ship)
             {
                 this.lblClassValue.Text = LanguageData.getHullClassName(info.HullClass, GameData.Language);
             }
@@ -388,7 +388,7 @@ namespace LostEmpire.Battleview
             this.lblRangeValue.Text = info.Range.ToString();
             // Speed, cost, upkeep and design are shown only for warp ships; other ships get blank
             // fields so text from the previously shown ship does not remain.
-            if (ship.ShipType == Battle.ShipType.WarpShip)
+            if (ship.ShipType == BattleShip.ShipType.Ship)
             {
                 this.lblCombatSpeedValue.Text = info.CombatSpeed.ToString();
                 this.lblCostValue.Text = info.Cost.ToString();
@@ -432,7 +432,7 @@ namespace LostEmpire.Battleview
 			this.shipData.Height = this.listBox.GlobalY + this.listBox.Height + 10;
 			this.equipmentFrame.Height = this.listBox.Height + 30;
 
-            if (this.listBox.Items.Count == 0 || ship.ShipType != Battle.ShipType.WarpShip)
+            if (this.listBox.Items.Count == 0 || ship.ShipType != BattleShip.ShipType.Ship)
             {
                 this.lblAmount.Visible = false;
                 this.lblName.Visible = false;

@@ -131,7 +131,7 @@ namespace LostEmpire.Battleview
         {
             float fdelta;
             // Fighters sample every third frame, so their trails reach three times further back.
-            if (ship.ShipType == ShipTypes.Fighter)
+            if (ship.ShipType == BattleShip.ShipType.Fighter)
             {
                 fdelta = 3.0f;
             }

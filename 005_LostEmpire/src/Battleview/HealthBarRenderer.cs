@@ -84,7 +84,7 @@ namespace LostEmpire.Battleview
             List<RenderableShip> shipsToRender = new List<RenderableShip>();
             foreach (RenderableShip ship in ships)
             {
-                if (ship.Alive && ship.ShipType == ShipTypes.Special)
+                if (ship.Alive && ship.ShipType == BattleShip.ShipType.Ship)
                 {
                     shipsToRender.Add(ship);
                 }

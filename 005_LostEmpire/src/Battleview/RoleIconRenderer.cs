@@ -61,7 +61,7 @@ namespace LostEmpire.Battleview
         {
             // Only living spacecraft get an icon.
             List<RenderableShip> spawnedShips = new List<RenderableShip>();
-            foreach (RenderableShip s in ships) if (s.Alive && s.ShipType == ShipType.Spacecraft) spawnedShips.Add(s);
+            foreach (RenderableShip s in ships) if (s.Alive && s.ShipType == BattleShip.ShipType.Ship) spawnedShips.Add(s);
 
             int index = 0;
             verts = new RoleIconVertex[spawnedShips.Count * 4];

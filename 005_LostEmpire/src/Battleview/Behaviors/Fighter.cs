@@ -50,7 +50,7 @@ namespace LostEmpire.Battleview.Behaviors
 
                         // Any non-starbase gets a flat 250000 bonus, which outweighs the other
                         // terms, so starbases are only chosen when nothing else is left.
-                        if (enemy.Type != ShipType.Starbase)
+                        if (enemy.HullClass != HullClasses.Starbase)
                         {
                             enemy.Priority += 250000f;
                         }
