@@ -1,0 +1,6 @@
+// Placeholder effect: declares the parameters and techniques the game sets; it draws nothing of its own.
+float4x4 viewProjection;
+float4x4 world;
+texture diffuseTexture;
+float4 Blank() : COLOR { return 0; }
+technique Main { pass P0 { PixelShader = compile ps_2_0 Blank(); } }

@@ -1,0 +1,12 @@
+// Placeholder effect: declares the parameters and techniques the game sets; it draws nothing of its own.
+float4x4 view;
+float4x4 projection;
+float4x4 rotSun1;
+float4x4 rotSun2;
+float starSize;
+texture starTexture;
+float sunAlpha;
+texture sunTexture;
+float time;
+float4 Blank() : COLOR { return 0; }
+technique Main { pass P0 { PixelShader = compile ps_2_0 Blank(); } }
