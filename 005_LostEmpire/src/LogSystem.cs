@@ -36,7 +36,7 @@ namespace LostEmpire
 				this.writer.WriteLine("Log opened: " + DateTime.Now.ToString());
 
 				// Registered only when the file opened, so log requests are ignored otherwise.
-				GameEventsManager.Instance.Register(GameEvents.request_writeMainLog, new GameEvent(this.gameEventsManager_Event));
+				GameEventsManager.Instance.RegisterNoReset(GameEvents.request_writeMainLog, new GameEvent(this.gameEventsManager_Event));
 			}
 			catch(System.IO.IOException)
 			{

@@ -89,8 +89,8 @@ namespace LostEmpire.Sound
                 soundUpdateThread.IsBackground = true;
                 soundUpdateThread.Start();
 
-                GameData.gameEventsManager.Register(GameEvents.windowShown, new GameEvent(this.WindowShown));
-                GameData.gameEventsManager.Register(GameEvents.windowHidden, new GameEvent(this.WindowHidden));
+                GameData.gameEventsManager.RegisterNoReset(GameEvents.windowShown, new GameEvent(this.WindowShown));
+                GameData.gameEventsManager.RegisterNoReset(GameEvents.windowHidden, new GameEvent(this.WindowHidden));
             }
         }
 

@@ -13,7 +13,7 @@ namespace LostEmpire.Network.PlayerCommands
         public PlayerCommandsManager()
         {
             clearAndGetPlayerCommands();
-            if (GameData.GameMode == GameModes.singlePlayer)
+            if (GameData.GameMode == GameModes.network)
             {
                 GameData.gameEventsManager.Register(GameEvents.fleet_wayPointRemove, new GameEvent(gameEventsManager_newGameEvent));
                 GameData.gameEventsManager.Register(GameEvents.fleet_wayPointSet, new GameEvent(gameEventsManager_newGameEvent));
