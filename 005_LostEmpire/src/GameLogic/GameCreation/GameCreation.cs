@@ -269,21 +269,34 @@ namespace LostEmpire.GameLogic
         private static void RestoreGame(StoredGameData gameData)
         {
             DestroyGameData();
+            AddImmortalRaceDescriptions();
             modInitiate.QuadTree = CreateQuadTree(gameData.Universe.gParams);
             gameData.writeDataToGame();
+            // The empires that are still alive are the active players; their AI takes up its
+            // stored states once every empire and relation exists.
             foreach (Player player in modInitiate.players)
             {
                 if (player != null && (player.Active == PlayerType.Human || player.Active == PlayerType.AI)
                     && !modInitiate.ActivePlayers.ContainsKey(player.Index))
                 {
                     modInitiate.ActivePlayers.Add(player.Index, player);
+                    player.InitializeAIAfterLoad();
                 }
-                MinorRace minor = player as MinorRace;
-                if (minor != null && !modInitiate.MinorRaces.ContainsKey(minor.Index))
-                    modInitiate.MinorRaces.Add(minor.Index, minor);
             }
             modInitiate.InfluenceMap = new InfluenceMap();
             modInitiate.GameCreated = true;
+        }
+
+        /// <summary>
+        /// The Immortals' race descriptions stand in RaceDesc beside the playable races', where a
+        /// loaded Immortal looks its race up.
+        /// </summary>
+        private static void AddImmortalRaceDescriptions()
+        {
+            if (modInitiate.RaceDesc[Race.Enais] == null)
+                modInitiate.RaceDesc[Race.Enais] = RaceDescription.EnaisRaceDescription;
+            if (modInitiate.RaceDesc[Race.Bythos] == null)
+                modInitiate.RaceDesc[Race.Bythos] = RaceDescription.BythosRaceDescription;
         }
 
         #endregion
@@ -294,6 +307,7 @@ namespace LostEmpire.GameLogic
             Dictionary<VictoryCondition, bool> victoryConditions, int localPlayer, bool tutorial)
         {
             DestroyGameData();
+            AddImmortalRaceDescriptions();
             Random random = modInitiate.Random;
 
             modInitiate.GalaxyParam = param;
@@ -329,8 +343,8 @@ namespace LostEmpire.GameLogic
             }
             CreateDiplomaticRelations();
 
-            CreateImmortal(EnaisIndex, Race.Enais, RaceDescription.EnaisRaceDescription, immortalHomes.Count > 0 ? immortalHomes[0] : FindFreeSystem(random));
-            CreateImmortal(BythosIndex, Race.Bythos, RaceDescription.BythosRaceDescription, immortalHomes.Count > 1 ? immortalHomes[1] : FindFreeSystem(random));
+            CreateImmortal(EnaisIndex, Race.Enais, immortalHomes.Count > 0 ? immortalHomes[0] : FindFreeSystem(random));
+            CreateImmortal(BythosIndex, Race.Bythos, immortalHomes.Count > 1 ? immortalHomes[1] : FindFreeSystem(random));
 
             List<int> freeMinorIds = new List<int>(MinorRace.MinorRaceInfo.Keys);
             foreach (KeyValuePair<PlanetarySystem, int> minorHome in minorHomes)
@@ -577,9 +591,9 @@ namespace LostEmpire.GameLogic
             }
         }
 
-        private static void CreateImmortal(int index, Race race, RaceDescription description, PlanetarySystem home)
+        private static void CreateImmortal(int index, Race race, PlanetarySystem home)
         {
-            Immortal immortal = new Immortal(index, modInitiate.Sciences, description);
+            Immortal immortal = new Immortal(index, modInitiate.Sciences, modInitiate.RaceDesc[race]);
             modInitiate.players[index] = immortal;
             immortal.Race = race;
             immortal.Name = race.ToString();
