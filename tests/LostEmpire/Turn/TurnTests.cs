@@ -133,7 +133,8 @@ namespace Tests.LostEmpire.Turn
                 players.Add(p == null ? null : p.Name + "/" + p.Active);
             Dictionary<int, string> fleets = new Dictionary<int, string>();
             foreach (Fleet f in modInitiate.Fleets.Values)
-                fleets[f.Index] = f.ownerID + "@" + f.Position.X + "," + f.Position.Z + "x" + f.ShipCount;
+                fleets[f.Index] = f.ownerID + "@" + (int)f.Position.X + "," + (int)f.Position.Z + "x" + f.ShipCount;
+            // A save keeps whole map units (FleetData.X/Y are ints).
             MemoryStream saved = new MemoryStream();
             LoadSaveGame.Save(saved, false, false);
 
@@ -149,7 +150,7 @@ namespace Tests.LostEmpire.Turn
             Assert.Equal(6, modInitiate.ActivePlayers.Count);
             Assert.Equal(fleets.Count, modInitiate.Fleets.Count);
             foreach (Fleet f in modInitiate.Fleets.Values)
-                Assert.Equal(fleets[f.Index], f.ownerID + "@" + f.Position.X + "," + f.Position.Z + "x" + f.ShipCount);
+                Assert.Equal(fleets[f.Index], f.ownerID + "@" + (int)f.Position.X + "," + (int)f.Position.Z + "x" + f.ShipCount);
         }
     }
 }
