@@ -181,7 +181,7 @@ namespace LostEmpire.AI
 
 				// Only systems without a role are handled, so a role once set is kept on later
 				// turns.
-				if ((system != modInitiate.Stars[player.Capital.Index]) && (system.SystemType == SystemTypes.None) && (system.SystemType != SystemTypes.Trade))
+				if ((system != modInitiate.Stars[player.Capital.Index]) && (system.SystemType == SystemTypes.Outpost) && (system.SystemType != SystemTypes.Trade))
 				{
 					// One system in ten becomes Construction at random before any of the rules
 					// below are tried; the rules are checked in order and the first match wins.

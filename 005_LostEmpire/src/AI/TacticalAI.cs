@@ -374,7 +374,7 @@ namespace LostEmpire.AI
                             }                            
                             break;
                         case Commands.Explore:
-                            if (fleet.Order == FleetOrders.NoOrders)
+                            if (fleet.Order == FleetOrders.MoveTo)
                                 fleet.AICommand = null;
                             // A stuck explorer is sent to the capital; this also overrides the
                             // NoOrders clear just above.

@@ -128,7 +128,7 @@ namespace LostEmpire.Battleview
 
                 Army.GoundBattleResult results = Army.FightBattle(system, attackingArmy);
 
-                if (results == Army.GoundBattleResult.Draw)
+                if (results == Army.GoundBattleResult.StillFighting)
                 {
                     active = true;
                 }

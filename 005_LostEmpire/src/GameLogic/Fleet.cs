@@ -279,10 +279,10 @@ namespace LostEmpire.GameLogic
             }
         }
 
-        public float FleetStrength { get { return SumShips(s => s.HullDesign.DesignStrenght); } }
-        public float AttackPower { get { return SumShips(s => s.HullDesign.Attackpower); } }
-        public float DefensivePower { get { return SumShips(s => s.HullDesign.DefensivePower); } }
-        public float ElectroniWarfarePower { get { return SumShips(s => s.HullDesign.ElectronicWarfarePower); } }
+        public int FleetStrength { get { return SumShips(s => s.HullDesign.DesignStrenght); } }
+        public int AttackPower { get { return SumShips(s => s.HullDesign.Attackpower); } }
+        public int DefensivePower { get { return SumShips(s => s.HullDesign.DefensivePower); } }
+        public int ElectroniWarfarePower { get { return SumShips(s => s.HullDesign.ElectronicWarfarePower); } }
 
         /// <summary>
         /// Hit points the ships have now.

@@ -10,6 +10,11 @@ namespace LostEmpire.GameLogic
 {
     class HullDesign
     {
+        /// <summary>
+        /// The engine type of a design without an engine.
+        /// </summary>
+        private const Sci_Engines NoEngine = (Sci_Engines)(-1);
+
         public bool Touched;
         #region Member Variables
         public string Name;
@@ -264,7 +269,7 @@ namespace LostEmpire.GameLogic
         private void CalculateRange()
         {
             // If there is no engine in the ship, range is 0
-            if (engineType == Sci_Engines.Removed)
+            if (engineType == NoEngine)
             {
                 baseRange = 0;
                 return;
@@ -353,12 +358,12 @@ namespace LostEmpire.GameLogic
             defensivePower = (int)value / 10;
             value = 0.0f;
 
-            // tally the electronics (except the stealth field)
+            // tally the electronics (except the two scanners)
             for (i = 0; i < electronics.Length; i++)
             {
-                // Stealth field and stealth phase are left out of electronic power, so installing
-                // them changes slots and cost but not this figure.
-                if (i != (int)Sci_Electronics.StealthField && i != (int)Sci_Electronics.StealthPhase)
+                // The deep space and communications scanners are left out of electronic power, so
+                // installing them changes slots and cost but not this figure.
+                if (i != (int)Sci_Electronics.DeepSpaceScanner && i != (int)Sci_Electronics.CommunicationsScanner)
                     value += BaseEquipmentStrength(electronics[i]) * hullClassInfo.Electronics;
             }
 
@@ -432,7 +437,7 @@ namespace LostEmpire.GameLogic
             freeElectronicSlots = HullClassInfo.ElectronicSlots;
             // A slot is used per electronics type that has at least one item, not per item. For
             // example, 3 scanners of one kind use 1 slot.
-            for (int i = 0; i < (int)Sci_Electronics.NUMOFELECTRONICS; i++)
+            for (int i = 0; i < Electronics.Length; i++)
             {
                 if (Electronics[i].NumberOfItemsInstalled > 0)
                     freeElectronicSlots--;
@@ -469,26 +474,26 @@ namespace LostEmpire.GameLogic
             freePointDefenceSlots = HullClassInfo.PointDefenseSlots;
             // Each weapon type present uses one slot of its size, whatever its count. The slot
             // count can go below zero.
-            if (energyWeapons[(int)Sci_EnergyWeapons.LaserBatteri].NumberOfItemsInstalled > 0)
+            if (energyWeapons[(int)Sci_EnergyWeapons.ParticleAutocannon].NumberOfItemsInstalled > 0)
                 freePointDefenceSlots--;
-            if (plasmaWeapons[(int)Sci_PlasmaWeapons.PlasmaFlak].NumberOfItemsInstalled > 0)
+            if (plasmaWeapons[(int)Sci_PlasmaWeapons.PlasmaAutocannon].NumberOfItemsInstalled > 0)
                 freePointDefenceSlots--;
-            if (antimatterWeapons[(int)Sci_AntimatterWeapons.AntimatterIntercepters].NumberOfItemsInstalled > 0)
+            if (antimatterWeapons[(int)Sci_AntimatterWeapons.AntimatterAutocannon].NumberOfItemsInstalled > 0)
                 freePointDefenceSlots--;
         }
 
         public void CalculateFreeSmallSpace()
         {
             freeSmallSlots = HullClassInfo.SmallSlots;
-            if (energyWeapons[(int)Sci_EnergyWeapons.Pulsars].NumberOfItemsInstalled > 0)
+            if (energyWeapons[(int)Sci_EnergyWeapons.LaserBlaster].NumberOfItemsInstalled > 0)
                 freeSmallSlots--;
-            if (plasmaWeapons[(int)Sci_PlasmaWeapons.PlasmaCannon].NumberOfItemsInstalled > 0)
+            if (plasmaWeapons[(int)Sci_PlasmaWeapons.PlasmaBlaster].NumberOfItemsInstalled > 0)
                 freeSmallSlots--;
-            if (antimatterWeapons[(int)Sci_AntimatterWeapons.AntimatterLances].NumberOfItemsInstalled > 0)
+            if (antimatterWeapons[(int)Sci_AntimatterWeapons.AnitmatterBlaster].NumberOfItemsInstalled > 0)
                 freeSmallSlots--;
-            if (MissileWeapons[(int)Sci_MissileWeapons.SmallTorpedoTube].NumberOfItemsInstalled > 0)
+            if (MissileWeapons[(int)Sci_MissileWeapons.SharkRocket].NumberOfItemsInstalled > 0)
                 freeSmallSlots--;
-            if (missileWeapons[(int)Sci_MissileWeapons.SmallMissileBays].NumberOfItemsInstalled > 0)
+            if (missileWeapons[(int)Sci_MissileWeapons.HunterRocket].NumberOfItemsInstalled > 0)
                 freeSmallSlots--;
         }
 
@@ -496,39 +501,39 @@ namespace LostEmpire.GameLogic
         public void CalculateFreeMediumSpace()
         {
             freeMediumSlots = HullClassInfo.MediumSlots;
-            if (energyWeapons[(int)Sci_EnergyWeapons.TractorBeam].NumberOfItemsInstalled > 0)
+            if (energyWeapons[(int)Sci_EnergyWeapons.PhotonBeam].NumberOfItemsInstalled > 0)
                 freeMediumSlots--;
-            if (plasmaWeapons[(int)Sci_PlasmaWeapons.PlasmaArrays].NumberOfItemsInstalled > 0)
+            if (plasmaWeapons[(int)Sci_PlasmaWeapons.PlasmaBeam].NumberOfItemsInstalled > 0)
                 freeMediumSlots--;
-            if (antimatterWeapons[(int)Sci_AntimatterWeapons.AntimatterBatteries].NumberOfItemsInstalled > 0)
+            if (antimatterWeapons[(int)Sci_AntimatterWeapons.AntimatterBeam].NumberOfItemsInstalled > 0)
                 freeMediumSlots--;
-            if (missileWeapons[(int)Sci_MissileWeapons.MediumTorpedoTube].NumberOfItemsInstalled > 0)
+            if (missileWeapons[(int)Sci_MissileWeapons.HavocHeavyMissile].NumberOfItemsInstalled > 0)
                 freeMediumSlots--;
-            if (missileWeapons[(int)Sci_MissileWeapons.MediumMissileBays].NumberOfItemsInstalled > 0)
+            if (missileWeapons[(int)Sci_MissileWeapons.PenetratorHeavyMissile].NumberOfItemsInstalled > 0)
                 freeMediumSlots--;
-            if (planetaryWeapons[(int)Sci_PlanetaryWeapons.SatelliteBase].NumberOfItemsInstalled > 0)
+            if (planetaryWeapons[(int)Sci_PlanetaryWeapons.ParticleBeam].NumberOfItemsInstalled > 0)
                 freeMediumSlots--;
-            if (planetaryWeapons[(int)Sci_PlanetaryWeapons.CombatTransporter].NumberOfItemsInstalled > 0)
+            if (planetaryWeapons[(int)Sci_PlanetaryWeapons.MassDrivers].NumberOfItemsInstalled > 0)
                 freeMediumSlots--;
         }
 
         public void CalculateFreeLargeSpace()
         {
             freeLargeSlots = HullClassInfo.LargeSlots;
-            if (energyWeapons[(int)Sci_EnergyWeapons.AstroidCaster].NumberOfItemsInstalled > 0)
+            if (energyWeapons[(int)Sci_EnergyWeapons.IonCannon].NumberOfItemsInstalled > 0)
                 freeLargeSlots--;
-            if (plasmaWeapons[(int)Sci_PlasmaWeapons.PlasmaCannonCastle].NumberOfItemsInstalled > 0)
+            if (plasmaWeapons[(int)Sci_PlasmaWeapons.FusionCannon].NumberOfItemsInstalled > 0)
                 freeLargeSlots--;
             // This antimatter entry is indexed by number rather than by enum name.
             if (antimatterWeapons[3].NumberOfItemsInstalled > 0)
                 freeLargeSlots--;
-            if (missileWeapons[(int)Sci_MissileWeapons.LargeMissile].NumberOfItemsInstalled > 0)
+            if (missileWeapons[(int)Sci_MissileWeapons.EliminatorTorpedo].NumberOfItemsInstalled > 0)
                 freeLargeSlots--;
-            if (missileWeapons[(int)Sci_MissileWeapons.LargeTorpedoTubes].NumberOfItemsInstalled > 0)
+            if (missileWeapons[(int)Sci_MissileWeapons.DevastatorTorpedo].NumberOfItemsInstalled > 0)
                 freeLargeSlots--;
-            if (planetaryWeapons[(int)Sci_PlanetaryWeapons.DeathStar].NumberOfItemsInstalled > 0)
+            if (planetaryWeapons[(int)Sci_PlanetaryWeapons.ElectroMagneticRay].NumberOfItemsInstalled > 0)
                 freeLargeSlots--;
-            if (planetaryWeapons[(int)Sci_PlanetaryWeapons.ArmorPeircingBeam].NumberOfItemsInstalled > 0)
+            if (planetaryWeapons[(int)Sci_PlanetaryWeapons.UltraBeam].NumberOfItemsInstalled > 0)
                 freeLargeSlots--;
         }
         #endregion
@@ -668,7 +673,7 @@ namespace LostEmpire.GameLogic
             get
             {
                 // If there is no engine, speed is 0
-                if (engineType == Sci_Engines.Removed)
+                if (engineType == NoEngine)
                 {
                     return 0;
                 }
@@ -868,7 +873,7 @@ namespace LostEmpire.GameLogic
                 if (Engines[i].NumberOfItemsInstalled > 0)
                     return (Sci_Engines)i;
             }
-            return Sci_Engines.Removed;
+            return NoEngine;
         }
         #endregion
 

@@ -233,7 +233,7 @@ namespace LostEmpire.GameLogic
                             }
                         }
 
-                        modNews.AddNews(ownerID, NewsType.Buildqueue_FinishedShipAtSystem, AtSystem.X, AtSystem.Y,
+                        modNews.AddNews(ownerID, NewsType.ConstructionComplete, AtSystem.X, AtSystem.Y,
                             new NewsVariable(NewsData.SystemName, AtSystem.Name),
                             new NewsVariable(NewsData.HullDesign, currentlyBuilding.HullDesign.Name));
                         // The item is dropped from the queue and the current slot is cleared, so

@@ -114,12 +114,6 @@ namespace LostEmpire.GameLogic
             this.victoryConditions[VictoryCondition.Research] = science;
             this.victoryConditions[VictoryCondition.CapitalDefeat] = capitalDefeat;
             this.victoryConditions[VictoryCondition.TimeLimit] = false;
-
-            // Story games never allow a Transcendence victory, whatever the caller passed.
-            if (GameData.GameMode == GameMode.Story)
-            {
-                this.victoryConditions[VictoryCondition.Transcendence] = false;
-            }
         }
 
         private void InitializeDefaultsFromSheet()
@@ -156,7 +150,7 @@ namespace LostEmpire.GameLogic
 
         public void RaiseDefeatEvent(GameDefeatType defeatType, Player winningPlayer)
         {
-            GameEventsManager.Instance.RaiseEventThreadSafe(GameEvents.gameLose, defeatType, winningPlayer);
+            GameEventsManager.Instance.RaiseEventThreadSafe(GameEvents.gameLose, new object[] { defeatType, winningPlayer });
         }
 
         /// <summary>Disabled victory conditions so that victory can not be met this game.</summary>

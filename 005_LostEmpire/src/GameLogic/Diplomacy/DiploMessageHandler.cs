@@ -309,7 +309,7 @@ namespace LostEmpire.GameLogic.Diplomacy
                         foreach (Player player in modInitiate.ActivePlayers.Values)
                         {
                             if (player != orgMsg.Sender && player != orgMsg.Reciever && player.KnowsPlayer(orgMsg.Sender) && player.KnowsPlayer(orgMsg.Reciever))
-                                modNews.AddNews(player.Index, NewsType.AtWar, new NewsVariable(NewsData.PlayerName, orgMsg.Sender.Name), new NewsVariable(NewsData.OtherPlayer, orgMsg.Reciever.Name));
+                                modNews.AddNews(player.Index, NewsType.OtherWarDeclared, new NewsVariable(NewsData.PlayerName, orgMsg.Sender.Name), new NewsVariable(NewsData.OtherPlayer, orgMsg.Reciever.Name));
 
                             if (player != orgMsg.Reciever && orgMsg.Reciever.Diplomacy.HasPactWith(player.Index, PactTypes.Alliance))
                             {
@@ -320,7 +320,7 @@ namespace LostEmpire.GameLogic.Diplomacy
                         // A declaration of war is logged with weight 25 against the declaring
                         // empire.
                         orgMsg.Reciever.Diplomacy.DiplomaticHistory[orgMsg.Sender].AddBadEvent(HistoryEvent.DeclaredWar, 25);
-                        modNews.AddNews(orgMsg.RecieverID, NewsType.WarMessage, new NewsVariable(NewsData.PlayerName, orgMsg.Sender.Name));
+                        modNews.AddNews(orgMsg.RecieverID, NewsType.WarDeclaredOnUs, new NewsVariable(NewsData.PlayerName, orgMsg.Sender.Name));
 
                         foreach (Player player in Allies)
                         {

@@ -23,7 +23,7 @@ namespace LostEmpire.GameLogic.Diplomacy
         /// <summary>
         /// For threats and new propositions, "yes" is offered only when the current player has
         /// enough minerals and "lack minerals" only when they do not. A new proposition needs at
-        /// least 100 minerals. In every other case, only Abort is hidden.
+        /// least 100 minerals. In every other case, only Empty is hidden.
         /// </summary>
         public bool ShowReply(int resourcesInvolved)
         {
@@ -38,7 +38,7 @@ namespace LostEmpire.GameLogic.Diplomacy
                 return responseType.Type != MessageTypes.ReplyNewPropersition || modInitiate.CurrentPlayer.MineralStock >= 100;
             }
 
-            return responseType.Type != MessageTypes.Abort;
+            return responseType.Type != MessageTypes.Empty;
         }
 
         public string GetReplyText(int replyIndex, int mineralsInvolved)

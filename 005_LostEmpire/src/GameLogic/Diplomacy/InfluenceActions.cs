@@ -428,7 +428,7 @@ namespace LostEmpire.GameLogic.Diplomacy
 						GetNegotiationCost(infEvent, out mineralCost, out influenceCost);
 
 
-						modNews.AddNews(systemData.OwnerID, NewsType.Surrender,
+						modNews.AddNews(systemData.OwnerID, NewsType.SystemLost,
 							new NewsVariable(NewsData.SystemName, systemData.Name), new NewsVariable(NewsData.PlayerName, user.Name),
 							new NewsVariable(NewsData.Minerals, ((int)(mineralCost * 0.66666f)).ToString()));
 
@@ -478,7 +478,7 @@ namespace LostEmpire.GameLogic.Diplomacy
 								break;
 						}
 
-						modNews.AddNews(system.OwnerID, NewsType.SabotageSucceeded, system.X, system.Y,
+						modNews.AddNews(system.OwnerID, NewsType.SystemSabotage, system.X, system.Y,
 							new NewsVariable(NewsData.SystemName, system.Name));
 						break;
 					}
@@ -523,7 +523,7 @@ namespace LostEmpire.GameLogic.Diplomacy
 							Fleet.KillFleet(targetFleet);
 						}
 
-						modNews.AddNews(target.Index, NewsType.FleetBombed,
+						modNews.AddNews(target.Index, NewsType.FleetSabotage,
 							new NewsVariable(NewsData.FleetName, targetFleet.Name), new NewsVariable(NewsData.ShipsDestroyed, count.ToString()));
 						break;
 					}
@@ -531,7 +531,7 @@ namespace LostEmpire.GameLogic.Diplomacy
 					{
 						foreach (Leader leader in target.Leaders.Values)
 						{
-							modNews.AddNews(leader.OwnerID, NewsType.Leaderassinated,
+							modNews.AddNews(leader.OwnerID, NewsType.LeaderAssasignated,
 								new NewsVariable(NewsData.LeaderName, leader.Name), 
 								new NewsVariable(NewsData.LeaderJob, Leader.ConfigLeaders.Positions[leader.Position].Name));
 							leader.Kill();

@@ -150,7 +150,7 @@ namespace LostEmpire.GameLogic.MinorRaces
 						{
 							// Amount example at PL 2, turn 20: Next(300, 751) gives 300-750,
 							// multiplied by 1 + 20/10 = 3, so 900-2250.
-							player.Messages.Enqueue(new MinorRaceMessage(Index, player.Index, MinorMessage.HelpRequest, (int)((modInitiate.Random.Next(100 + MRInfo.PL * 100, 251 + MRInfo.PL * 250)) *(1f + modInitiate.TurnNo / 10f)), MinorMessage.ReplyOk));
+							player.Messages.Enqueue(new MinorRaceMessage(Index, player.Index, MinorMessage.ReqSupplies, (int)((modInitiate.Random.Next(100 + MRInfo.PL * 100, 251 + MRInfo.PL * 250)) *(1f + modInitiate.TurnNo / 10f)), MinorMessage.ReplyOk));
 						}
 						else if (modInitiate.Random.Next(100) < standing[player.Index] && modInitiate.Random.Next(100) < 2)
 						{
@@ -163,11 +163,11 @@ namespace LostEmpire.GameLogic.MinorRaces
 					{
 						if (standing[player.Index] > 2)
 						{
-							modInitiate.ContactMessages.Add(new MinorRaceMessage(Index, player.Index, MinorMessage.SafeConduct, (int)((modInitiate.Random.Next(100 + MRInfo.PL * 100, 251 + MRInfo.PL * 250)) * (1f + modInitiate.TurnNo / 10f)), MinorMessage.ReplyYesFriendly, MinorMessage.ReplyNoFriendly, MinorMessage.ReplyLackResources));
+							modInitiate.ContactMessages.Add(new MinorRaceMessage(Index, player.Index, MinorMessage.DemandSupplies, (int)((modInitiate.Random.Next(100 + MRInfo.PL * 100, 251 + MRInfo.PL * 250)) * (1f + modInitiate.TurnNo / 10f)), MinorMessage.ReplyYesFriendly, MinorMessage.ReplyNoFriendly, MinorMessage.ReplyLackResources));
 						}
 						else
 						{
-							modInitiate.ContactMessages.Add(new MinorRaceMessage(Index, player.Index, MinorMessage.Ultimatum, (int)((modInitiate.Random.Next(100 + MRInfo.PL * 100, 251 + MRInfo.PL * 250)) * (1f + modInitiate.TurnNo / 10f)), MinorMessage.ReplyYesAngry, MinorMessage.ReplyNoAngry, MinorMessage.ReplyLackResources));
+							modInitiate.ContactMessages.Add(new MinorRaceMessage(Index, player.Index, MinorMessage.DemandTribute, (int)((modInitiate.Random.Next(100 + MRInfo.PL * 100, 251 + MRInfo.PL * 250)) * (1f + modInitiate.TurnNo / 10f)), MinorMessage.ReplyYesAngry, MinorMessage.ReplyNoAngry, MinorMessage.ReplyLackResources));
 						}
 					}
 					// A remembered attack wish skips the dislike roll and the turn-40 limit, so
@@ -212,7 +212,7 @@ namespace LostEmpire.GameLogic.MinorRaces
 				IScience science2 = list[modInitiate.Random.Next(0, list.Count)];
 				player.Messages.Enqueue(new MinorRaceMessage(Index, player.Index, science2.Data.ID));
 				// The news shows the level read before IncreaseLevel runs on the next line.
-				modNews.AddNews(player.Index, NewsType.YourScience, new NewsVariable(NewsData.SciName, science2.Data.Name), new NewsVariable(NewsData.SciLevel, science2.Level.ToString()));
+				modNews.AddNews(player.Index, NewsType.NewInvention, new NewsVariable(NewsData.SciName, science2.Data.Name), new NewsVariable(NewsData.SciLevel, science2.Level.ToString()));
 				science2.IncreaseLevel();
 			}
 		}

@@ -48,6 +48,15 @@ namespace LostEmpire.GameLogic.MinorRaces
 		{
 		}
 
+		/// <summary>
+		/// The race gives the receiver a level of the science with this ID.
+		/// </summary>
+		public MinorRaceMessage(int senderID, int recieverID, int scienceToGive)
+			: this(senderID, recieverID, MinorMessage.GiftScience, null, 0, MinorMessage.ReplyThanks)
+		{
+			this.scienceToGive = scienceToGive;
+		}
+
 		private MinorRaceMessage(int senderID, int recieverID, MinorMessage messageType, MinorRaceMessage parent, int resources, params MinorMessage[] responses)
 			: base(senderID, recieverID, resources, parent)
 		{

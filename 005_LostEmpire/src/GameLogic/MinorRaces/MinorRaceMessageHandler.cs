@@ -307,7 +307,7 @@ namespace LostEmpire.GameLogic.MinorRaces
 							// Trade price at PL 1 on turn 20 is a random value from 300 to 549,
 							// multiplied by 3.
 							message.ResourcesInvolved = (int)(modInitiate.Random.Next(100 + 200 * race.MRInfo.PL, 200 + 350 * race.MRInfo.PL) * (1 + modInitiate.TurnNo / 10f));
-							return new MinorRaceMessage(MinorMessage.ReplyGoodBusiness, message, MinorMessage.ReplyYesFriendly, MinorMessage.ReplyNoFriendly, MinorMessage.ReplyLackResources);
+							return new MinorRaceMessage(MinorMessage.ReplyNegotiate, message, MinorMessage.ReplyYesFriendly, MinorMessage.ReplyNoFriendly, MinorMessage.ReplyLackResources);
 						}
 						else
 							return new MinorRaceMessage(MinorMessage.ReplyBadRelations, message);
@@ -319,7 +319,7 @@ namespace LostEmpire.GameLogic.MinorRaces
 							// at PL 0 on turn 30 adds 4000 × 1 × 2 = 8000.
 							message.ResourcesInvolved = (int)(modInitiate.Random.Next(1000 + 2000 * race.MRInfo.PL, 2000 + 3000 * race.MRInfo.PL) +
 								race.ColonizedSystems.Count * 4000 * (race.MRInfo.PL + 1) * (1 + modInitiate.TurnNo / 30f));
-							return new MinorRaceMessage(MinorMessage.ReplyGoodBusiness, message, MinorMessage.ReplyYesFriendly, MinorMessage.ReplyNoFriendly, MinorMessage.ReplyLackResources);
+							return new MinorRaceMessage(MinorMessage.ReplyNegotiate, message, MinorMessage.ReplyYesFriendly, MinorMessage.ReplyNoFriendly, MinorMessage.ReplyLackResources);
 						}
 						else
 							return new MinorRaceMessage(MinorMessage.ReplyBadRelations, message);
@@ -332,7 +332,7 @@ namespace LostEmpire.GameLogic.MinorRaces
 							if (modInitiate.Random.Next(200) < race.GetStanding(player))
 							{
 								message.ResourcesInvolved = (int)(modInitiate.Random.Next(100 + 100 * race.MRInfo.PL, 200 + 250 * race.MRInfo.PL) * (1 + modInitiate.TurnNo / 10f));
-								return new MinorRaceMessage(MinorMessage.ReplyHere, message, MinorMessage.ReplyThanks);
+								return new MinorRaceMessage(MinorMessage.GiftResources, message, MinorMessage.ReplyThanks);
 							}
 							else
 								return new MinorRaceMessage(message, MinorMessage.ReplyNoFriendly);

@@ -336,7 +336,7 @@ namespace LostEmpire.GameLogic.Missions
                             {
                                 GetOtherImmortal(currentMission.QuestGiver).DeclareWarToImmoral(player);
 
-                                MissionMessage message = new MissionMessage(GetOtherImmortal(currentMission.QuestGiver), player, LostEmpire.GameLogic.Missions.Messages.MissionMessageTypes.War);
+                                MissionMessage message = new MissionMessage(GetOtherImmortal(currentMission.QuestGiver), player, LostEmpire.GameLogic.Missions.Messages.MissionMessageTypes.War, null);
                                 modInitiate.ContactMessages.Add(message);
                             }   //   if
                         }   //   if
@@ -479,7 +479,7 @@ namespace LostEmpire.GameLogic.Missions
                     rewardsGiven.Add(reward);
                 }   //   foreach
 
-                MissionMessage message = new MissionMessage(GetImmortalPlayer(questGiver), member, MissionMessageTypes.EndSuccess, rewardsGiven);
+                MissionMessage message = new MissionMessage(GetImmortalPlayer(questGiver), member, MissionMessageTypes.EndSuccess, rewardsGiven, null);
                 modInitiate.ContactMessages.Add(message);
             }   //   foreach
 
@@ -494,11 +494,11 @@ namespace LostEmpire.GameLogic.Missions
             // message therefore goes out for the mission that brings the level up to 3.
             if (currentQuestLevels[mission.QuestGiver] != questLevelForAllianceProposal)
             {
-                message = new MissionMessage(GetImmortalPlayer(mission.QuestGiver), player, mission, rewardsGiven, MissionMessageTypes.Reward);
+                message = new MissionMessage(GetImmortalPlayer(mission.QuestGiver), player, mission, rewardsGiven, MissionMessageTypes.Reward, null);
             }
             else
             {
-                message = new MissionMessage(GetImmortalPlayer(mission.QuestGiver), player, mission, rewardsGiven, MissionMessageTypes.Alliance);
+                message = new MissionMessage(GetImmortalPlayer(mission.QuestGiver), player, mission, rewardsGiven, MissionMessageTypes.Alliance, null);
             }   //   if
 
             modInitiate.ContactMessages.Add(message);
@@ -509,7 +509,7 @@ namespace LostEmpire.GameLogic.Missions
             // A dead immortal sends no failure message.
             if (GetImmortalPlayer(mission.QuestGiver).Active != PlayerType.Dead)
             {
-                MissionMessage message = new MissionMessage(GetImmortalPlayer(mission.QuestGiver), player, mission, MissionMessageTypes.Fail);
+                MissionMessage message = new MissionMessage(GetImmortalPlayer(mission.QuestGiver), player, mission, MissionMessageTypes.Fail, null);
                 modInitiate.ContactMessages.Add(message);
             }   //   if
         }
@@ -573,7 +573,7 @@ namespace LostEmpire.GameLogic.Missions
                 {
                     GetImmortalPlayer(questGiver).DeclareWarToImmoral(player);
 
-                    MissionMessage message = new MissionMessage(GetImmortalPlayer(questGiver), player, MissionMessageTypes.War);
+                    MissionMessage message = new MissionMessage(GetImmortalPlayer(questGiver), player, MissionMessageTypes.War, null);
                     modInitiate.ContactMessages.Add(message);
                 }   //   if
             }   //   if
@@ -609,7 +609,7 @@ namespace LostEmpire.GameLogic.Missions
         {
             proposalActive = true;
 
-            MissionMessage message = new MissionMessage(GetImmortalPlayer(questGiver), player, MissionMessageTypes.Alliance);
+            MissionMessage message = new MissionMessage(GetImmortalPlayer(questGiver), player, MissionMessageTypes.Alliance, null);
             modInitiate.ContactMessages.Add(message);
         }
 
@@ -643,7 +643,7 @@ namespace LostEmpire.GameLogic.Missions
                     presentedMission = mission;
                     PresentMissionToPlayerEvent(player, mission);
 
-                    MissionMessage message = new MissionMessage(GetImmortalPlayer(questGiver), player, mission, MissionMessageTypes.Present);
+                    MissionMessage message = new MissionMessage(GetImmortalPlayer(questGiver), player, mission, MissionMessageTypes.Present, null);
                     modInitiate.ContactMessages.Add(message);
                 }   //   if
             }   //   if
@@ -823,7 +823,7 @@ namespace LostEmpire.GameLogic.Missions
             // the alliance level, so a new proposal can come when the next timer expires.
             ChangeStanding(questGiver, failMissionStandingChange);
 
-            MissionMessage message = new MissionMessage(GetImmortalPlayer(questGiver), player, MissionMessageTypes.Decline);
+            MissionMessage message = new MissionMessage(GetImmortalPlayer(questGiver), player, MissionMessageTypes.Decline, null);
             modInitiate.ContactMessages.Add(message);
         }
 
@@ -831,7 +831,7 @@ namespace LostEmpire.GameLogic.Missions
         {
             ChangeStanding(mission.QuestGiver, failMissionStandingChange);
 
-            MissionMessage message = new MissionMessage(GetImmortalPlayer(mission.QuestGiver), player, MissionMessageTypes.Decline);
+            MissionMessage message = new MissionMessage(GetImmortalPlayer(mission.QuestGiver), player, MissionMessageTypes.Decline, null);
             modInitiate.ContactMessages.Add(message);
 
             // Declining costs 10 standing and starts war if standing reaches standingForWar.

@@ -84,7 +84,7 @@ namespace LostEmpire.GameLogic.Missions
                     rewards.Add(new LostEmpire.GameLogic.Missions.Rewards.ResearchReward(template, player, questGiver, scienceProbs));
                 }
                 // RTYPE_POOL
-                else if (template.type == MissionRewardResourceTypes.Supplies ||
+                else if (template.type == MissionRewardResourceTypes.Food ||
                        template.type == MissionRewardResourceTypes.Mineral||
                        template.type == MissionRewardResourceTypes.Credits)
                 {

@@ -190,7 +190,7 @@ namespace LostEmpire.GameLogic.Stories
 									// unlock.
 									player.AllSciences[(int)special.Data1].Locked = false;
 									int playerIndex = player.Index;
-									int newsIndex = (int)NewsType.UnlockRaceTech;
+									int newsIndex = (int)NewsType.NewScienceAvailable;
 									NewsVariable[] par = new NewsVariable[] {
 										new NewsVariable(NewsData.SciName, player.AllSciences[(int)special.Data1].Data.Name),
 										new NewsVariable(NewsData.SciArea, LanguageData.getScienceAreaName(player.AllSciences[(int)special.Data1].Data.ScienceArea, GameData.Language))
@@ -232,15 +232,15 @@ namespace LostEmpire.GameLogic.Stories
 				case storyTypes.race:
 					// Race stories only report that one was found, with an empty system name and
 					// no map position.
-					modNews.AddNews(playerID, NewsType.FoundRaceStory, new NewsVariable(NewsData.SystemName, ""));
+					modNews.AddNews(playerID, NewsType.RaceStory, new NewsVariable(NewsData.SystemName, ""));
 					break;
 				case storyTypes.majorArtifacts:
 					systemName = new NewsVariable(NewsData.SystemName, modInitiate.Stars[starID].Name);
-					modNews.AddNews(playerID, NewsType.FoundMajorStory, modInitiate.Stars[starID].X, modInitiate.Stars[starID].Y, new NewsVariable[] { systemName, storyPoints, researchPoints });
+					modNews.AddNews(playerID, NewsType.BigArchelogicalSite, modInitiate.Stars[starID].X, modInitiate.Stars[starID].Y, new NewsVariable[] { systemName, storyPoints, researchPoints });
 					break;
 				case storyTypes.minorArtifacst:
 					systemName = new NewsVariable(NewsData.SystemName, modInitiate.Stars[starID].Name);
-					modNews.AddNews(playerID, NewsType.FoundMinorStory, modInitiate.Stars[starID].X, modInitiate.Stars[starID].Y, new NewsVariable[] { systemName, storyPoints, researchPoints });
+					modNews.AddNews(playerID, NewsType.ArchelogicalSite, modInitiate.Stars[starID].X, modInitiate.Stars[starID].Y, new NewsVariable[] { systemName, storyPoints, researchPoints });
 					break;
 			}
 		}

@@ -250,10 +250,12 @@ namespace LostEmpire.GameLogic.Tutorials
             {
                 return TutorialWindows.fleetTransfer;
             }
+#if HAS_FLEETORGANIZATIONWINDOW
             else if (window is LostEmpire.NewForms.FleetOrganization.FleetOrganizationWindow)
             {
                 return TutorialWindows.fleetTactics;
             }
+#endif
             else if (window is LostEmpire.NewForms.Science.ScienceWindow)
             {
                 return TutorialWindows.science;
@@ -270,10 +272,12 @@ namespace LostEmpire.GameLogic.Tutorials
             {
                 return TutorialWindows.design;
             }
+#if HAS_BATTLEVIEW
             else if (window is LostEmpire.NewForms.Battle.BattleWindow)
             {
                 return TutorialWindows.battleview;
             }
+#endif
             else if (window is LostEmpire.NewForms.Diplomacy.DiplomacyWindow)
             {
                 return TutorialWindows.diplomacy;
