@@ -4,6 +4,7 @@ using Microsoft.DirectX;
 using Microsoft.DirectX.Direct3D;
 using ParticleSystem;
 using LostEmpire.GameLogic;
+using LostEmpire.NewStarmapStuff;
 using LostEmpire.NewStarmapStuff.CollisionDetection;
 using LostEmpire.NewStarmapStuff.Ships;
 
