@@ -7,8 +7,9 @@ namespace Microsoft.DirectX.Direct3D
 {
     public class Device : IDisposable
     {
-        private readonly PresentParameters presentParameters;
-        private readonly Surface backBuffer;
+        private PresentParameters presentParameters;
+        private Surface backBuffer;
+        private readonly Control renderWindow;
         private readonly Surface[] renderTargets = new Surface[4];
         private readonly RenderStates renderState = new RenderStates();
         private readonly Transforms transform = new Transforms();
@@ -16,15 +17,31 @@ namespace Microsoft.DirectX.Direct3D
 
         public Device(int adapter, DeviceType deviceType, Control renderWindow, CreateFlags behaviorFlags, params PresentParameters[] presentationParameters)
         {
-            presentParameters = presentationParameters[0];
+            this.renderWindow = renderWindow;
+            CreateBackBuffer(presentationParameters[0]);
+        }
+
+        /// <summary>
+        /// Takes the new parameters and makes a new back buffer (and automatic depth-stencil
+        /// surface) of their size, as Direct3D 9 does on a reset. Content in the default pool must
+        /// have been released before and is made again by the caller afterwards.
+        /// </summary>
+        public void Reset(params PresentParameters[] presentationParameters)
+        {
+            CreateBackBuffer(presentationParameters[0]);
+        }
+
+        private void CreateBackBuffer(PresentParameters parameters)
+        {
+            presentParameters = parameters;
             // A windowed device with a zero back buffer size takes the window's client size.
             Control window = presentParameters.DeviceWindow ?? renderWindow;
             if (presentParameters.BackBufferWidth == 0 && window != null) presentParameters.BackBufferWidth = window.ClientSize.Width;
             if (presentParameters.BackBufferHeight == 0 && window != null) presentParameters.BackBufferHeight = window.ClientSize.Height;
             Format format = presentParameters.BackBufferFormat == Format.Unknown ? Format.X8R8G8B8 : presentParameters.BackBufferFormat;
             backBuffer = new Surface(this, presentParameters.BackBufferWidth, presentParameters.BackBufferHeight, format);
-            if (presentParameters.EnableAutoDepthStencil)
-                DepthStencilSurface = new Surface(this, presentParameters.BackBufferWidth, presentParameters.BackBufferHeight, Format.Unknown);
+            DepthStencilSurface = presentParameters.EnableAutoDepthStencil
+                ? new Surface(this, presentParameters.BackBufferWidth, presentParameters.BackBufferHeight, Format.Unknown) : null;
             SetRenderTarget(0, backBuffer);
         }
 
