@@ -662,8 +662,8 @@ namespace LostEmpire.Battleview
                                 // Drive, hull size and reactive armor are left out of the
                                 // equipment totals. The first two are recorded separately per
                                 // ship.
-                                if (equipment.SciData.ScienceArea == Sci_Areas.HullEquipment && (Sci_HullEquipment)equipment.SciData.ID != Sci_HullEquipment.CombatDrive
-                                    && (Sci_HullEquipment)equipment.SciData.ID != Sci_HullEquipment.HullSize && (Sci_HullEquipment)equipment.SciData.ID != Sci_HullEquipment.ReactiveArmor && equipment.NumberOfItemsInstalled > 0)
+                                if (equipment.SciData.ScienceArea == Sci_Areas.HullEquipment && equipment.SciData.ID != Sci_HullEquipment.CombatDrive
+                                    && equipment.SciData.ID != Sci_HullEquipment.HullSize && equipment.SciData.ID != Sci_HullEquipment.ReactiveArmor && equipment.NumberOfItemsInstalled > 0)
                                 {
                                     if (!bestHullEquipment.ContainsKey(equipment.SciData))
                                     {
@@ -756,8 +756,8 @@ namespace LostEmpire.Battleview
 
                             foreach (Equipment equipment in bShip.Ship.HullDesign.AllEquipment.Values)
                             {
-                                if (equipment.SciData.ScienceArea == Sci_Areas.HullEquipment && (Sci_HullEquipment)equipment.SciData.ID != Sci_HullEquipment.CombatDrive
-                                    && (Sci_HullEquipment)equipment.SciData.ID != Sci_HullEquipment.HullSize && (Sci_HullEquipment)equipment.SciData.ID != Sci_HullEquipment.ReactiveArmor && equipment.NumberOfItemsInstalled > 0)
+                                if (equipment.SciData.ScienceArea == Sci_Areas.HullEquipment && equipment.SciData.ID != Sci_HullEquipment.CombatDrive
+                                    && equipment.SciData.ID != Sci_HullEquipment.HullSize && equipment.SciData.ID != Sci_HullEquipment.ReactiveArmor && equipment.NumberOfItemsInstalled > 0)
                                 {
                                     if (!bestHullEquipment.ContainsKey(equipment.SciData))
                                     {
