@@ -1,7 +1,8 @@
 namespace LostEmpire.Battleview
 {
     /// <summary>
-    /// How a weapon effect sprite moves, grows or rotates while shown.
+    /// How a weapon effect sprite moves, grows or rotates while shown. Impact shows only the
+    /// impact; None draws no mesh, only the emitters and their trail.
     /// </summary>
     enum WeaponEffectMode
     {
@@ -10,7 +11,8 @@ namespace LostEmpire.Battleview
         Static,
         GrowRotate,
         StaticRotate,
-        MoveRotate
-
+        MoveRotate,
+        Impact,
+        None
     }
 }

@@ -4,6 +4,7 @@ namespace Microsoft.DirectX.DirectInput
     public enum Key
     {
         Escape = 1,
+        Tab = 15,
         W = 17,
         E = 18,
         R = 19,
