@@ -99,10 +99,11 @@ namespace LostEmpire.GameLogic
         public void Grow(int turnsToGrow)
         {
             float step = Info.MaxValue / turnsToGrow;
-            if (Info.MaxValue >= 0)
-                currentValue = Math.Min(Info.MaxValue, currentValue + step);
+            // The last step lands on MaxValue exactly, whatever the float sums left over.
+            if (Math.Abs(Info.MaxValue - currentValue) <= Math.Abs(step) * 1.001f)
+                currentValue = Info.MaxValue;
             else
-                currentValue = Math.Max(Info.MaxValue, currentValue + step);
+                currentValue += step;
         }
     }
 

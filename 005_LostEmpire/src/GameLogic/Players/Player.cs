@@ -536,7 +536,9 @@ namespace LostEmpire.GameLogic
             get
             {
                 int wanted = Math.Max(0, (int)(TotalMineralProduction * mineralDistribution));
-                int usable = Math.Max(0, SumSystems(s => Math.Max(0, s.MaxUseableMineralsForImprovements())));
+                if (wanted == 0)
+                    return 0;
+                int usable = SumSystems(s => Math.Max(0, s.MaxUseableMineralsForImprovements()));
                 return Math.Max(0, Math.Min(Math.Min(wanted, usable), mineralStock + TotalMineralProduction));
             }
         }
