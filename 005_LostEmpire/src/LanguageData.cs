@@ -224,9 +224,7 @@ namespace LostEmpire
 
         public static void getDialogConnectionLostSwitchSinglePlayer(out string headLine, out string description)
         {
-            // The sheet key here is written "LANG_GENERAL" while the other methods use
-            // "LANG_General"; whether both resolve depends on the comparer of GameData.GameSheets.
-            Dictionary<string, SheetSectionLanguage> langSectionsDict = SheetSectionLanguage.LoadAllSectionsLanguage(GameData.GameSheets["LANG_GENERAL"], GameData.Language);
+            Dictionary<string, SheetSectionLanguage> langSectionsDict = SheetSectionLanguage.LoadAllSectionsLanguage(GameData.GameSheets["LANG_General"], GameData.Language);
             Dictionary<string, string> langEntriesDict = langSectionsDict["Dialog"].LanguageList;
 
             //get texts

@@ -974,7 +974,7 @@ namespace LostEmpire.Battleview
         {
             if (modInitiate.ShipProperties == null)
             {
-                modInitiate.ShipProperties = ShipProperties.Load("Content\\BattleView\\ShipProperties.xml", "Content\\BattleView\\Scales.txt");
+                modInitiate.ShipProperties = ShipProperties.Load("Content\\Battleview\\ShipProperties.xml", "Content\\Battleview\\Scales.txt");
             }
 
             // With no fleets at all, this creates two sample fleets so the view can run on its
