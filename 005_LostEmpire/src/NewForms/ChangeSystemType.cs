@@ -67,7 +67,7 @@ namespace LostEmpire.NewForms
         }
 
         public ChangeSystemType(Player player, Gui gui) :
-            base(player, gui, "Configuration\\interface\\ChangeSystemType.xml")
+            base(player, gui, "Configuration\\Interface\\ChangeSystemType.xml")
         {
             ReadControls();
             LoadChangeSystemTypeLanguage();

@@ -84,7 +84,7 @@ namespace LostEmpire.NewForms
         /// No player is passed; the menu is used from the main menu as well as in game.
         /// </summary>
         public LoadMenu(Gui gui)
-            : base(null, gui, "Configuration\\interface\\LoadMenu.xml")
+            : base(null, gui, "Configuration\\Interface\\LoadMenu.xml")
         {
 
             sheetData = GameData.FormSheets;

@@ -76,7 +76,7 @@ namespace LostEmpire.NewStarmapStuff
 
             if (loadAllContent)
             {
-                effect = Effect.FromFile(device, String.Format("{0}\\Content\\Shaders\\{1}", Application.StartupPath, "BackgroundShader.fx"), null, null, 0, null);
+                effect = Effect.FromFile(device, String.Format("{0}\\Content\\shaders\\{1}", Application.StartupPath, "BackgroundShader.fx"), null, null, 0, null);
                 vertexBuffer = new VertexBuffer(typeof(BackgroundVertex), 4, device, Usage.WriteOnly, BackgroundVertex.Format, Pool.Managed);
                 vertexDeclaration = new VertexDeclaration(device, BackgroundVertex.VertexElements);
                 texture = TextureLoader.FromFile(device, Application.StartupPath + "\\Content\\Starmap\\Background.png");

@@ -70,7 +70,7 @@ namespace LostEmpire.NewStarmapStuff
 
             if (loadAllContent)
             {
-                effect = Effect.FromFile(device, Application.StartupPath + @"\Content\Shaders\MiniMap.fx", null, null, 0, null);
+                effect = Effect.FromFile(device, Application.StartupPath + @"\Content\shaders\MiniMap.fx", null, null, 0, null);
                 diffuseTechnique = effect.GetTechnique("TransformTechnique");
                 whiteTechnique = effect.GetTechnique("TransformTechniqueWhite");
 

@@ -160,7 +160,7 @@ namespace LostEmpire.NewStarmapStuff
 
                 // The texture is a cube map so we will load our texture as
                 // such
-                effect = Effect.FromFile(device, "Content\\Shaders\\skyboxShader.fx", null, null, 0, null);
+                effect = Effect.FromFile(device, "Content\\shaders\\skyboxShader.fx", null, null, 0, null);
                 // The texture is bound only here, so a different cube texture needs a full reload.
                 effect.SetValue(effect.GetParameter(null, "diffuseTexture"), texture);
                 worldViewProjection = effect.GetParameter(null, "worldViewProj");

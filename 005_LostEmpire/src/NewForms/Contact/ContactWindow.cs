@@ -67,7 +67,7 @@ namespace LostEmpire.NewForms.Contact
         #endregion
 
         public ContactWindow(Player player, Gui gui)
-            : base(player, gui, @"Configuration\interface\contact.xml")
+            : base(player, gui, @"Configuration\Interface\contact.xml")
         {
             ReadControls();
 

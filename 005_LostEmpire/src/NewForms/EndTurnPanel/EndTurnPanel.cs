@@ -26,7 +26,7 @@ namespace LostEmpire.NewForms.EndTurnPanel
         /// x and y position the panel image, not the window.
         /// </summary>
         public EndTurnPanel(Player player, Gui gui, float x, float y)
-            : base(player, gui, "Configuration\\interface\\endturnpanel.xml")
+            : base(player, gui, "Configuration\\Interface\\endturnpanel.xml")
         {
             ReadControls();
 

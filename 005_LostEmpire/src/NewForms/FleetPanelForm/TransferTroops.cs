@@ -37,7 +37,7 @@ namespace LostEmpire.NewForms.FleetPanelForm
         }
 
         public TransferTroops(GameLogic.Player player, GameUI.Gui gui)
-            : base(player, gui, @"Configuration\interface\ArrangeTroops.xml")
+            : base(player, gui, @"Configuration\Interface\ArrangeTroops.xml")
         {
 
             ReadControls();

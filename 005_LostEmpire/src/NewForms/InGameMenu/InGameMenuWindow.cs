@@ -51,7 +51,7 @@ namespace LostEmpire.NewForms.InGameMenu
         /// both use the fields it fills.
         /// </summary>
         public InGameMenuWindow(Player player, GameUI.Gui gui)
-            : base(player, gui, @"Configuration\interface\InGameMenu.xml")
+            : base(player, gui, @"Configuration\Interface\InGameMenu.xml")
         {
             //get controls from gui to connect events.
             ReadControls();

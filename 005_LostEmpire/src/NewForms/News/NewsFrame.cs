@@ -50,7 +50,7 @@ namespace LostEmpire.NewForms.News
         }
 
         public NewsFrame(Player player, Gui gui, WindowManager windowManager)
-            : base(player, gui, @"Configuration\interface\news.xml")
+            : base(player, gui, @"Configuration\Interface\news.xml")
         {
             this.windowManager = windowManager;
             ReadControls();

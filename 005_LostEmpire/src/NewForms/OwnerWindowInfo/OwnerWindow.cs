@@ -50,7 +50,7 @@ namespace LostEmpire.NewForms.OwnerWindowInfo
         }
 
         public OwnerWindow(Player player, GameUI.Gui gui, ContactWindow contactWindow)
-            : base(player, gui, "Configuration\\interface\\ownerwindow.xml")
+            : base(player, gui, "Configuration\\Interface\\ownerwindow.xml")
         {
             // Controls must be read before the labels and button below are touched, or those
             // fields are still null.

@@ -466,7 +466,7 @@ namespace LostEmpire.NewForms.TransferWindow
         /// The language step must come after SetupEvents because it labels the class buttons
         /// through shipClassButtonsA and shipClassButtonsB, which start out empty.
         /// </summary>
-        public TransferShipsWindow(Player player, Gui gui) : base(player, gui, @"Configuration\interface\Merge&Split.xml")
+        public TransferShipsWindow(Player player, Gui gui) : base(player, gui, @"Configuration\Interface\Merge&Split.xml")
         {
             ReadControls();
             SetupEvents();

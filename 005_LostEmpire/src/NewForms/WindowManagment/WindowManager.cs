@@ -294,7 +294,7 @@ namespace LostEmpire.NewForms.WindowManagment
 
 
             interfaceWindow = new LostEmpire.NewForms.InterfaceWindow.Interface(modInitiate.players[modInitiate.CurrentPlayerID], gui, 
-                GameSettings.GFXSetting.IsWideScreen ? @"Configuration\interface\InterfaceWidescreen.xml" : @"Configuration\Interface\Interface.xml", formSheets);
+                GameSettings.GFXSetting.IsWideScreen ? @"Configuration\Interface\InterfaceWidescreen.xml" : @"Configuration\Interface\Interface.xml", formSheets);
             interfaceWindow.Visible = true;
             addWindow(interfaceWindow, WindowTypes.interfacescreen, WindowStyles.style_interface);
             // Brings the interface to the front once, since it stays visible for the rest of the

@@ -161,9 +161,9 @@ namespace LostEmpire.NewStarmapStuff.Bloom {
                 sprite = new Sprite(device);
 
                 // Load the bloom effect.
-                bloomExtractEffect = Effect.FromFile(device, "Content\\Shaders\\Bloom\\BloomExtract.fx", null, null, ShaderFlags.None, null);
-                bloomCombineEffect = Effect.FromFile(device, "Content\\Shaders\\Bloom\\BloomCombine.fx", null, null, ShaderFlags.None, null);
-                gaussianBlurEffect = Effect.FromFile(device, "Content\\Shaders\\Bloom\\GaussianBlur.fx", null, null, ShaderFlags.None, null);
+                bloomExtractEffect = Effect.FromFile(device, "Content\\shaders\\Bloom\\BloomExtract.fx", null, null, ShaderFlags.None, null);
+                bloomCombineEffect = Effect.FromFile(device, "Content\\shaders\\Bloom\\BloomCombine.fx", null, null, ShaderFlags.None, null);
+                gaussianBlurEffect = Effect.FromFile(device, "Content\\shaders\\Bloom\\GaussianBlur.fx", null, null, ShaderFlags.None, null);
 
                 //Bind handles etc.
                 bloomThresholdHandle = bloomExtractEffect.GetParameter(null, "BloomThreshold");

@@ -64,7 +64,7 @@ namespace LostEmpire.NewStarmapStuff.Bloom
             this.renderTexture3 = new Texture(device, backBufferDescription.Width/4, backBufferDescription.Height/4, 1, Usage.RenderTarget, Format.A8R8G8B8, Pool.Default);
 
             this.device = device;
-            this.KawaseFilter = Effect.FromFile(device, System.Windows.Forms.Application.StartupPath + @"\Content\Shaders\Bloom\kawases.fx", (Include)null, (string)null, ShaderFlags.None, (EffectPool)null);
+            this.KawaseFilter = Effect.FromFile(device, System.Windows.Forms.Application.StartupPath + @"\Content\shaders\Bloom\kawases.fx", (Include)null, (string)null, ShaderFlags.None, (EffectPool)null);
 
             this.ScaleBuffer = KawaseFilter.GetTechnique("ScaleBuffer");
             this.Bloom = KawaseFilter.GetTechnique("Bloom");

@@ -59,7 +59,7 @@ namespace LostEmpire.NewStarmapStuff.Icons {
         /// tinted from minorRaceColours, 38-39 two special races; any missing atlas name throws.
         /// </summary>
         public static void InitializeIcons() {
-            iconTextCoords = new AtlasTextureCoordinates(@"content\icons\iconssheet.tai");
+            iconTextCoords = new AtlasTextureCoordinates(@"Content\Icons\iconssheet.tai");
             shieldCoords = new TextureUVInfo[40];
             InitializeMinoRaceColours();
             shieldCoords[0] = iconTextCoords.IconInfos["playershield0"];

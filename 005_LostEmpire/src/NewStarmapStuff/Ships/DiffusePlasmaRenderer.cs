@@ -119,7 +119,7 @@ namespace LostEmpire.NewStarmapStuff.Ships
             GameData.gameEventsManager.RaiseEvent(GameEvents.request_writeMainLog, "LoadContent: DiffusePlasmaRenderer - Start");
             if (loadAllContent)
             {
-                shipEffect = Effect.FromFile(device, "Content\\Shaders\\DiffusePlasma.fx", null, null, new ShaderFlags(), null);
+                shipEffect = Effect.FromFile(device, "Content\\shaders\\DiffusePlasma.fx", null, null, new ShaderFlags(), null);
                 this.worldHandle = this.shipEffect.GetParameter(null, "world");
                 vpHandle = this.shipEffect.GetParameter(null, "viewProj");
                 viewInverseHandle = this.shipEffect.GetParameter(null, "viewInverse");

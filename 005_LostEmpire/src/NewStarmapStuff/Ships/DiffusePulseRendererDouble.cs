@@ -139,7 +139,7 @@ namespace LostEmpire.NewStarmapStuff.Ships
             if (loadAllContent)
             {
                 // Loaded from the application folder at startup path. A missing file throws here.
-                shipEffect = Effect.FromFile(device, System.Windows.Forms.Application.StartupPath + @"\Content\Shaders\DiffusePulsating.fx", (Include)null, null, ShaderFlags.None, null);
+                shipEffect = Effect.FromFile(device, System.Windows.Forms.Application.StartupPath + @"\Content\shaders\DiffusePulsating.fx", (Include)null, null, ShaderFlags.None, null);
 
                 worldHandle = shipEffect.GetParameter(null, "world");
                 vpHandle = shipEffect.GetParameter(null, "viewProj");

@@ -96,7 +96,7 @@ namespace LostEmpire.NewStarmapStuff.Ships
 			GameData.gameEventsManager.RaiseEvent(GameEvents.request_writeMainLog, "LoadContent: DiffuseRenderer - Start");
 			if (loadAllContent)
 			{
-				shipEffect = Effect.FromFile(device, "Content\\Shaders\\Diffuse.fx", null, null, ShaderFlags.None, null);
+				shipEffect = Effect.FromFile(device, "Content\\shaders\\Diffuse.fx", null, null, ShaderFlags.None, null);
 				worldHandle = shipEffect.GetParameter(null, "world");
 				vpHandle = shipEffect.GetParameter(null, "viewProj");
 				viewInverseHandle = shipEffect.GetParameter(null, "viewInverse");
