@@ -73,6 +73,11 @@ namespace LostEmpire.NewForms.FleetOrganization
         private Sheet transferLanguageSheet;
         private string lang_NoOrbitingSystem;
 
+        private InstancedPlanetRenderer planetRenderer;
+        private AtmosphereRenderer atmosphereRenderer;
+        /// <summary>
+        /// The system view; made with the graphics content, as it draws with the loaded star box.
+        /// </summary>
         private PlanetDisplayRoom pDisplayRoom;
 
         private Fleet fleet;
@@ -96,8 +101,8 @@ namespace LostEmpire.NewForms.FleetOrganization
             imgShipElement.Remove();
             lstShips.ItemsShowed = 0;
 
-            // Sized in screen pixels, as the build window's system view.
-            pDisplayRoom = new PlanetDisplayRoom(planetRenderer, atmosphereRenderer, (int)(imgSystem.Width * gui.InputScales[0]), (int)(imgSystem.Height * gui.InputScales[1]));
+            this.planetRenderer = planetRenderer;
+            this.atmosphereRenderer = atmosphereRenderer;
         }
 
         private void ReadControls()
@@ -257,16 +262,12 @@ namespace LostEmpire.NewForms.FleetOrganization
             hullClassFilter = (HullClasses)(-1);
 
             PlanetarySystem system = fleet != null ? fleet.AtPlanetarySystem : null;
-            if (system != null)
+            lblSystem.Text = system != null ? system.Name : lang_NoOrbitingSystem;
+            imgSystem.SetDesign((Texture)null);
+            if (system != null && pDisplayRoom != null)
             {
-                lblSystem.Text = system.Name;
                 pDisplayRoom.Start(system.Planets[system.MainPlanet]);
                 imgSystem.SetDesign(pDisplayRoom.RenderedTexture);
-            }
-            else
-            {
-                lblSystem.Text = lang_NoOrbitingSystem;
-                imgSystem.SetDesign((Texture)null);
             }
 
             btnSplitFleet.Enabled = fleet != null && !fleet.IsEmpty;
@@ -480,7 +481,10 @@ namespace LostEmpire.NewForms.FleetOrganization
 
         public void Update(GameTime gameTime)
         {
-            pDisplayRoom.Update(gameTime);
+            if (pDisplayRoom != null)
+            {
+                pDisplayRoom.Update(gameTime);
+            }
         }
 
         /// <summary>
@@ -488,21 +492,31 @@ namespace LostEmpire.NewForms.FleetOrganization
         /// </summary>
         public void Render(Device device)
         {
-            if (this.Visible && fleet != null && fleet.AtPlanetarySystem != null)
+            if (this.Visible && pDisplayRoom != null && fleet != null && fleet.AtPlanetarySystem != null)
             {
                 pDisplayRoom.Render(device);
                 imgSystem.SetDesign(pDisplayRoom.RenderedTexture);
             }
         }
 
+        /// <summary>
+        /// The view is sized in screen pixels, as the build window's system view.
+        /// </summary>
         public void LoadGraphicsContent(Device device, bool loadAllContent)
         {
+            if (pDisplayRoom == null)
+            {
+                pDisplayRoom = new PlanetDisplayRoom(planetRenderer, atmosphereRenderer, (int)(imgSystem.Width * gui.InputScales[0]), (int)(imgSystem.Height * gui.InputScales[1]));
+            }
             pDisplayRoom.LoadGraphicsContent(device, loadAllContent);
         }
 
         public void UnloadGraphicsContent(bool unloadAllContent)
         {
-            pDisplayRoom.UnloadGraphicsContent(unloadAllContent);
+            if (pDisplayRoom != null)
+            {
+                pDisplayRoom.UnloadGraphicsContent(unloadAllContent);
+            }
         }
 
         #endregion
