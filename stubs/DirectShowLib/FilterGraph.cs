@@ -93,7 +93,12 @@ namespace DirectShowLib
 
         public int RenderFile(string lpcwstrFile, string lpcwstrPlayList)
         {
-            if (!File.Exists(lpcwstrFile))
+            // Opened, not File.Exists: Mono maps the game's backslash paths (MONO_IOMAP) for opening only.
+            try
+            {
+                File.OpenRead(lpcwstrFile).Dispose();
+            }
+            catch (IOException)
             {
                 return ERROR_FILE_NOT_FOUND;
             }

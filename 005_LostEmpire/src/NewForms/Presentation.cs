@@ -190,9 +190,7 @@ namespace LostEmpire.NewForms
                     modBattleVars.dxResources.VideoPlayer.Stop();
                     if (firstRun)
                     {
-#if HAS_OPTIONSMENU
                         framework.GameStateManager.NewState(new MainMenuState(framework));
-#endif
                     }
                     else
                     {

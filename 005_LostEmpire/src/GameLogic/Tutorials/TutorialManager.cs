@@ -270,12 +270,10 @@ namespace LostEmpire.GameLogic.Tutorials
             {
                 return TutorialWindows.design;
             }
-#if HAS_BATTLEVIEW
             else if (window is LostEmpire.NewForms.Battle.BattleWindow)
             {
                 return TutorialWindows.battleview;
             }
-#endif
             else if (window is LostEmpire.NewForms.Diplomacy.DiplomacyWindow)
             {
                 return TutorialWindows.diplomacy;

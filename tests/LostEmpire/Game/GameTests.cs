@@ -1,0 +1,110 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+using GameUI;
+using Keys = System.Windows.Forms.Keys;
+using Label = GameUI.Label;
+using Image = GameUI.Image;
+using LostEmpire;
+using LostEmpire.NewForms;
+using LostEmpire.NewForms.MainMenu;
+using LostEmpire.NewStarmapStuff;
+using Oblato.VideoPlayback;
+using Xunit;
+using Xunit.Abstractions;
+using Xunit.Sdk;
+
+namespace Tests.LostEmpire.Game
+{
+    /// <summary>The tests of the game as a player runs it: in name order, and the one that ends the game last.</summary>
+    public class ExitLast : ITestCaseOrderer
+    {
+        public IEnumerable<TTestCase> OrderTestCases<TTestCase>(IEnumerable<TTestCase> testCases) where TTestCase : ITestCase
+        {
+            return testCases.OrderBy(t => t.TestMethod.Method.Name.StartsWith("Exit") ? 1 : 0).ThenBy(t => t.TestMethod.Method.Name);
+        }
+    }
+
+    /// <summary>
+    /// One game, started behind the copy-protection check (RunningGame), through which every job is
+    /// played from the main menu: a file per part of the game.
+    /// </summary>
+    [Collection("Game")]
+    [TestCaseOrderer("Tests.LostEmpire.Game.ExitLast", "Tests")]
+    public partial class GameTests : IClassFixture<RunningGame>
+    {
+        readonly RunningGame game;
+
+        public GameTests(RunningGame game)
+        {
+            this.game = game;
+        }
+
+        MainMenuState Menu
+        {
+            get
+            {
+                game.Until(() => game.Framework.GameStateManager.GetCurrentState() is MainMenuState);
+                return (MainMenuState)game.State;
+            }
+        }
+
+        T MenuWindow<T>(string name)
+        {
+            return RunningGame.Field<T>(Menu, name);
+        }
+
+        [Fact]
+        public void StartUpShowsTheSplashWhileLoadingThenTheIntroThenTheMenuOverTheGalaxy()
+        {
+            MainMenuState menu = Menu;
+            List<string> seen;
+            lock (game.Seen)
+                seen = game.Seen.ToList();
+            Assert.Equal(new[] { "Presentation/Loading", "Presentation/PlayingIntro", "MainMenuState" },
+                seen.Where(s => s == "Presentation/Loading" || s == "Presentation/PlayingIntro" || s == "MainMenuState").Take(3));
+            Assert.NotEmpty(GameData.GameSheets);
+            game.Do(() =>
+            {
+                FrontMenu front = RunningGame.Field<FrontMenu>(menu, "frontMenu");
+                Assert.True(front.Visible);
+                Assert.NotNull(RunningGame.Field<GalaxyDisplayroom>(menu, "galaxyDisplayRoom").RenderedTexture);
+                Assert.Same(RunningGame.Field<GalaxyDisplayroom>(menu, "galaxyDisplayRoom").RenderedTexture, RunningGame.Field<Image>(front, "image").Texture);
+            });
+        }
+
+        [Fact]
+        public void IntroFromTheMenuPlaysUntilAKeyIsPressed()
+        {
+            MainMenuState menu = Menu;
+            game.Click(MenuWindow<FrontMenu>("frontMenu").Intro);
+            game.Until(() => game.Framework.GameStateManager.GetCurrentState() is Presentation);
+            game.Frames(5);
+            Assert.Equal(VideoState.Playing, game.Get(() => modBattleVars.dxResources.VideoPlayer.State));
+            game.Press(Keys.Space);
+            game.Until(() => game.Framework.GameStateManager.GetCurrentState() == menu, 5);
+        }
+
+        [Fact]
+        public void CreditsRollFromTheMenuAndEscapeStopsThem()
+        {
+            MainMenuState menu = Menu;
+            FrontMenu front = MenuWindow<FrontMenu>("frontMenu");
+            game.Click(front.Credits);
+            Assert.True(game.Get(() => RunningGame.Field<bool>(menu, "creditsRolling") && !front.Visible));
+            float y = game.Get(() => RunningGame.Field<Dictionary<Label, List<Label>>>(menu, "creditsLabels").Keys.First().Y);
+            game.Frames(10);
+            Assert.True(game.Get(() => RunningGame.Field<Dictionary<Label, List<Label>>>(menu, "creditsLabels").Keys.First().Y) < y);
+            game.Press(Keys.Escape);
+            Assert.True(game.Get(() => !RunningGame.Field<bool>(menu, "creditsRolling") && front.Visible));
+        }
+
+        [Fact]
+        public void ExitFromTheMenuEndsTheGame()
+        {
+            game.Click(MenuWindow<FrontMenu>("frontMenu").Exit);
+            Assert.True(game.Ends(10));
+        }
+    }
+}
