@@ -45,9 +45,23 @@ namespace Tests.LostEmpire.Game
         {
             get
             {
+                LeaveGame();
                 game.Until(() => game.Framework.GameStateManager.GetCurrentState() is MainMenuState);
                 return (MainMenuState)game.State;
             }
+        }
+
+        /// <summary>Back to the main menu from a game, by the in-game menu (Esc, exit, yes).</summary>
+        void LeaveGame()
+        {
+            if (!(game.State is global::LostEmpire.NewStarmap))
+                return;
+            game.Press(System.Windows.Forms.Keys.Escape);
+            var menu = (global::LostEmpire.NewForms.InGameMenu.InGameMenuWindow)game.Get(() => GameData.windowManager.getWindow(WindowTypes.inGameMenu));
+            game.Click(RunningGame.Field<Button>(menu, "btnExitGame"));
+            var dialog = game.Get(() => global::LostEmpire.NewForms.Dialog.DialogWindow.getInstance(global::LostEmpire.NewForms.Dialog.DialogWindow.instanceType.inGame));
+            game.Click(RunningGame.Field<Button>(dialog, "btnYes"));
+            game.Until(() => game.Framework.GameStateManager.GetCurrentState() is MainMenuState);
         }
 
         T MenuWindow<T>(string name)

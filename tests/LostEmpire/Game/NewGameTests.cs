@@ -23,23 +23,9 @@ namespace Tests.LostEmpire.Game
             }
         }
 
-        /// <summary>Back to the main menu from a game, by the in-game menu (Esc, exit, yes).</summary>
-        void LeaveGame()
-        {
-            if (!(game.State is NewStarmap))
-                return;
-            game.Press(System.Windows.Forms.Keys.Escape);
-            var menu = (global::LostEmpire.NewForms.InGameMenu.InGameMenuWindow)game.Get(() => GameData.windowManager.getWindow(WindowTypes.inGameMenu));
-            game.Click(RunningGame.Field<Button>(menu, "btnExitGame"));
-            var dialog = game.Get(() => global::LostEmpire.NewForms.Dialog.DialogWindow.getInstance(global::LostEmpire.NewForms.Dialog.DialogWindow.instanceType.inGame));
-            game.Click(RunningGame.Field<Button>(dialog, "btnYes"));
-            game.Until(() => game.Framework.GameStateManager.GetCurrentState() is MainMenuState);
-        }
-
         /// <summary>A quick game: new game, the galaxy chosen in the galaxy selection, start.</summary>
         NewStarmap QuickGame()
         {
-            LeaveGame();
             StartNewGameWindow window = MenuWindow<StartNewGameWindow>("startNewGameWindow");
             GalaxySelection selection = MenuWindow<GalaxySelection>("galaxySelectionWindow");
             game.Click(MenuWindow<FrontMenu>("frontMenu").StartNewGame);
@@ -63,6 +49,49 @@ namespace Tests.LostEmpire.Game
             game.Click(RunningGame.Field<Button>(hud, "btnTurn"));
             game.Until(() => modInitiate.TurnNo == turn + 1, 120);
             game.Until(() => !RunningGame.Field<bool>(game.State, "calculatingTurn"));
+        }
+    
+
+        [Fact]
+        public void CustomGameStartsWithTheChosenOpponentsAndVictoryConditions()
+        {
+            CustomGameWindow window = MenuWindow<CustomGameWindow>("customGame");
+            GalaxySelection selection = MenuWindow<GalaxySelection>("galaxySelectionWindow");
+            game.Click(MenuWindow<FrontMenu>("frontMenu").CustomGame);
+            game.Click(RunningGame.Field<Button>(window, "btnChooseGalaxy"));
+            game.Click(RunningGame.Field<Button>(selection, "btnAccept"));
+            Assert.True(game.Get(() => window.Visible));
+            // Domination off; the first opponent hard, the second slot closed.
+            game.Click(RunningGame.Field<CheckBox>(window, "chkVictoryCondition1"));
+            int opponents = game.Get(() =>
+            {
+                ListBox players = RunningGame.Field<ListBox>(window, "lstPlayers");
+                Pick(players.Items[0], PlayerStartupInfo.PlayerType.AIHard);
+                Pick(players.Items[1], PlayerStartupInfo.PlayerType.Closed);
+                return players.Items.Count(i => i.Visible) - 1;
+            });
+            game.Click(RunningGame.Field<Button>(window, "btnStartNewGame"));
+            Starmap.ToString();
+            Assert.Equal(opponents, game.Get(() => modInitiate.ActivePlayers.Values.Count(p => p.Active == PlayerType.AI)));
+            Assert.Equal(Difficulties.Hard, game.Get(() => modInitiate.players[1].Difficulty));
+            Assert.False(game.Get(() => modInitiate.VictoryConditionManager.GetVictoryConditions()[VictoryCondition.Domination]));
+            Assert.True(game.Get(() => modInitiate.VictoryConditionManager.GetVictoryConditions()[VictoryCondition.Elimination]));
+        }
+
+        /// <summary>Chooses an opponent row's player type in its drop-down.</summary>
+        static void Pick(Gadget row, PlayerStartupInfo.PlayerType type)
+        {
+            DropDown dropDown = (DropDown)row.Children.First(c => c.Name == "ddPlayerListElement_Difficulty");
+            dropDown.SelectedItem = dropDown.Items.First(i => (PlayerStartupInfo.PlayerType)i.Data == type);
+        }
+
+        [Fact]
+        public void TutorialGameStartsAgainstTheHordeWithTheTutorialOn()
+        {
+            game.Click(MenuWindow<FrontMenu>("frontMenu").Tutorial);
+            Starmap.ToString();
+            Assert.Equal(new[] { Race.Human, Race.Horde }, game.Get(() => modInitiate.ActivePlayers.Values.Select(p => p.Race).ToArray()));
+            Assert.True(game.Get(() => GameData.tutorialManager.TutorialMode));
         }
     }
 }
