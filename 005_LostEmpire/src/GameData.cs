@@ -158,7 +158,7 @@ namespace LostEmpire
 
         public static string getApplicationScreenShotFolder()
         {
-            string returnPath = getApplicationDocumentFolder() + @"Screenshots\";
+            string returnPath = getApplicationDocumentFolder() + @"Screenshots\".Replace('\\', Path.DirectorySeparatorChar);
             if (!Directory.Exists(returnPath))
             {
                 Directory.CreateDirectory(returnPath);
@@ -176,7 +176,7 @@ namespace LostEmpire
         }
         public static string getApplicationSaveGameFolder()
         {
-            string returnPath = getApplicationDocumentFolder() + @"SavedGames\";
+            string returnPath = getApplicationDocumentFolder() + @"SavedGames\".Replace('\\', Path.DirectorySeparatorChar);
             if (!Directory.Exists(returnPath))
             {
                 Directory.CreateDirectory(returnPath);
@@ -202,7 +202,7 @@ namespace LostEmpire
         /// </summary>
         public static string getApplicationDocumentFolder()
         {
-            string returnPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\PolluxGamelabs\LostEmpire-Immortals\";
+            string returnPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\PolluxGamelabs\LostEmpire-Immortals\".Replace('\\', Path.DirectorySeparatorChar);
             if (!Directory.Exists(returnPath))
             {
                 Directory.CreateDirectory(returnPath);

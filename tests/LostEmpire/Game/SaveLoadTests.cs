@@ -1,0 +1,99 @@
+using System.IO;
+using System.Linq;
+using GameUI;
+using LostEmpire;
+using LostEmpire.NewForms;
+using LostEmpire.NewForms.Dialog;
+using LostEmpire.NewForms.InGameMenu;
+using LostEmpire.NewForms.InterfaceWindow;
+using LostEmpire.NewForms.MainMenu;
+using Xunit;
+
+namespace Tests.LostEmpire.Game
+{
+    // Saving a game from the in-game menu; loading it there and from the main menu; deleting it.
+    public partial class GameTests
+    {
+        /// <summary>Saves the running game as a new save from the in-game menu; gives back its file.</summary>
+        string SaveFromTheInGameMenu()
+        {
+            game.Press(System.Windows.Forms.Keys.Escape);
+            InGameMenuWindow menu = (InGameMenuWindow)game.Get(() => GameData.windowManager.getWindow(WindowTypes.inGameMenu));
+            Assert.True(game.Get(() => menu.Visible));
+            game.Click(RunningGame.Field<Button>(menu, "btnLoadSave"));
+            LoadMenu saves = (LoadMenu)game.Get(() => GameData.windowManager.getWindow(WindowTypes.loadSaveWindow));
+            Assert.True(game.Get(() => saves.Visible));
+            string file = game.Get(() => GameData.getApplicationSaveGameFolder() + modInitiate.CurrentPlayer.Name + " - " + modInitiate.CurrentPlayer.Race + " - " + modInitiate.TurnNo + ".sav");
+            File.Delete(file);
+            game.Click(RunningGame.Field<Button>(saves, "btnNewSaveGame"));
+            Assert.True(File.Exists(file));
+            Assert.Contains(file, game.Get(() => RunningGame.Field<ListBox>(saves, "lbSaveGames").Items.Select(i => (string)i.Data).ToList()));
+            game.Click(RunningGame.Field<Button>(saves, "closeButton"));
+            return file;
+        }
+
+        /// <summary>Picks a save in a load menu's list, as a click on its row does.</summary>
+        void Pick(LoadMenu saves, string file)
+        {
+            game.Do(() =>
+            {
+                ListBox list = RunningGame.Field<ListBox>(saves, "lbSaveGames");
+                list.SelectedIndex = list.Items.FindIndex(i => (string)i.Data == file);
+            });
+        }
+
+        void EndTurn()
+        {
+            int turn = game.Get(() => modInitiate.TurnNo);
+            game.Click(RunningGame.Field<Button>(game.Get(() => GameData.windowManager.getWindow(WindowTypes.interfacescreen)), "btnTurn"));
+            game.Until(() => modInitiate.TurnNo == turn + 1 && !RunningGame.Field<bool>(game.Framework.GameStateManager.GetCurrentState(), "calculatingTurn"), 120);
+        }
+
+        [Fact]
+        public void SavedGameLoadsFromTheInGameMenu()
+        {
+            QuickGame();
+            int turn = game.Get(() => modInitiate.TurnNo);
+            int fleets = game.Get(() => modInitiate.CurrentPlayer.OwnedFleets.Count);
+            string file = SaveFromTheInGameMenu();
+            EndTurn();
+
+            NewStarmap before = Starmap;
+            game.Press(System.Windows.Forms.Keys.Escape);
+            game.Click(RunningGame.Field<Button>(game.Get(() => GameData.windowManager.getWindow(WindowTypes.inGameMenu)), "btnLoadSave"));
+            LoadMenu saves = (LoadMenu)game.Get(() => GameData.windowManager.getWindow(WindowTypes.loadSaveWindow));
+            Pick(saves, file);
+            game.Click(RunningGame.Field<Button>(saves, "btnLoadGame"));
+            game.Until(() => game.Framework.GameStateManager.GetCurrentState() is NewStarmap && game.Framework.GameStateManager.GetCurrentState() != before);
+            Assert.Equal(turn, game.Get(() => modInitiate.TurnNo));
+            Assert.Equal(fleets, game.Get(() => modInitiate.CurrentPlayer.OwnedFleets.Count));
+            File.Delete(file);
+        }
+
+        [Fact]
+        public void SavedGameLoadsFromTheMainMenuAndIsDeletedThere()
+        {
+            QuickGame();
+            EndTurn();
+            string file = SaveFromTheInGameMenu();
+            int turn = game.Get(() => modInitiate.TurnNo);
+
+            LoadMenu saves = MenuWindow<LoadMenu>("loadMenu");
+            game.Click(MenuWindow<FrontMenu>("frontMenu").LoadGame);
+            Assert.True(game.Get(() => saves.Visible));
+            Pick(saves, file);
+            game.Click(RunningGame.Field<Button>(saves, "btnLoadGame"));
+            Starmap.ToString();
+            Assert.Equal(turn, game.Get(() => modInitiate.TurnNo));
+
+            saves = MenuWindow<LoadMenu>("loadMenu");
+            game.Click(MenuWindow<FrontMenu>("frontMenu").LoadGame);
+            Pick(saves, file);
+            game.Click(RunningGame.Field<Button>(saves, "btnDeleteGame"));
+            DialogWindow dialog = game.Get(() => DialogWindow.getInstance(DialogWindow.instanceType.mainmenu));
+            game.Click(RunningGame.Field<Button>(dialog, "btnYes"));
+            Assert.False(File.Exists(file));
+            Assert.DoesNotContain(file, game.Get(() => RunningGame.Field<ListBox>(saves, "lbSaveGames").Items.Select(i => (string)i.Data).ToList()));
+        }
+    }
+}
