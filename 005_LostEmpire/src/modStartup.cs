@@ -39,8 +39,8 @@ namespace LostEmpire
             modBattleVars.dxResources.LoadResources(ResourceGroup.MinorRaces, modBattleVars.Device);
             GameData.gameEventsManager.RaiseEvent(GameEvents.request_writeMainLog, "Load dxResources - Done");
 
-            modInitiate.ShipProperties = ShipProperties.Load("Content\\Battleview\\ShipProperties.xml", "Content\\Battleview\\Scales.txt");
-            modInitiate.WeaponProperties = WeaponProperties.Load("Content\\Battleview\\WeaponProperties.xml");
+            modInitiate.ShipProperties = ShipProperties.Load("Content\\BattleView\\ShipProperties.xml", "Content\\BattleView\\Scales.txt");
+            modInitiate.WeaponProperties = WeaponProperties.Load("Content\\BattleView\\WeaponProperties.xml");
         }
 
         public static void LoadLeaderNames()

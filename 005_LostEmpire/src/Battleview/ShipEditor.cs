@@ -166,7 +166,7 @@ namespace LostEmpire.Battleview
 			particleSystem = modInitiate.ParticleSystem;
 			particleRenderer = new ParticleRenderer(freeLookCamera);
 
-			shipProperties = new ShipProperties("Content\\Battleview\\Scales.txt");
+			shipProperties = new ShipProperties("Content\\BattleView\\Scales.txt");
 			displayedShip = new RenderableShip(particleEffectManager, shipProperties.GetProperties(selectedRace, selectedHullclass, BattleShip.ShipType.Normal), selectedRace, selectedHullclass, BattleShip.ShipType.Normal, 0, 1.0f, 1.0f, null, null);
 			shipsToRender = new System.Collections.Generic.List<IShip>();
 			shipsToRender.Add(displayedShip);
