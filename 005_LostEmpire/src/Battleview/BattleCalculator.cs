@@ -662,8 +662,8 @@ namespace LostEmpire.Battleview
                                 // Drive, hull size and reactive armor are left out of the
                                 // equipment totals. The first two are recorded separately per
                                 // ship.
-                                if (equipment.SciData.ScienceArea == Sci_Areas.HullEquipment && equipment.SciData.ID != Sci_HullEquipment.CombatDrive
-                                    && equipment.SciData.ID != Sci_HullEquipment.HullSize && equipment.SciData.ID != Sci_HullEquipment.ReactiveArmor && equipment.NumberOfItemsInstalled > 0)
+                                if (equipment.SciData.ScienceArea == Sci_Areas.HullEquipment && equipment.Science != bShip.Ship.Owner.SciHullEquip[Sci_HullEquipment.CombatDrive]
+                                    && equipment.Science != bShip.Ship.Owner.SciHullEquip[Sci_HullEquipment.HullSize] && equipment.Science != bShip.Ship.Owner.SciHullEquip[Sci_HullEquipment.ReactiveArmor] && equipment.NumberOfItemsInstalled > 0)
                                 {
                                     if (!bestHullEquipment.ContainsKey(equipment.SciData))
                                     {
@@ -756,8 +756,8 @@ namespace LostEmpire.Battleview
 
                             foreach (Equipment equipment in bShip.Ship.HullDesign.AllEquipment.Values)
                             {
-                                if (equipment.SciData.ScienceArea == Sci_Areas.HullEquipment && equipment.SciData.ID != Sci_HullEquipment.CombatDrive
-                                    && equipment.SciData.ID != Sci_HullEquipment.HullSize && equipment.SciData.ID != Sci_HullEquipment.ReactiveArmor && equipment.NumberOfItemsInstalled > 0)
+                                if (equipment.SciData.ScienceArea == Sci_Areas.HullEquipment && equipment.Science != bShip.Ship.Owner.SciHullEquip[Sci_HullEquipment.CombatDrive]
+                                    && equipment.Science != bShip.Ship.Owner.SciHullEquip[Sci_HullEquipment.HullSize] && equipment.Science != bShip.Ship.Owner.SciHullEquip[Sci_HullEquipment.ReactiveArmor] && equipment.NumberOfItemsInstalled > 0)
                                 {
                                     if (!bestHullEquipment.ContainsKey(equipment.SciData))
                                     {
@@ -974,7 +974,7 @@ namespace LostEmpire.Battleview
         {
             if (modInitiate.ShipProperties == null)
             {
-                modInitiate.ShipProperties = ShipProperties.Load("Content\\Battleview\\ShipProperties.xml", "Content\\Battleview\\Scales.txt");
+                modInitiate.ShipProperties = ShipProperties.Load("Content\\BattleView\\ShipProperties.xml", "Content\\BattleView\\Scales.txt");
             }
 
             // With no fleets at all, this creates two sample fleets so the view can run on its
