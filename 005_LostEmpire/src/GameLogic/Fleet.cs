@@ -77,7 +77,6 @@ namespace LostEmpire.GameLogic
         public Army army;
 
         private Cell cell;
-        private bool visible = true;
         private float drawRotation, rotation, oldRotation, deltaRotation, rotationProgress, rotationSpeed = TurnSpeed;
         #endregion
 
@@ -739,12 +738,6 @@ namespace LostEmpire.GameLogic
             modInitiate.QuadTree.InsertVolume(this);
         }
 
-        public bool Visible
-        {
-            get { return visible; }
-            set { visible = value; }
-        }
-
         /// <summary>
         /// Where the fleet is drawn: it follows Position smoothly.
         /// </summary>
@@ -893,6 +886,9 @@ namespace LostEmpire.GameLogic
                 if (registered)
                     modInitiate.Fleets[index] = this;
             }
+            if (data.OwnerID != ownerId && modInitiate.players[ownerId] != null && modInitiate.players[ownerId].OwnedFleets.ContainsKey(index)
+                && modInitiate.players[ownerId].OwnedFleets[index] == this)
+                modInitiate.players[ownerId].OwnedFleets.Remove(index);
             ownerId = data.OwnerID;
             Owner.OwnedFleets[index] = this;
 
