@@ -1,131 +1,122 @@
+using System;
+using System.Collections.Generic;
 using GameUI;
 using Pollux.MDXEngine;
-using Key = Microsoft.DirectX.DirectInput.Key;
-
 using LostEmpire.GameLogic;
+using Key = Microsoft.DirectX.DirectInput.Key;
+using Window = LostEmpire.NewForms.Window;
 
 namespace LostEmpire.NewForms.NewStarMap
 {
     /// <summary>
-    /// The star map's pick modes. A window hides itself and asks for a fleet (FindFleet) or a system
-    /// (FindSystem); until the player clicks one of his own on the map or presses Escape, a hint
-    /// shows, the map takes only left clicks and the gui gets no keys. The pick goes back to the
-    /// window as its new data, after the window is shown again.
+    /// The star map's picking modes: a window (the build window) hides and asks the player to
+    /// pick one of their fleets or systems on the map. The next left click on a fitting fleet or
+    /// system goes back to that window; Escape gives up and shows the window again.
     /// </summary>
     class StarMapModeManager
     {
-        enum StarMapMode { none, findFleet, findSystem }
+        public enum StarMapModes { Normal, FindFleet, FindSystem }
 
-        private StarMapMode mode = StarMapMode.none;
+        private StarMapModes mode = StarMapModes.Normal;
         private Window requestingWindow;
-        private Label lblHint;
+        private Gui gui;
+        private List<Window> windows = new List<Window>();
 
-        /// <summary>
-        /// Puts the (hidden) hint across the top of the screen, over the windows loaded before.
-        /// </summary>
+        public StarMapModes Mode
+        {
+            get { return mode; }
+        }
+
         public void setGui(Gui gui)
         {
-            lblHint = new Label(gui, "font", 20f, "", 0, 100);
-            lblHint.Width = gui.ScreenWidth;
-            lblHint.HAlign = Label.HAlignment.Center;
-            lblHint.Visible = false;
+            this.gui = gui;
         }
 
+        /// <summary>
+        /// Listens to the window's requests to pick a fleet or a system on the map.
+        /// </summary>
         public void registerWindow(Window window)
         {
-            window.FindFleetOnStarMap += new Window.WindowEventWithSender(window_FindFleetOnStarMap);
-            window.FindSystemOnStarMap += new Window.WindowEventWithSender(window_FindSystemOnStarMap);
+            if (windows.Contains(window))
+                return;
+            windows.Add(window);
+            window.FindFleetOnStarMap += FindFleetOnStarMap;
+            window.FindSystemOnStarMap += FindSystemOnStarMap;
         }
 
-        void window_FindFleetOnStarMap(Window sender)
+        private void FindFleetOnStarMap(Window sender)
         {
-            startMode(StarMapMode.findFleet, sender, LanguageData.getFindFleetStarMapModeText());
+            EnterMode(StarMapModes.FindFleet, sender, LanguageData.getFindFleetStarMapModeText());
         }
 
-        void window_FindSystemOnStarMap(Window sender)
+        private void FindSystemOnStarMap(Window sender)
         {
-            startMode(StarMapMode.findSystem, sender, LanguageData.getFindSystemStarMapModeText());
+            EnterMode(StarMapModes.FindSystem, sender, LanguageData.getFindSystemStarMapModeText());
         }
 
-        private void startMode(StarMapMode newMode, Window window, string hint)
+        private void EnterMode(StarMapModes newMode, Window window, string text)
         {
             mode = newMode;
             requestingWindow = window;
-            if (lblHint != null)
-            {
-                lblHint.Text = hint;
-                lblHint.Visible = true;
-            }
+            GameEventsManager.Instance.RaiseEvent(GameEvents.starMap_changeStarMapModeText, text);
         }
 
         /// <summary>
-        /// Ends the mode and shows the window again, then hands it the pick (null on Escape, which
-        /// the window ignores), as WindowManager passes data to a window.
+        /// Back to normal: the window shows again, with the picked fleet or system if any.
         /// </summary>
-        private void returnToWindow(object pick)
+        private void LeaveMode(object picked)
         {
             Window window = requestingWindow;
-            mode = StarMapMode.none;
+            mode = StarMapModes.Normal;
             requestingWindow = null;
-            if (lblHint != null)
+            GameEventsManager.Instance.RaiseEvent(GameEvents.starMap_changeStarMapModeText, "");
+            if (window != null)
             {
-                lblHint.Visible = false;
+                window.Visible = true;
+                window.newData(picked);
             }
-            window.Visible = true;
-            window.newData(pick);
         }
 
         /// <summary>
-        /// Gets a left click on the map: the fleet and the system under the mouse, either may be
-        /// null. Returns false when no mode is on, so the click selects as usual. In a mode the
-        /// click is used up: the player's own fleet (find fleet) or own colonised system (find
-        /// system) goes back to the window; a click on anything else keeps the mode on.
+        /// Handles a left click on the map. Returns true when a picking mode took the click: a
+        /// fitting pick ends the mode, any other click is ignored.
         /// </summary>
-        public bool handleStarMapMode(Fleet fleet, PlanetarySystem system, Player player)
+        public bool handleStarMapMode(Fleet pickedFleet, PlanetarySystem pickedSystem, Player player)
         {
             switch (mode)
             {
-                case StarMapMode.findFleet:
-                    if (fleet != null && fleet.Owner == player)
-                    {
-                        returnToWindow(fleet);
-                    }
+                case StarMapModes.FindFleet:
+                    if (pickedFleet != null && pickedFleet.Owner == player)
+                        LeaveMode(pickedFleet);
                     return true;
-
-                case StarMapMode.findSystem:
-                    if (system != null && system.Owner == player && system.IsColonized)
-                    {
-                        returnToWindow(system);
-                    }
+                case StarMapModes.FindSystem:
+                    if (pickedSystem != null && pickedSystem.Owner == player && pickedSystem.IsColonized)
+                        LeaveMode(pickedSystem);
                     return true;
-
                 default:
                     return false;
             }
         }
 
         /// <summary>
-        /// In a mode no key goes on to the gui; Escape ends the mode and brings the window back.
+        /// In a picking mode Escape cancels it and no key reaches the map; otherwise every key
+        /// does.
         /// </summary>
         public bool allowKey(Key key)
         {
-            if (mode == StarMapMode.none)
-            {
+            if (mode == StarMapModes.Normal)
                 return true;
-            }
             if (key == Key.Escape)
-            {
-                returnToWindow(null);
-            }
+                LeaveMode(null);
             return false;
         }
 
         /// <summary>
-        /// In a mode only the left button picks; the others would give orders.
+        /// In a picking mode only the left button picks.
         /// </summary>
         public bool allowMouseButton(MouseButton mouseButton)
         {
-            return mode == StarMapMode.none || mouseButton == MouseButton.Left;
+            return mode == StarMapModes.Normal || mouseButton == MouseButton.Left;
         }
     }
 }

@@ -1,14 +1,13 @@
 using System;
 using LostEmpire.NewStarmapStuff;
+using LostEmpire.GameLogic;
 using LostEmpire.AI.Strategies;
+using LostEmpire.AI.Goals;
 
 namespace LostEmpire.AI.StateMachine.States
 {
-    /// <summary>
-    /// Strategy state of a player at war who is the stronger side (DiplomacyAI.CheckWarEffort
-    /// switches between it and DefenciveState): attack and invasion fleets, attacking and
-    /// intercepting first, minerals into warships.
-    /// </summary>
+    // AgressiveState sets the limits, budget shares and priorities used while the player is ready to attack a weaker neighbour.
+
     public sealed class AgressiveState : IState
     {
         private BinaryHeap priorityheap;
@@ -19,79 +18,87 @@ namespace LostEmpire.AI.StateMachine.States
 
         private int ownerID = -1;
         /// <summary>
-        /// Credits: science 1/5, upkeep 4/5. Minerals: mostly ship construction and upgrades.
+        /// Credits shares: science 0.2, upkeep 0.7. Mineral shares: construction 0.5, upgrades 0.2,
+        /// improvements 0.1, diplomacy 0.1.
         /// </summary>
-        private float creditsScience = 0.2f, creditsUpkeep = 0.8f, mineralsShipConstruction = 0.5f,
-                      mineralsShipUpgrades = 0.3f, mineralsImprovements = 0.1f, mineralsDiplomacy = 0.1f;
+        private float creditsScience = 0.2f, creditsUpkeep = 0.7f, mineralsShipConstruction = 0.5f,
+                      mineralsShipUpgrades = 0.2f, mineralsImprovements = 0.1f, mineralsDiplomacy = 0.1f;
 
         #region ctor & startup
+        /// <summary>
+        /// Sets the attack limits: up to 4 attack and 2 invasion fleets, 2 defence fleets, and a
+        /// lower planet threshold (125) as in war mode.
+        /// </summary>
         public AgressiveState(int id)
         {
             this.ownerID = id;
             maxColonyShips = 1;
             maxScoutShips = 1;
-            planetThreshold = 100;
+           planetThreshold = 125;
 
-            maxPlanets = 5;
-            maxSciences = 5;
+            
+            maxPlanets = 2;
+            maxSciences = 3;
 
             maxDefenceFleets = 2;
             maxAttackFleets = 4;
             maxInvasionFleets = 2;
 
             priorityheap = new BinaryHeap();
-            Priority p = new Priority(Priority.PriorityNames.ATTACK, 9);
+            // Each priority is keyed in the heap by its own value, so the order in which they are
+            // inserted does not decide the order they come out.
+            Priority p = new Priority(Priority.PriorityNames.COLONIZATION, 3);
             priorityheap.Insert(p.PriorityVal, p);
 
-            p = new Priority(Priority.PriorityNames.INTERCEPT, 8);
+            p = new Priority(Priority.PriorityNames.EXPLORATION, 4);
             priorityheap.Insert(p.PriorityVal, p);
 
-            p = new Priority(Priority.PriorityNames.TRANSPORT, 7);
+            p = new Priority(Priority.PriorityNames.PATROL, 5);
             priorityheap.Insert(p.PriorityVal, p);
 
-            p = new Priority(Priority.PriorityNames.PRODUCE, 6);
+            p = new Priority(Priority.PriorityNames.REPAIR, 6);
             priorityheap.Insert(p.PriorityVal, p);
 
-            p = new Priority(Priority.PriorityNames.DEFENCE, 5);
+            p = new Priority(Priority.PriorityNames.ATTACK, 10);
             priorityheap.Insert(p.PriorityVal, p);
 
-            p = new Priority(Priority.PriorityNames.REPAIR, 4);
+            p = new Priority(Priority.PriorityNames.PRODUCE, 9);
             priorityheap.Insert(p.PriorityVal, p);
 
-            p = new Priority(Priority.PriorityNames.COLONIZATION, 2);
-            priorityheap.Insert(p.PriorityVal, p);
-
-            p = new Priority(Priority.PriorityNames.EXPLORATION, 1);
+            p = new Priority(Priority.PriorityNames.ECONOMY, 1);
             priorityheap.Insert(p.PriorityVal, p);
         }
 
         public static AgressiveState GetInstance(int id)
         {
-            return new AgressiveState(id);
+            return new AgressiveState(id); ;
         }
 
         #endregion
 
-        public override void Enter()
+        /// <summary>
+        /// Resets the knowledge base's state parameters on entry; a missing player is skipped
+        /// rather than failing.
+        /// </summary>
+        public override void Enter()  
         {
-            if (modInitiate.players[ownerID] != null)
-            {
+            if(modInitiate.players[ownerID] != null)
                 modInitiate.players[ownerID].KnowledgeBase.ResetStateParams();
-                Console.WriteLine("Entering agressive state for " + modInitiate.players[ownerID].Name);
-            }
         }
 
         public override void Exit()
         { }
 
         public override void Execute()
-        { }
+        { 
+        }
 
         /// <summary>
         /// Returns a copy of the priority heap for the state
         /// </summary>
         public override BinaryHeap GetPriorityHeap()
         {
+            // Returns a copy so callers can take priorities out without changing the state's heap.
             return priorityheap.Clone();
         }
 
@@ -123,11 +130,12 @@ namespace LostEmpire.AI.StateMachine.States
         }
         public override float PlanetThreshold
         {
-            get { return planetThreshold; }
+            get { return planetThreshold;  }
             set { planetThreshold = value; }
         }
         public override int MaxPlanets
         {
+            // Adds 0, 1 or 2 on each read, so the limit differs between calls.
             get { return maxPlanets + modInitiate.Random.Next(3); }
             set { maxPlanets = value; }
         }
@@ -138,8 +146,9 @@ namespace LostEmpire.AI.StateMachine.States
         }
         public override float CreditsScience
         {
-            get { return creditsScience; }
+            get {return creditsScience; }
         }
+
         public override float CreditsUpkeep
         {
             get { return creditsUpkeep; }
