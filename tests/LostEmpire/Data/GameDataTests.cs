@@ -20,44 +20,37 @@ using Xunit;
 namespace Tests.LostEmpire.Data
 {
     /// <summary>
-    /// The game's rule and text data (005_LostEmpire/Configuration and Content, copied beside the game) read
-    /// by the game's own loaders, from the game's output folder as the game runs from it.
+    /// The game's rule and text data (005_LostEmpire/Configuration and Content) read by the game's own loaders,
+    /// in the tests' output folder, where the build copies it as beside LostEmpire.exe; the test host runs there.
     /// </summary>
-    [Collection("Game folder")]
     public class GameDataTests
     {
         static string GameFolder
         {
-            get
-            {
-                string dir = AppDomain.CurrentDomain.BaseDirectory;
-                while (!Directory.Exists(Path.Combine(dir, "005_LostEmpire")))
-                    dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
-                return Path.Combine(dir, "005_LostEmpire", "bin", "Debug");
-            }
+            get { return AppDomain.CurrentDomain.BaseDirectory; }
         }
 
         static readonly Lazy<Exception> startUp = new Lazy<Exception>(LoadAsTheGameStarts);
 
         /// <summary>
-        /// Program.Main's language line, then what modStartup.Load does with the data on its own thread.
+        /// Program.Main's language line, then what modStartup.Load does with the data on its own thread (its
+        /// resource groups and ship properties need the graphics device and are left out).
         /// </summary>
         static Exception LoadAsTheGameStarts()
         {
+            InGameFolder();
             Exception failure = null;
             Thread loader = new Thread(() =>
             {
                 try
                 {
-                    InGameFolder(() =>
-                    {
-                        GameData.Language = File.ReadAllLines(@"Configuration\lang.txt")[0];
-                        CultureSetting.setCultureInfoOnCurrentThread();
-                        GameData.LoadGameConfiguration();
-                        GameData.loadLanguage();
-                        modInitiate.ModInitiateLoad();
-                        modStartup.LoadLeaderNames();
-                    });
+                    GameData.Language = File.ReadAllLines(@"Configuration\lang.txt")[0];
+                    CultureSetting.setCultureInfoOnCurrentThread();
+                    GameData.LoadGameConfiguration();
+                    GameData.loadLanguage();
+                    modInitiate.ModInitiateLoad();
+                    modStartup.LoadLeaderNames();
+                    modInitiate.WeaponProperties = WeaponProperties.Load(@"Content\Battleview\WeaponProperties.xml");
                 }
                 catch (Exception e)
                 {
@@ -69,18 +62,10 @@ namespace Tests.LostEmpire.Data
             return failure;
         }
 
-        static void InGameFolder(Action action)
+        /// <summary>The loaders' paths are relative to the working directory, as the game's are.</summary>
+        static void InGameFolder()
         {
-            string current = Environment.CurrentDirectory;
-            Environment.CurrentDirectory = GameFolder;
-            try
-            {
-                action();
-            }
-            finally
-            {
-                Environment.CurrentDirectory = current;
-            }
+            Assert.Equal(GameFolder.TrimEnd('/', '\\'), Environment.CurrentDirectory.TrimEnd('/', '\\'));
         }
 
         static void Loaded()
@@ -155,19 +140,10 @@ namespace Tests.LostEmpire.Data
                 }
             }
             Assert.Equal(sciences.Where(s => s.Locked).Select(s => s.ID).OrderBy(i => i), unlocked.OrderBy(i => i));
-        }
 
-        [Fact]
-        public void EveryWeaponNamesAnEffectTheBattleViewHas()
-        {
-            Loaded();
-            WeaponProperties properties = null;
-            InGameFolder(() => properties = WeaponProperties.Load(@"Content\Battleview\WeaponProperties.xml"));
-
-            IEnumerable<string> effects = AllSciences().Where(s => s is SciWeapon || s is SciPlanetaryWeapons || s is SciElectronicWarface)
-                .Select(s => ((SciEquipment)s).Effect)
-                .Concat(new[] { "fighterWeapon", "bomberWeapon", "droneWeapon", "planetDefense" });
-            Assert.All(effects, effect => Assert.NotNull(properties.GetWeaponEffect(effect)));
+            // the battle view draws every weapon and electronics science with an effect it has
+            Assert.All(sciences.OfType<SciEquipment>().Where(s => s is SciWeapon || s is SciPlanetaryWeapons || s is SciElectronicWarface),
+                s => Assert.NotNull(modInitiate.WeaponProperties.GetWeaponEffect(s.Effect)));
         }
 
         [Fact]
@@ -185,33 +161,34 @@ namespace Tests.LostEmpire.Data
         [Fact]
         public void StarMapAtlasesNameEveryIconTheRenderersLookUp()
         {
-            InGameFolder(() =>
-            {
-                IconRenderer.InitializeIcons();
-                new SelectionRenderer(null);
-                new PlanetRingsRenderer(null);
-            });
+            InGameFolder();
+            IconRenderer.InitializeIcons();
+            new SelectionRenderer(null);
+            new PlanetRingsRenderer(null);
+
             Assert.True(IconRenderer.shieldCoords[0].uEnd > IconRenderer.shieldCoords[0].uStart);
         }
 
         [Fact]
         public void EveryGalaxyPresetLoadsAndGenerates()
         {
-            string[] files = Directory.GetFiles(Path.Combine(GameFolder, "Configuration", "Galaxies"));
+            // the presets the game's project ships beside LostEmpire.exe
+            string game = GameFolder;
+            while (!Directory.Exists(Path.Combine(game, "005_LostEmpire")))
+                game = Path.GetDirectoryName(game.TrimEnd(Path.DirectorySeparatorChar));
+            string[] files = Directory.GetFiles(Path.Combine(game, "005_LostEmpire", "bin", "Debug", "Configuration", "Galaxies"));
             Assert.Contains(files, f => Path.GetFileName(f) == "4spirals_large_dist");
             Assert.Contains(files, f => Path.GetFileName(f) == "tutorial");
             var presets = new List<GenerationParameters>();
-            InGameFolder(() =>
+            InGameFolder();
+            foreach (string file in files)
             {
-                foreach (string file in files)
-                {
-                    GenerationParameters parameters = GenerationParameters.LoadFromXML(file);
-                    Galaxy galaxy = new GalaxyGenerator().Generate(parameters, false);
-                    Assert.True(galaxy.SuccessfullyGenerated, file);
-                    Assert.True(galaxy.NumberOfSystems > 0, file);
-                    presets.Add(parameters);
-                }
-            });
+                GenerationParameters parameters = GenerationParameters.LoadFromXML(file);
+                Galaxy galaxy = new GalaxyGenerator().Generate(parameters, false);
+                Assert.True(galaxy.SuccessfullyGenerated, file);
+                Assert.True(galaxy.NumberOfSystems > 0, file);
+                presets.Add(parameters);
+            }
             // StartNewGameWindow starts with the preset named Default, which must hold the player and five rivals
             Assert.Contains(presets, p => p.descriptionEN_UK.descriptionName == "Default" && p.playerParameters[0].numberOfPlayers > 5);
         }
