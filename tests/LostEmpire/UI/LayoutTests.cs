@@ -17,16 +17,10 @@ namespace Tests.LostEmpire.UI
     /// </summary>
     public class LayoutTests
     {
-        /// <summary>The game folder of the checkout (what the game's project copies beside LostEmpire.exe).</summary>
+        /// <summary>The game's data is copied beside the tests as beside LostEmpire.exe (the tests reference the game).</summary>
         public static string GameFolder
         {
-            get
-            {
-                string dir = AppDomain.CurrentDomain.BaseDirectory;
-                while (!Directory.Exists(Path.Combine(dir, "005_LostEmpire")))
-                    dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
-                return Path.Combine(dir, "005_LostEmpire");
-            }
+            get { return AppDomain.CurrentDomain.BaseDirectory; }
         }
 
         static readonly Dictionary<string, Type> Types = new Dictionary<string, Type>

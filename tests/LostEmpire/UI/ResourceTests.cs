@@ -13,47 +13,40 @@ namespace Tests.LostEmpire.UI
     {
         /// <summary>
         /// The game's start (Presentation's first LoadGraphicsContent, then modStartup.Load's resource groups, then
-        /// the player shields before a game), run from the game folder as the game runs from its own.
+        /// the player shields before a game), in the tests' output folder, where the game's data is copied as beside
+        /// LostEmpire.exe; the test host runs there.
         /// </summary>
         [Fact]
         public void StartUpLoadsEveryResourceFromTheGameFolder()
         {
-            string current = Environment.CurrentDirectory;
-            Environment.CurrentDirectory = LayoutTests.GameFolder;
-            try
+            Assert.Equal(LayoutTests.GameFolder.TrimEnd('/', '\\'), Environment.CurrentDirectory.TrimEnd('/', '\\'));
+            using (Framework framework = new Framework())
             {
-                using (Framework framework = new Framework())
-                {
-                    framework.Initialize(true, 1024, 768, "Lost Empire - Immortals", null);
-                    Device device = framework.GraphicsManager.Device;
-                    modBattleVars.framework = framework;
-                    modBattleVars.dxResources = new DXResources(framework, LayoutTests.GameFolder);
-                    modBattleVars.Device = device;
-                    modBattleVars.dxResources.framework_LoadContentEvent(true, device);
-                    foreach (ResourceGroup group in Enum.GetValues(typeof(ResourceGroup)))
-                        modBattleVars.dxResources.LoadResources(group, device);
-                    TextureLoader.FromFile(device, "Pictures\\load\\Splash.jpg");
+                framework.Initialize(true, 1024, 768, "Lost Empire - Immortals", null);
+                Device device = framework.GraphicsManager.Device;
+                modBattleVars.framework = framework;
+                modBattleVars.dxResources = new DXResources(framework, LayoutTests.GameFolder);
+                modBattleVars.Device = device;
+                modBattleVars.dxResources.framework_LoadContentEvent(true, device);
+                foreach (ResourceGroup group in Enum.GetValues(typeof(ResourceGroup)))
+                    modBattleVars.dxResources.LoadResources(group, device);
+                TextureLoader.FromFile(device, "Pictures\\load\\Splash.jpg");
 
-                    // Every race in every colour, in turns of as many players as a game holds.
-                    List<PlayerStartupInfo> players = (from Race race in new[] { Race.Human, Race.Triton, Race.Horde, Race.Megalanian, Race.CrystalSpirit, Race.Alkith }
-                                                       from PlayerColors color in Enum.GetValues(typeof(PlayerColors))
-                                                       select new PlayerStartupInfo(PlayerStartupInfo.PlayerType.Player) { chosenRace = race, color = color }).ToList();
-                    for (int i = 0; i < players.Count; i += 10)
-                        modBattleVars.dxResources.CreatePlayerShieldsPreGame(players.Skip(i).Take(10).ToList());
+                // Every race in every colour, in turns of as many players as a game holds.
+                List<PlayerStartupInfo> players = (from Race race in new[] { Race.Human, Race.Triton, Race.Horde, Race.Megalanian, Race.CrystalSpirit, Race.Alkith }
+                                                   from PlayerColors color in Enum.GetValues(typeof(PlayerColors))
+                                                   select new PlayerStartupInfo(PlayerStartupInfo.PlayerType.Player) { chosenRace = race, color = color }).ToList();
+                for (int i = 0; i < players.Count; i += 10)
+                    modBattleVars.dxResources.CreatePlayerShieldsPreGame(players.Skip(i).Take(10).ToList());
 
-                    // Names as the star map and the windows ask for them.
-                    DXResources resources = modBattleVars.dxResources;
-                    Assert.NotNull(resources.GetMesh(ResourceGroup.Ships, "Triton\\" + HullClasses.Starbase + ".x"));
-                    Assert.NotNull(resources.GetTexture(ResourceGroup.Ships, "Megalanians\\" + HullClasses.Scout + ".dds"));
-                    Assert.NotNull(resources.GetTexture(ResourceGroup.MinorRaces, "Sceen37.jpg"));
-                    Assert.NotNull(resources.GetCubeTexture("starsbox.dds"));
-                    Assert.True(resources.GuiDesign.Fonts.ContainsKey("verdanaBold"));
-                    Assert.NotNull(modInitiate.ParticleSystem.Texture);
-                }
-            }
-            finally
-            {
-                Environment.CurrentDirectory = current;
+                // Names as the star map and the windows ask for them.
+                DXResources resources = modBattleVars.dxResources;
+                Assert.NotNull(resources.GetMesh(ResourceGroup.Ships, "Triton\\" + HullClasses.Starbase + ".x"));
+                Assert.NotNull(resources.GetTexture(ResourceGroup.Ships, "Megalanians\\" + HullClasses.Scout + ".dds"));
+                Assert.NotNull(resources.GetTexture(ResourceGroup.MinorRaces, "Sceen37.jpg"));
+                Assert.NotNull(resources.GetCubeTexture("starsbox.dds"));
+                Assert.True(resources.GuiDesign.Fonts.ContainsKey("verdanaBold"));
+                Assert.NotNull(modInitiate.ParticleSystem.Texture);
             }
         }
     }
