@@ -59,7 +59,6 @@ namespace LostEmpire.Battleview
         private HullClasses hullClass;
         private ShipBehavior behavior;
         private HullClassProperties properties;
-        private List<Vector3> vertices;
 
         private float scale;
         private float size;
@@ -120,7 +119,6 @@ namespace LostEmpire.Battleview
 
             HullDesign design = ship.HullDesign;
             this.properties = props.GetProperties(race, hullClass, ShipType.Ship);
-            this.vertices = props.GetVertices(race, hullClass);
             this.scale = props.GetScale(race, hullClass);
             this.size = props.GetSize(hullClass);
             this.speed = props.GetSpeed(hullClass, design.CombatSpeed);
@@ -178,7 +176,6 @@ namespace LostEmpire.Battleview
             this.hullClass = hullClass;
             this.behavior = behavior;
             this.properties = props.RemoteShipProperties(type);
-            this.vertices = new List<Vector3>();
             this.size = size;
             this.scale = scale;
             this.speed = speed;
@@ -507,20 +504,11 @@ namespace LostEmpire.Battleview
 
         /// <summary>
         /// Where a shot from position ends at the given ship. A hit ends on the hull, as a point
-        /// in the ship's mesh space (a vertex of its mesh, the centre without one). A miss ends
-        /// in battle space beside the ship, missDistance or more past its hull.
+        /// in the ship's mesh space within half its size of the centre. A miss ends in battle
+        /// space beside the ship, missDistance or more past its hull.
         /// </summary>
         public Vector3 GetRandomCoord(BattleShip ship, Vector3 position, bool miss, float missDistance)
         {
-            if (!miss)
-            {
-                if (ship.vertices != null && ship.vertices.Count > 0)
-                {
-                    return ship.vertices[BattleRandom.Random.Next(ship.vertices.Count)];
-                }
-                return new Vector3(0, 0, 0);
-            }
-
             Vector3 side = new Vector3((float)BattleRandom.Random.NextDouble() - 0.5f,
                 (float)BattleRandom.Random.NextDouble() - 0.5f, (float)BattleRandom.Random.NextDouble() - 0.5f);
             if (side.LengthSq() < 0.0001f)
@@ -528,6 +516,11 @@ namespace LostEmpire.Battleview
                 side = new Vector3(1, 0, 0);
             }
             side.Normalize();
+
+            if (!miss)
+            {
+                return side * ((float)BattleRandom.Random.NextDouble() * ship.size * 0.5f / ship.scale);
+            }
             return ship.position + side * (ship.size + missDistance * (1.0f + (float)BattleRandom.Random.NextDouble()));
         }
 

@@ -1,0 +1,51 @@
+using System.Linq;
+using LostEmpire;
+using LostEmpire.Battleview;
+using LostEmpire.GameLogic;
+using Xunit;
+
+namespace Tests.LostEmpire.Battle
+{
+    [Collection("Game")]
+    public class BattleCalculatorTests
+    {
+        // A system with one planet, owned by nobody (no planetary defence takes part).
+        static PlanetarySystem System()
+        {
+            PlanetarySystem system = new PlanetarySystem(0);
+            system.PlanetCount = 1;
+            system.PlanetType[0] = 1;
+            system.PlanetSize[0] = 50;
+            system.BuildRenderableObjects();
+            modInitiate.Stars = new[] { system };
+            return system;
+        }
+
+        [Fact]
+        public void TheStrongerFleetWinsAndOnlyTheLosersShipsAreGone()
+        {
+            BattleGame.Start();
+            Player defender = BattleGame.NewPlayer(0, Race.Human, "Defender");
+            Player attacker = BattleGame.NewPlayer(1, Race.Horde, "Attacker");
+            Fleet defending = BattleGame.Scouts(defender, 1, 1);
+            Fleet attacking = BattleGame.Scouts(attacker, 3, 5);
+            BattleCalculator calculator = new BattleCalculator();
+
+            BattleRecorder battle;
+            GroundBattle groundBattle;
+            BattleResult result = calculator.CalculateBattle(1234, System(), defending, attacking, false, out battle, out groundBattle);
+
+            Assert.Equal(BattleResult.AttackersWon, result);
+            Assert.Equal(result, battle.Result);
+            Assert.Empty(defending);
+            Assert.Equal(3, attacking.Count());
+            Assert.True(attacking.All(ship => ship.HitPoints > 0));
+            Assert.Equal(1, battle.Defender.ShipClassInfo[(int)HullClasses.Scout].CountBeforeBattle);
+            Assert.Equal(0, battle.Defender.ShipClassInfo[(int)HullClasses.Scout].CountAfterBattle);
+            Assert.Equal(3, battle.Attacker.ShipClassInfo[(int)HullClasses.Scout].CountAfterBattle);
+            // Decided before the frame limit: the last frames show only the winners.
+            Assert.True(battle.Frames.Count < calculator.MaxFrames);
+            Assert.Equal(3, battle.Frames.Last().Ships.Count);
+        }
+    }
+}
