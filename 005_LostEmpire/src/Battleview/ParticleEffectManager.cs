@@ -23,7 +23,7 @@ namespace LostEmpire.Battleview {
         }
 
         private void ReadTemplates(string path) {
-            string[] files = Directory.GetFiles(path);
+            string[] files = Directory.GetFiles(path.Replace('\\', System.IO.Path.DirectorySeparatorChar));
             foreach (string i in files) {
                 FileInfo info = new FileInfo(i);
                 // Drops the last four characters on the assumption of a three-letter extension; a

@@ -72,7 +72,7 @@ namespace LostEmpire.Battleview
 
        private void ReadWeaponEffects(string path)
        {
-           string[] files = Directory.GetFiles(path);
+           string[] files = Directory.GetFiles(path.Replace('\\', System.IO.Path.DirectorySeparatorChar));
 
            foreach (string filename in files)
            {

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Tests.LostEmpire.Battle
 {
-    // The game as its start leaves it for a battle: the window and device, the resources of
+    // The game as its start leaves it for a battle: the settings, the window and device, the resources of
     // Presentation's first load, then modStartup.Load on its own thread (workbooks, rules, resource
     // groups, ship and weapon properties), in the tests' output folder, where the game's data is
     // copied as beside LostEmpire.exe. Empires and fleets are then made as a game makes them.
@@ -27,6 +27,7 @@ namespace Tests.LostEmpire.Battle
         {
             if (framework == null)
             {
+                GameSettings.LoadSettings();
                 framework = new Framework();
                 framework.Initialize(true, 1024, 768, "Lost Empire - Immortals", null);
                 Device device = framework.GraphicsManager.Device;

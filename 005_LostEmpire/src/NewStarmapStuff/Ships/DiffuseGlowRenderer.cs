@@ -89,7 +89,7 @@ namespace LostEmpire.NewStarmapStuff.Ships
             // effect is only restored after a device reset.
             if (loadAllContent)
             {
-                shipEffect = Effect.FromFile(device, System.Windows.Forms.Application.StartupPath + @"\Content\shaders\DiffuseGlow.fx", null, null, ShaderFlags.None, null);
+                shipEffect = Effect.FromFile(device, @"Content\shaders\DiffuseGlow.fx", null, null, ShaderFlags.None, null);
 
                 worldHandle = shipEffect.GetParameter(null, "world");
                 vpHandle = shipEffect.GetParameter(null, "viewProj");

@@ -116,7 +116,7 @@ namespace LostEmpire.NewStarmapStuff.Ships
 
       if (loadAllContent)
       {
-        this.shipEffect = Effect.FromFile(device, Application.StartupPath + "\\Content\\shaders\\DiffusePulsating.fx", null, null, ShaderFlags.None, null);
+        this.shipEffect = Effect.FromFile(device, "Content\\shaders\\DiffusePulsating.fx", null, null, ShaderFlags.None, null);
         this.worldHandle = this.shipEffect.GetParameter(null, "world");
         this.vpHandle = this.shipEffect.GetParameter(null, "viewProj");
         this.viewInverseHandle = this.shipEffect.GetParameter(null, "viewInverse");

@@ -111,7 +111,7 @@ namespace LostEmpire.NewStarmapStuff.Ships
             GameData.gameEventsManager.RaiseEvent(GameEvents.request_writeMainLog, "LoadContent: DiffuseTransparentRenderer - Start");
             if (loadAllContent)
             {
-                this.shipEffect = Microsoft.DirectX.Direct3D.Effect.FromFile(device, Application.StartupPath + @"\Content\shaders\DiffuseTransparent.fx", null, null, ShaderFlags.None, null);
+                this.shipEffect = Microsoft.DirectX.Direct3D.Effect.FromFile(device, @"Content\shaders\DiffuseTransparent.fx", null, null, ShaderFlags.None, null);
                 this.worldHandle = this.shipEffect.GetParameter(null, "world");
                 this.vpHandle = this.shipEffect.GetParameter(null, "viewProj");
                 this.lightDirectionHandle = this.shipEffect.GetParameter(null, "lightDir");
