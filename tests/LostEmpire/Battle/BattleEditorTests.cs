@@ -1,0 +1,57 @@
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using LostEmpire;
+using LostEmpire.Battleview;
+using LostEmpire.Battleview.BattleEditor;
+using LostEmpire.GameLogic;
+using Xunit;
+
+namespace Tests.LostEmpire.Battle
+{
+    [Collection("Game")]
+    public class BattleEditorTests
+    {
+        static void Arm(Player player, int ships, int lasers)
+        {
+            HullDesign design = new HullDesign(HullClasses.Scout, player.Index);
+            design.HullEquipment[Sci_HullEquipment.HullSize].NumberOfItemsInstalled = 1;
+            design.EnergyWeapons[Sci_EnergyWeapons.LaserBlaster].NumberOfItemsInstalled = lasers;
+            player.HullDesigns.AddHullDesign(design);
+            for (int i = 0; i < ships; i++)
+                player.RandomOwnedFleet().AddShip(new Ship(design, player.Index));
+        }
+
+        [Fact]
+        public void TheBattleEditorCalculatesABattleFromASetupItSaved()
+        {
+            BattleGame.Start();
+            BattleEditor editor = new BattleEditor(BattleGame.Framework);
+            editor.Start();
+            BattleEditorMenu menu = Application.OpenForms.OfType<BattleEditorMenu>().Last();
+            Player[] players = { modInitiate.players[0], modInitiate.players[1] };
+            Arm(players[0], 1, 1);
+            Arm(players[1], 2, 5);
+            string file = Path.Combine(Path.GetTempPath(), "BattleEditorTests.xml");
+            BattleEditorInfo.Save(file, players.ToList());
+            // The editor is changed after saving; loading the setup brings the saved fleets back.
+            players[1].RandomOwnedFleet().RemoveAllShips();
+            Arm(players[0], 3, 5);
+
+            Assert.True(BattleEditorInfo.Load(file, players.ToList()));
+            menu.CalculateBattle.PerformClick();
+
+            BattleView view = (BattleView)BattleGame.Framework.GameStateManager.GetCurrentState();
+            Assert.Same(menu.Battle, view.Battle);
+            Assert.Equal(BattleResult.AttackersWon, view.Battle.Result);
+            Assert.Equal("Attacking Player won", menu.BattleResult);
+            Assert.Equal(1, view.Battle.Defender.ShipClassInfo[(int)HullClasses.Scout].CountBeforeBattle);
+            Assert.Equal(2, view.Battle.Attacker.ShipClassInfo[(int)HullClasses.Scout].CountAfterBattle);
+            // The editor keeps the ships for the next run.
+            Assert.Single(players[0].RandomOwnedFleet());
+            menu.Close();
+            BattleGame.Framework.GameStateManager.PopState();
+            File.Delete(file);
+        }
+    }
+}
