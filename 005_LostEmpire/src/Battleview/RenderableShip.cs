@@ -50,7 +50,7 @@ namespace LostEmpire.Battleview
         private float pitch;
         private float yaw;
         private Matrix world = Matrix.Identity;
-        private List<Matrix> matrices = new List<Matrix>();
+        private List<Matrix> matrices;
         private List<Emitter> emitters = new List<Emitter>();
 
         public RenderableShip(ParticleEffectManager particleEffectManager, HullClassProperties properties, Race race, HullClasses hullClass,
@@ -160,11 +160,16 @@ namespace LostEmpire.Battleview
 
         /// <summary>
         /// One world matrix per recorded frame. Before the ship first shows, the first recorded
-        /// place is used; after it is gone, the last one.
+        /// place is used; after it is gone, the last one. Without a battle there are none (null).
         /// </summary>
         public void CalculateAllMatrices(BattleRecorder battle)
         {
-            matrices.Clear();
+            if (battle == null)
+            {
+                matrices = null;
+                return;
+            }
+            matrices = new List<Matrix>();
             int firstFound = -1;
             Matrix last = CalculateMatrix(position, yaw, pitch);
             for (int f = 0; f < battle.Frames.Count; f++)

@@ -85,7 +85,7 @@ namespace LostEmpire.Battleview
                    // Only this local copy of path gets the separator added, and the field is
                    // unchanged.
                    if (!path.EndsWith("\\")) path += "\\";
-                   string tex = path + str + ".png";
+                   string tex = System.IO.Path.ChangeExtension(filename, ".png");
 
                    // A .png texture is preferred. If it is missing, a .dds path is used without
                    // checking that it exists.

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Tests.LostEmpire.Battle
 {
-    // The game as its start leaves it for a battle: the settings, the window and device, the resources of
+    // The game as its start leaves it for a battle: the settings, the sound, the window and device, the resources of
     // Presentation's first load, then modStartup.Load on its own thread (workbooks, rules, resource
     // groups, ship and weapon properties), in the tests' output folder, where the game's data is
     // copied as beside LostEmpire.exe. Empires and fleets are then made as a game makes them.
@@ -25,9 +25,12 @@ namespace Tests.LostEmpire.Battle
 
         public static void Start()
         {
+            GameData.gameEventsManager = GameEventsManager.Instance;
             if (framework == null)
             {
                 GameSettings.LoadSettings();
+                if (SoundSystem.SoundManager == null)
+                    SoundSystem.init();
                 framework = new Framework();
                 framework.Initialize(true, 1024, 768, "Lost Empire - Immortals", null);
                 Device device = framework.GraphicsManager.Device;
@@ -37,7 +40,6 @@ namespace Tests.LostEmpire.Battle
                 modBattleVars.dxResources.framework_LoadContentEvent(true, device);
             }
 
-            GameData.gameEventsManager = GameEventsManager.Instance;
             GameData.Language = File.ReadAllLines(@"Configuration\lang.txt")[0];
             Exception failure = null;
             Thread loader = new Thread(() =>
