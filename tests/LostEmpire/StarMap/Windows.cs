@@ -1,0 +1,110 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using ExcelLoader;
+using GameUI;
+using GameUI.GuiDesigner;
+using GameUI.Rendering;
+using LostEmpire;
+using Microsoft.DirectX.Direct3D;
+using QiHe.CodeLib;
+using QiHe.Office.Excel;
+
+namespace Tests.LostEmpire.StarMap
+{
+    // The in-game gui as NewStarmap.LoadGUI makes it, at the default 1024x768 (with the GameUI
+    // tests' skin), and the language rows the star map windows read (each text is its key).
+    internal static class Windows
+    {
+        public static Gui NewGui()
+        {
+            PresentParameters pp = new PresentParameters { BackBufferWidth = 1024, BackBufferHeight = 768, Windowed = true };
+            Device device = new Device(0, DeviceType.Hardware, null, CreateFlags.HardwareVertexProcessing, pp);
+            MDXRenderer renderer = new MDXRenderer();
+            renderer.LoadGraphicsContent(device, true);
+            string skin = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "GameUI", "Skin") + Path.DirectorySeparatorChar;
+            Gui gui = new Gui(renderer);
+            gui.LoadGui(GuiDesignStored.RestoreGuiDesign(skin, device), 1024, 768);
+            return gui;
+        }
+
+        public static string Layout(string name)
+        {
+            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Configuration", "Interface", name);
+        }
+
+        static Sheet Lang(string name, params (string Section, string[] Keys)[] sections)
+        {
+            var ws = new Worksheet { Name = name };
+            int row = 0;
+            void Put(int r, int c, string v)
+            {
+                ws.Cells[new Pair<int, int>(r, c)] = new Cell(v);
+                ws.MaxRowIndex = Math.Max(ws.MaxRowIndex, r);
+                ws.MaxColIndex = Math.Max(ws.MaxColIndex, c);
+            }
+            foreach (var section in sections)
+            {
+                Put(row, 0, section.Section);
+                Put(row, 1, "key");
+                Put(row, 2, GameData.Language);
+                row++;
+                foreach (string key in section.Keys)
+                {
+                    Put(row, 1, key);
+                    Put(row, 2, key);
+                    row++;
+                }
+                row++;
+            }
+            return new Sheet(ws);
+        }
+
+        // After Game.New: the sheets, and the sound system as the start leaves it without sound files.
+        public static void Languages()
+        {
+            string[] roles = Enum.GetNames(typeof(global::LostEmpire.GameLogic.Role));
+            string[] hulls = Enum.GetNames(typeof(global::LostEmpire.GameLogic.HullClasses));
+            GameData.GameSheets["LANG_General"] = Lang("LANG_General", ("ShipRoles", roles), ("ShipRoleDescriptions", roles),
+                ("CommonButtons", new[] { "Close", "Help" }), ("Dialog", new[] { "pressESCtoCancel" }),
+                ("ShipData", new[] { "Cost", "Upkeep", "HullSize", "OffensiveStrength", "DefensiveStrength", "ElectronicStrength",
+                    "HitPoints", "InterstellarSpeed", "Range", "CombatSpeed" }));
+            GameData.GameSheets["LANG_SHIPS"] = Lang("LANG_SHIPS", ("HullClass_name", hulls), ("HullClass_shortName", hulls));
+            GameData.FormSheets = new Dictionary<string, Sheet>
+            {
+                ["LANG_FLEETOVERVIEW"] = Lang("LANG_FLEETOVERVIEW", ("Headlines", new[] { "windowTitle", "Troops" }),
+                    ("Buttons", new[] { "FleetOrganization", "SplitFleet" }), ("Strings", new[] { "NoOrbitingSystem" })),
+                ["LANG_FleetTransfer"] = Lang("LANG_FleetTransfer", ("Headlines", new[] { "EntireFleet" }),
+                    ("Sort", new[] { "HullDesigns", "HullClasses", "Role", "Hitpoints" })),
+                ["LANG_BUILDWINDOW"] = Lang("LANG_BUILDWINDOW", ("Tooltips", new[] { "FindDestionationFleet", "FindBuildSite" })),
+            };
+            if (SoundSystem.SoundManager == null)
+                SoundSystem.init();
+        }
+
+        public static Gadget Find(Gadget root, string name)
+        {
+            if (root.Name == name)
+                return root;
+            foreach (Gadget child in root.Children)
+            {
+                Gadget found = Find(child, name);
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
+
+        // Press and release the left button over the middle of a gadget, a frame each.
+        public static void Click(Gui gui, Gadget g)
+        {
+            int x = (int)Math.Round((g.GlobalX + g.Width / 2) / gui.InputScales[0]);
+            int y = (int)Math.Round((g.GlobalY + g.Height / 2) / gui.InputScales[1]);
+            foreach (bool left in new[] { false, true, false })
+            {
+                gui.Update(new MouseState(left, false, false, x, y, 0), 0.02f);
+                gui.Render();
+            }
+        }
+    }
+}
