@@ -3,6 +3,7 @@ using GameUI;
 using LostEmpire;
 using LostEmpire.GameLogic;
 using LostEmpire.NewForms.FleetOrganization;
+using Microsoft.DirectX;
 using Xunit;
 
 namespace Tests.LostEmpire.StarMap
@@ -11,7 +12,7 @@ namespace Tests.LostEmpire.StarMap
     public class FleetOrganizationTests
     {
         // WindowManager.LoadWindows makes the window for the current player; the fleet overview
-        // opens it on a fleet of two destroyers and a scout.
+        // opens it on a fleet of two destroyers and a scout in deep space.
         static FleetOrganizationWindow Open(out Gui gui, out Fleet fleet)
         {
             Game.New();
@@ -25,6 +26,7 @@ namespace Tests.LostEmpire.StarMap
             HullDesign scout = new HullDesign(HullClasses.Scout, 0) { Name = "S" };
             Game.Human.HullDesigns.AddHullDesign(scout);
             fleet = Fleet.CreateFleet(0);
+            fleet.Position = new Vector3(500, 0, 500);
             fleet.AddShip(new Ship(destroyer, 0));
             fleet.AddShip(new Ship(scout, 0));
             fleet.AddShip(new Ship(destroyer, 0));

@@ -3,28 +3,35 @@ using System.Collections.Generic;
 using System.IO;
 using ExcelLoader;
 using GameUI;
-using GameUI.GuiDesigner;
-using GameUI.Rendering;
 using LostEmpire;
 using Microsoft.DirectX.Direct3D;
+using Pollux.MDXEngine;
 using QiHe.CodeLib;
 using QiHe.Office.Excel;
 
 namespace Tests.LostEmpire.StarMap
 {
-    // The in-game gui as NewStarmap.LoadGUI makes it, at the default 1024x768 (with the GameUI
-    // tests' skin), and the language rows the star map windows read (each text is its key).
+    // The in-game gui as the game's start and NewStarmap.LoadGUI make it, on the default 1024x768
+    // screen with the game's skin (the tests run in the game folder), and the language rows the
+    // star map windows read (each text is its key).
     internal static class Windows
     {
+        static Framework framework;
+
         public static Gui NewGui()
         {
-            PresentParameters pp = new PresentParameters { BackBufferWidth = 1024, BackBufferHeight = 768, Windowed = true };
-            Device device = new Device(0, DeviceType.Hardware, null, CreateFlags.HardwareVertexProcessing, pp);
-            MDXRenderer renderer = new MDXRenderer();
-            renderer.LoadGraphicsContent(device, true);
-            string skin = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "GameUI", "Skin") + Path.DirectorySeparatorChar;
-            Gui gui = new Gui(renderer);
-            gui.LoadGui(GuiDesignStored.RestoreGuiDesign(skin, device), 1024, 768);
+            if (framework == null)
+            {
+                framework = new Framework();
+                framework.Initialize(true, 1024, 768, "Lost Empire - Immortals", null);
+            }
+            Device device = framework.GraphicsManager.Device;
+            modBattleVars.framework = framework;
+            modBattleVars.Device = device;
+            modBattleVars.dxResources = new DXResources(framework, AppDomain.CurrentDomain.BaseDirectory);
+            modBattleVars.dxResources.framework_LoadContentEvent(true, device);
+            Gui gui = new Gui(modBattleVars.dxResources.MDXRenderer);
+            gui.LoadGui(modBattleVars.dxResources.GuiDesign, 1024, 768);
             return gui;
         }
 
@@ -95,9 +102,12 @@ namespace Tests.LostEmpire.StarMap
             return null;
         }
 
-        // Press and release the left button over the middle of a gadget, a frame each.
+        // Press and release the left button over the middle of a gadget, a frame each (after one
+        // frame that lays the gui out).
         public static void Click(Gui gui, Gadget g)
         {
+            gui.Update(new MouseState(false, false, false, 0, 0, 0), 0.02f);
+            gui.Render();
             int x = (int)Math.Round((g.GlobalX + g.Width / 2) / gui.InputScales[0]);
             int y = (int)Math.Round((g.GlobalY + g.Height / 2) / gui.InputScales[1]);
             foreach (bool left in new[] { false, true, false })

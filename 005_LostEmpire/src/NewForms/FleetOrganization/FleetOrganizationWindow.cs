@@ -34,7 +34,9 @@ namespace LostEmpire.NewForms.FleetOrganization
         private const int roleCount = 9;
 
         #region Controls
+        Image tacticsPanel;
         Label lblFleetOrganization;
+        GameUI.Frame frameFleet;
         Label lblFleetData;
         Image imgSystem;
         Label lblSystem;
@@ -50,14 +52,22 @@ namespace LostEmpire.NewForms.FleetOrganization
         Label lblRangeValue;
         Label lblTroops;
         Label lblTroopsValue;
+        GameUI.Frame pnlBuildQueue;
         Button btnEntireFleet;
+        GameUI.Frame frameAllShips;
         Button btnSortHullDesign;
         Button btnSortHullClass;
         Button btnSortRole;
         Button btnSortHealth;
         ListBox lstShips;
         Image imgShipElement;
+        Label lblHullDesignElem;
+        Label lblHullClassElem;
+        Label lblRoleElem;
+        Label lblHitpointsElem;
+        GameUI.Frame fameRoles;
         Label lblRoles;
+        Image imgContainer;
         Button btnSplitFleet;
         Button btnFleetOrganization;
         Button btnHelp;
@@ -73,11 +83,6 @@ namespace LostEmpire.NewForms.FleetOrganization
         private Sheet transferLanguageSheet;
         private string lang_NoOrbitingSystem;
 
-        private InstancedPlanetRenderer planetRenderer;
-        private AtmosphereRenderer atmosphereRenderer;
-        /// <summary>
-        /// The system view; made with the graphics content, as it draws with the loaded star box.
-        /// </summary>
         private PlanetDisplayRoom pDisplayRoom;
 
         private Fleet fleet;
@@ -101,13 +106,15 @@ namespace LostEmpire.NewForms.FleetOrganization
             imgShipElement.Remove();
             lstShips.ItemsShowed = 0;
 
-            this.planetRenderer = planetRenderer;
-            this.atmosphereRenderer = atmosphereRenderer;
+            // Sized in screen pixels, as the build window's system view.
+            pDisplayRoom = new PlanetDisplayRoom(planetRenderer, atmosphereRenderer, (int)(imgSystem.Width * gui.InputScales[0]), (int)(imgSystem.Height * gui.InputScales[1]));
         }
 
         private void ReadControls()
         {
+            tacticsPanel = (Image)controls["TacticsPanel"];
             lblFleetOrganization = (Label)controls["lblFleetOrganization"];
+            frameFleet = (GameUI.Frame)controls["frameFleet"];
             lblFleetData = (Label)controls["lblFleetData"];
             imgSystem = (Image)controls["imgSystem"];
             lblSystem = (Label)controls["lblSystem"];
@@ -123,18 +130,26 @@ namespace LostEmpire.NewForms.FleetOrganization
             lblRangeValue = (Label)controls["lblRangeValue"];
             lblTroops = (Label)controls["lblTroops"];
             lblTroopsValue = (Label)controls["lblTroopsValue"];
+            pnlBuildQueue = (GameUI.Frame)controls["pnlBuildQueue"];
             btnEntireFleet = (Button)controls["btnEntireFleet"];
             for (int index = 0; index < 8; index++)
             {
                 shipClassButtons.Add((Button)controls["btnShipClass" + index]);
             }
+            frameAllShips = (GameUI.Frame)controls["frameAllShips"];
             btnSortHullDesign = (Button)controls["btnSortHullDesign"];
             btnSortHullClass = (Button)controls["btnSortHullClass"];
             btnSortRole = (Button)controls["btnSortRole"];
             btnSortHealth = (Button)controls["btnSortHealth"];
             lstShips = (ListBox)controls["lstShips"];
             imgShipElement = (Image)controls["imgShipElement"];
+            lblHullDesignElem = (Label)controls["lblHullDesignElem"];
+            lblHullClassElem = (Label)controls["lblHullClassElem"];
+            lblRoleElem = (Label)controls["lblRoleElem"];
+            lblHitpointsElem = (Label)controls["lblHitpointsElem"];
+            fameRoles = (GameUI.Frame)controls["fameRoles"];
             lblRoles = (Label)controls["lblRoles"];
+            imgContainer = (Image)controls["imgContainer"];
             for (int index = 0; index < roleCount; index++)
             {
                 roleImages.Add((Image)controls["Image" + index]);
@@ -167,8 +182,11 @@ namespace LostEmpire.NewForms.FleetOrganization
                 button.Released += new Gadget.Event(btnSort_Released);
             }
 
+            // Images load hollow and disabled; the role images are clicked.
             foreach (Image image in roleImages)
             {
+                image.Hollow = false;
+                image.Enabled = true;
                 image.Released += new Gadget.Event(roleImage_Released);
             }
 
@@ -262,12 +280,16 @@ namespace LostEmpire.NewForms.FleetOrganization
             hullClassFilter = (HullClasses)(-1);
 
             PlanetarySystem system = fleet != null ? fleet.AtPlanetarySystem : null;
-            lblSystem.Text = system != null ? system.Name : lang_NoOrbitingSystem;
-            imgSystem.SetDesign((Texture)null);
-            if (system != null && pDisplayRoom != null)
+            if (system != null)
             {
+                lblSystem.Text = system.Name;
                 pDisplayRoom.Start(system.Planets[system.MainPlanet]);
                 imgSystem.SetDesign(pDisplayRoom.RenderedTexture);
+            }
+            else
+            {
+                lblSystem.Text = lang_NoOrbitingSystem;
+                imgSystem.SetDesign((Texture)null);
             }
 
             btnSplitFleet.Enabled = fleet != null && !fleet.IsEmpty;
@@ -481,10 +503,7 @@ namespace LostEmpire.NewForms.FleetOrganization
 
         public void Update(GameTime gameTime)
         {
-            if (pDisplayRoom != null)
-            {
-                pDisplayRoom.Update(gameTime);
-            }
+            pDisplayRoom.Update(gameTime);
         }
 
         /// <summary>
@@ -492,31 +511,21 @@ namespace LostEmpire.NewForms.FleetOrganization
         /// </summary>
         public void Render(Device device)
         {
-            if (this.Visible && pDisplayRoom != null && fleet != null && fleet.AtPlanetarySystem != null)
+            if (this.Visible && fleet != null && fleet.AtPlanetarySystem != null)
             {
                 pDisplayRoom.Render(device);
                 imgSystem.SetDesign(pDisplayRoom.RenderedTexture);
             }
         }
 
-        /// <summary>
-        /// The view is sized in screen pixels, as the build window's system view.
-        /// </summary>
         public void LoadGraphicsContent(Device device, bool loadAllContent)
         {
-            if (pDisplayRoom == null)
-            {
-                pDisplayRoom = new PlanetDisplayRoom(planetRenderer, atmosphereRenderer, (int)(imgSystem.Width * gui.InputScales[0]), (int)(imgSystem.Height * gui.InputScales[1]));
-            }
             pDisplayRoom.LoadGraphicsContent(device, loadAllContent);
         }
 
         public void UnloadGraphicsContent(bool unloadAllContent)
         {
-            if (pDisplayRoom != null)
-            {
-                pDisplayRoom.UnloadGraphicsContent(unloadAllContent);
-            }
+            pDisplayRoom.UnloadGraphicsContent(unloadAllContent);
         }
 
         #endregion
