@@ -429,10 +429,7 @@ namespace LostEmpire.NewForms.FleetOrganization
         void btnSort_Released(Gadget source, float x, float y)
         {
             currentSort = (TransferShipsWindow.Sorting)sortButtons.IndexOf(source as Button);
-            if (fleet != null)
-            {
-                UpdateFleetInfo();
-            }
+            UpdateFleetInfo();
         }
 
         /// <summary>
