@@ -17,6 +17,7 @@ namespace Tests.LostEmpire.StarMap
     internal static class Windows
     {
         static Framework framework;
+        static DXResources resources;
 
         public static Gui NewGui()
         {
@@ -24,14 +25,14 @@ namespace Tests.LostEmpire.StarMap
             {
                 framework = new Framework();
                 framework.Initialize(true, 1024, 768, "Lost Empire - Immortals", null);
+                resources = new DXResources(framework, AppDomain.CurrentDomain.BaseDirectory);
+                resources.framework_LoadContentEvent(true, framework.GraphicsManager.Device);
             }
-            Device device = framework.GraphicsManager.Device;
             modBattleVars.framework = framework;
-            modBattleVars.Device = device;
-            modBattleVars.dxResources = new DXResources(framework, AppDomain.CurrentDomain.BaseDirectory);
-            modBattleVars.dxResources.framework_LoadContentEvent(true, device);
-            Gui gui = new Gui(modBattleVars.dxResources.MDXRenderer);
-            gui.LoadGui(modBattleVars.dxResources.GuiDesign, 1024, 768);
+            modBattleVars.Device = framework.GraphicsManager.Device;
+            modBattleVars.dxResources = resources;
+            Gui gui = new Gui(resources.MDXRenderer);
+            gui.LoadGui(resources.GuiDesign, 1024, 768);
             return gui;
         }
 

@@ -9,6 +9,8 @@ using Xunit;
 
 namespace Tests.LostEmpire.UI
 {
+    // Sets the game's statics (modBattleVars), as the star map window tests do.
+    [Collection("Game")]
     public class ResourceTests
     {
         /// <summary>
