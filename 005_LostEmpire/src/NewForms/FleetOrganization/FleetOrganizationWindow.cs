@@ -34,7 +34,9 @@ namespace LostEmpire.NewForms.FleetOrganization
         private const int roleCount = 9;
 
         #region Controls
+        Image tacticsPanel;
         Label lblFleetOrganization;
+        GameUI.Frame frameFleet;
         Label lblFleetData;
         Image imgSystem;
         Label lblSystem;
@@ -50,14 +52,22 @@ namespace LostEmpire.NewForms.FleetOrganization
         Label lblRangeValue;
         Label lblTroops;
         Label lblTroopsValue;
+        GameUI.Frame pnlBuildQueue;
         Button btnEntireFleet;
+        GameUI.Frame frameAllShips;
         Button btnSortHullDesign;
         Button btnSortHullClass;
         Button btnSortRole;
         Button btnSortHealth;
         ListBox lstShips;
         Image imgShipElement;
+        Label lblHullDesignElem;
+        Label lblHullClassElem;
+        Label lblRoleElem;
+        Label lblHitpointsElem;
+        GameUI.Frame fameRoles;
         Label lblRoles;
+        Image imgContainer;
         Button btnSplitFleet;
         Button btnFleetOrganization;
         Button btnHelp;
@@ -102,7 +112,9 @@ namespace LostEmpire.NewForms.FleetOrganization
 
         private void ReadControls()
         {
+            tacticsPanel = (Image)controls["TacticsPanel"];
             lblFleetOrganization = (Label)controls["lblFleetOrganization"];
+            frameFleet = (GameUI.Frame)controls["frameFleet"];
             lblFleetData = (Label)controls["lblFleetData"];
             imgSystem = (Image)controls["imgSystem"];
             lblSystem = (Label)controls["lblSystem"];
@@ -118,18 +130,26 @@ namespace LostEmpire.NewForms.FleetOrganization
             lblRangeValue = (Label)controls["lblRangeValue"];
             lblTroops = (Label)controls["lblTroops"];
             lblTroopsValue = (Label)controls["lblTroopsValue"];
+            pnlBuildQueue = (GameUI.Frame)controls["pnlBuildQueue"];
             btnEntireFleet = (Button)controls["btnEntireFleet"];
             for (int index = 0; index < 8; index++)
             {
                 shipClassButtons.Add((Button)controls["btnShipClass" + index]);
             }
+            frameAllShips = (GameUI.Frame)controls["frameAllShips"];
             btnSortHullDesign = (Button)controls["btnSortHullDesign"];
             btnSortHullClass = (Button)controls["btnSortHullClass"];
             btnSortRole = (Button)controls["btnSortRole"];
             btnSortHealth = (Button)controls["btnSortHealth"];
             lstShips = (ListBox)controls["lstShips"];
             imgShipElement = (Image)controls["imgShipElement"];
+            lblHullDesignElem = (Label)controls["lblHullDesignElem"];
+            lblHullClassElem = (Label)controls["lblHullClassElem"];
+            lblRoleElem = (Label)controls["lblRoleElem"];
+            lblHitpointsElem = (Label)controls["lblHitpointsElem"];
+            fameRoles = (GameUI.Frame)controls["fameRoles"];
             lblRoles = (Label)controls["lblRoles"];
+            imgContainer = (Image)controls["imgContainer"];
             for (int index = 0; index < roleCount; index++)
             {
                 roleImages.Add((Image)controls["Image" + index]);
@@ -162,8 +182,11 @@ namespace LostEmpire.NewForms.FleetOrganization
                 button.Released += new Gadget.Event(btnSort_Released);
             }
 
+            // Images load hollow and disabled; the role images are clicked.
             foreach (Image image in roleImages)
             {
+                image.Hollow = false;
+                image.Enabled = true;
                 image.Released += new Gadget.Event(roleImage_Released);
             }
 
@@ -406,10 +429,7 @@ namespace LostEmpire.NewForms.FleetOrganization
         void btnSort_Released(Gadget source, float x, float y)
         {
             currentSort = (TransferShipsWindow.Sorting)sortButtons.IndexOf(source as Button);
-            if (fleet != null)
-            {
-                UpdateFleetInfo();
-            }
+            UpdateFleetInfo();
         }
 
         /// <summary>
