@@ -2,7 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Threading;
+using ExcelLoader;
 using LostEmpire;
+using LostEmpire.Battleview;
 using LostEmpire.GameLogic;
 using Microsoft.DirectX.Direct3D;
 using Pollux.MDXEngine;
@@ -10,13 +12,19 @@ using Xunit;
 
 namespace Tests.LostEmpire.Battle
 {
-    // The game as its start leaves it for a battle: the settings, the sound, the window and device, the resources of
-    // Presentation's first load, then modStartup.Load on its own thread (workbooks, rules, resource
-    // groups, ship and weapon properties), in the tests' output folder, where the game's data is
-    // copied as beside LostEmpire.exe. Empires and fleets are then made as a game makes them.
+    // The game as its start leaves it for a battle, in the tests' output folder, where the game's
+    // data is copied as beside LostEmpire.exe. Once: the settings, the sound, the window and
+    // device, the resources of Presentation's first load, then on a thread what modStartup.Load
+    // reads (workbooks, resource groups, ship and weapon properties). For every test: the rules
+    // the battle reads from those workbooks, as modInitiate.ModInitiateLoad makes them (other tests
+    // of the collection make their own), and no empires yet.
     internal static class BattleGame
     {
         static Framework framework;
+        static DXResources resources;
+        static Dictionary<string, Sheet> gameSheets, formSheets, diplomacySheets;
+        static ShipProperties shipProperties;
+        static WeaponProperties weaponProperties;
 
         public static Framework Framework
         {
@@ -33,23 +41,51 @@ namespace Tests.LostEmpire.Battle
                     SoundSystem.init();
                 framework = new Framework();
                 framework.Initialize(true, 1024, 768, "Lost Empire - Immortals", null);
-                Device device = framework.GraphicsManager.Device;
-                modBattleVars.framework = framework;
-                modBattleVars.dxResources = new DXResources(framework, AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\'));
-                modBattleVars.Device = device;
-                modBattleVars.dxResources.framework_LoadContentEvent(true, device);
+                resources = new DXResources(framework, AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\'));
+                resources.framework_LoadContentEvent(true, framework.GraphicsManager.Device);
+                modBattleVars.dxResources = resources;
+                Exception failure = null;
+                Thread loader = new Thread(() =>
+                {
+                    try
+                    {
+                        GameData.Language = File.ReadAllLines(@"Configuration\lang.txt")[0];
+                        CultureSetting.setCultureInfoOnCurrentThread();
+                        GameData.LoadGameConfiguration();
+                        GameData.loadLanguage();
+                        foreach (ResourceGroup group in Enum.GetValues(typeof(ResourceGroup)))
+                            resources.LoadResources(group, framework.GraphicsManager.Device);
+                        shipProperties = ShipProperties.Load(@"Content\Battleview\ShipProperties.xml", @"Content\Battleview\Scales.txt");
+                        weaponProperties = WeaponProperties.Load(@"Content\Battleview\WeaponProperties.xml");
+                    }
+                    catch (Exception e) { failure = e; }
+                });
+                loader.Start();
+                Assert.True(loader.Join(TimeSpan.FromSeconds(120)));
+                Assert.True(failure == null, failure == null ? "" : failure.ToString());
+                gameSheets = GameData.GameSheets;
+                formSheets = GameData.FormSheets;
+                diplomacySheets = GameData.DiplomacySheets;
             }
+            modBattleVars.framework = framework;
+            modBattleVars.Device = framework.GraphicsManager.Device;
+            modBattleVars.dxResources = resources;
+            GameData.GameSheets = gameSheets;
+            GameData.FormSheets = formSheets;
+            GameData.DiplomacySheets = diplomacySheets;
 
-            GameData.Language = File.ReadAllLines(@"Configuration\lang.txt")[0];
-            Exception failure = null;
-            Thread loader = new Thread(() =>
-            {
-                try { modStartup.Load(); }
-                catch (Exception e) { failure = e; }
-            });
-            loader.Start();
-            Assert.True(loader.Join(TimeSpan.FromSeconds(120)));
-            Assert.Null(failure);
+            modInitiate.Sciences = new global::LostEmpire.GameLogic.Science.Sciences(GameData.Language);
+            HullClassInfo[] hulls = HullClassInfo.LoadHullClasses(gameSheets["DATA_SHIPS"]);
+            modInitiate.Hullclasses = new ConfigArray<HullClassInfo, HullClassesIndexer, HullClasses>(hulls.Length);
+            for (int i = 0; i < hulls.Length; i++)
+                modInitiate.Hullclasses[i] = hulls[i];
+            HullClassInfo.LoadWeaponSlotsInfo(gameSheets["DATA_SHIPS"]);
+            Government.InitializeGovernments(gameSheets["DATA_ADMIN"]);
+            modInitiate.RaceDesc = new ConfigArray<RaceDescription, RaceIndexer, Race>(modInitiate.MaxTotalPlayers);
+            for (int i = 0; i < 6; i++)
+                modInitiate.RaceDesc[i] = new RaceDescription((Race)i, gameSheets["DATA_RACES"], gameSheets["DATA_RaceBonus"], diplomacySheets["DATA_RaceText"]);
+            modInitiate.ShipProperties = shipProperties;
+            modInitiate.WeaponProperties = weaponProperties;
 
             modInitiate.players = new Player[modInitiate.MaxTotalPlayers];
             modInitiate.ActivePlayers = new Dictionary<int, Player>();
