@@ -22,7 +22,9 @@ namespace Tests.LostEmpire.Data
     /// <summary>
     /// The game's rule and text data (005_LostEmpire/Configuration and Content) read by the game's own loaders,
     /// in the tests' output folder, where the build copies it as beside LostEmpire.exe; the test host runs there.
+    /// The loaders fill the game's static state, which the other game tests set up by hand: one at a time.
     /// </summary>
+    [Collection("Game")]
     public class GameDataTests
     {
         static string GameFolder
