@@ -386,10 +386,6 @@ namespace LostEmpire.NewForms.MainMenu
         /// </summary>
         private void ResetDevice()
         {
-            if (device == null)
-            {
-                return;
-            }
             GraphicsSetting gfx = GameSettings.GFXSetting;
             PresentParameters pp = device.PresentationParameters;
             pp.BackBufferWidth = gfx.Width;
