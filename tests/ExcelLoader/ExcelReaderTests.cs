@@ -7,8 +7,8 @@ using Xunit;
 namespace Tests.ExcelLoader
 {
     // ExcelReader unpacks every .xlsx into one shared temp folder and empties it at each read,
-    // so tests that read workbooks run one at a time: with the game's (Game collection).
-    [Collection("Game")]
+    // so tests that read workbooks run one at a time.
+    [Collection("ExcelReader")]
     public class ExcelReaderTests
     {
         // The game's layout: INFO lists the languages; DATA_ sections whose '#' columns are
