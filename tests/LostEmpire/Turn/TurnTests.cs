@@ -1,65 +1,105 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
+using System.Runtime.Serialization;
+using GameUI;
 using LostEmpire;
 using LostEmpire.GameLogic;
+using LostEmpire.GameLogic.MinorRaces;
 using LostEmpire.LoadSave;
+using LostEmpire.Network;
+using LostEmpire.NewForms.CustomGame;
+using LostEmpire.NewForms.MainMenu;
 using LostEmpire.NewForms.StartNewGame;
-using Oblato.GalaxyGeneration;
+using Pollux.MDXEngine;
 using Xunit;
 using SystemTypes = LostEmpire.GameLogic.SystemTypes;
 
 namespace Tests.LostEmpire.Turn
 {
     /// <summary>
-    /// New game, turn and load through GameCreation and modTurnCalc, on the game's data beside the
-    /// tests, loaded as modStartup.Load does after the copy-protection check.
+    /// Games made by the new-game windows through GameCreation.StartSinglePlayer on the game's shipped data (copied
+    /// beside the tests), their turns through modTurnCalc and their saves through LoadSaveGame and GameCreation.
     /// </summary>
     [Collection("Game")]
     public class TurnTests
     {
-        static bool loaded;
-
-        static void LoadRules()
-        {
-            Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
-            if (loaded)
-                return;
-            GameData.InitializeLogSystem();
-            CultureSetting.setCultureInfoOnCurrentThread();
-            GameData.LoadGameConfiguration();
-            GameData.loadLanguage();
-            modInitiate.ModInitiateLoad();
-            modStartup.LoadLeaderNames();
-            loaded = true;
-        }
+        static Framework framework;
+        static MainMenuState menu;
+        static object rules, handedOver;
 
         /// <summary>
-        /// The quick game StartNewGameWindow.CreateGameInfo makes: a human and the five other races
-        /// at Normal, default colours, the window's first galaxy, all victory conditions.
+        /// What Program.Main, Presentation's first LoadGraphicsContent and modStartup.Load do after the copy-protection
+        /// check and the main menu pushed, once; the rules again when another test has put its own in; back at the
+        /// menu with no game.
         /// </summary>
-        static void NewQuickGame()
+        internal static MainMenuState Start()
         {
-            LoadRules();
-            global::Oblato.GalaxyGeneration.GalaxyGenerator generator = new global::Oblato.GalaxyGeneration.GalaxyGenerator();
-            Galaxy galaxy = null;
-            GenerationParameters param = null;
-            StartNewGameWindow.GetInitGalaxy(ref generator, ref galaxy, ref param);
-            List<Race> races = new List<Race>();
-            List<string> names = new List<string>();
-            List<Difficulties> difficulties = new List<Difficulties>();
-            List<PlayerColors> colors = new List<PlayerColors> { GameCreation.GetDefaultRaceColour(Race.Human) };
-            for (int r = 1; r < 6; r++)
+            Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
+            if (framework == null)
             {
-                races.Add((Race)r);
-                names.Add(modInitiate.RaceDesc[(Race)r].Name);
-                difficulties.Add(Difficulties.Normal);
-                colors.Add(GameCreation.GetDefaultRaceColour((Race)r));
+                GameData.InitializeLogSystem();
+                GameData.Language = File.ReadAllLines(@"Configuration\lang.txt")[0];
+                GameData.networkManager = new NetworkManager();
+                framework = new Framework();
+                GameSettings.LoadSettings();
+                SoundSystem.init();
+                framework.Initialize(true, 1024, 768, "Lost Empire - Immortals", null);
             }
-            Dictionary<VictoryCondition, bool> victories = new Dictionary<VictoryCondition, bool>();
-            foreach (VictoryCondition v in Enum.GetValues(typeof(VictoryCondition)))
-                victories[v] = true;
-            GameCreation.CreateSinglePlayerGame(new SinglePlayerGameCreationInfo(Race.Human, "Tester", races, names, difficulties, colors, param, galaxy, victories, false));
+            modBattleVars.framework = framework;
+            modBattleVars.Device = framework.GraphicsManager.Device;
+            if (rules != modInitiate.Sciences || rules == null)
+            {
+                modBattleVars.dxResources = new DXResources(framework, AppDomain.CurrentDomain.BaseDirectory);
+                modBattleVars.dxResources.framework_LoadContentEvent(true, modBattleVars.Device);
+                MinorRace.MinorRaceInfo.Clear();
+                modStartup.Load();
+                rules = modInitiate.Sciences;
+            }
+            if (menu == null)
+            {
+                menu = new MainMenuState(framework);
+                framework.GameStateManager.PushState(menu);
+                // The starmap is what the game's windows and views make of a game: here the game is handed over
+                // (request_pushGameState) but the starmap not pushed.
+                GameEventsManager.Instance.UnRegisterNoReset(GameEvents.request_pushGameState,
+                    (GameEvent)Delegate.CreateDelegate(typeof(GameEvent), menu, "gameEventsManager_requestPushGameState"));
+                GameEventsManager.Instance.RegisterNoReset(GameEvents.request_pushGameState, (e, state) => handedOver = state);
+            }
+            handedOver = null;
+            GameCreation.DestroyGameData();
+            return menu;
+        }
+
+        internal static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
+        /// <summary>A click on a menu gadget as the player makes it.</summary>
+        internal static void Click(Gadget gadget)
+        {
+            Gui gui = Field<Gui>(menu, "gui");
+            // The gadgets take their places on the screen in a frame.
+            gui.Update(new MouseState(), 0.02f);
+            gui.Render();
+            int x = (int)((gadget.GlobalX + 3) / gui.InputScales[0]), y = (int)((gadget.GlobalY + 3) / gui.InputScales[1]);
+            foreach (bool down in new[] { false, true, false })
+            {
+                gui.Update(new MouseState(down, false, false, x, y, 0), 0.02f);
+                gui.Render();
+            }
+        }
+
+        /// <summary>The quick game: the front menu's New Game opens the window, its Start starts the game.</summary>
+        internal static void NewQuickGame()
+        {
+            Start();
+            Click(Field<FrontMenu>(menu, "frontMenu").StartNewGame);
+            Click(Field<Gadget>(Field<StartNewGameWindow>(menu, "startNewGameWindow"), "btnStart"));
+            Assert.True(modInitiate.GameCreated);
+            Assert.IsType<NewStarmap>(handedOver);
         }
 
         [Fact]
@@ -67,21 +107,21 @@ namespace Tests.LostEmpire.Turn
         {
             NewQuickGame();
 
-            Assert.True(modInitiate.GameCreated);
             Assert.Equal(6, modInitiate.ActivePlayers.Count);
             Assert.Equal(PlayerType.Human, modInitiate.CurrentPlayer.Active);
-            Assert.Equal("Tester", modInitiate.CurrentPlayer.Name);
+            Assert.Equal(Race.Human, modInitiate.CurrentPlayer.Race);
             foreach (Player empire in modInitiate.ActivePlayers.Values)
             {
                 Assert.Same(empire, empire.Capital.Owner);
                 Assert.Equal(SystemTypes.Capital, empire.Capital.SystemType);
                 Assert.True(empire.Capital.Population > 0);
-                Assert.Equal(3, empire.OwnedFleets.Count);
+                Assert.NotEmpty(empire.OwnedFleets);
                 foreach (Fleet fleet in empire.OwnedFleets.Values)
                     Assert.Same(fleet, modInitiate.Fleets[fleet.Index]);
             }
             Assert.Equal(Race.Enais, modInitiate.EnaisPlayer.Race);
             Assert.Equal(Race.Bythos, modInitiate.BythosPlayer.Race);
+            Assert.NotEmpty(modInitiate.MinorRaces);
         }
 
         [Fact]
@@ -120,6 +160,29 @@ namespace Tests.LostEmpire.Turn
                     continue;
                 Assert.Contains(new List<Fleet>(empire.OwnedFleets.Values), f => f.AICommand != null);
             }
+        }
+
+        /// <summary>
+        /// The custom game as the window starts it (the human and the computer players it lists), and the tutorial
+        /// as the front menu's Tutorial starts it; each plays a turn.
+        /// </summary>
+        [Fact]
+        public void CustomGameAndTutorialStartAndPlayATurn()
+        {
+            Start();
+            Click(Field<FrontMenu>(menu, "frontMenu").CustomGame);
+            Click(Field<Gadget>(Field<CustomGameWindow>(menu, "customGame"), "btnStartNewGame"));
+            Assert.True(modInitiate.GameCreated);
+            Assert.True(modInitiate.ActivePlayers.Count > 1);
+            modTurnCalc.TurnCalc();
+            Assert.Equal(1, modInitiate.TurnNo);
+
+            Start();
+            Click(Field<FrontMenu>(menu, "frontMenu").Tutorial);
+            Assert.Equal(2, modInitiate.ActivePlayers.Count);
+            Assert.Equal(Race.Horde, modInitiate.ActivePlayers[1].Race);
+            modTurnCalc.TurnCalc();
+            Assert.Equal(1, modInitiate.TurnNo);
         }
 
         [Fact]

@@ -288,8 +288,8 @@ namespace LostEmpire.GameLogic
         }
 
         /// <summary>
-        /// The Immortals' race descriptions stand in RaceDesc beside the playable races', where a
-        /// loaded Immortal looks its race up.
+        /// The Immortals' and the minor races' descriptions stand in RaceDesc beside the playable
+        /// races', where a loaded player looks its race up (and a new minor race its name).
         /// </summary>
         private static void AddImmortalRaceDescriptions()
         {
@@ -297,6 +297,14 @@ namespace LostEmpire.GameLogic
                 modInitiate.RaceDesc[Race.Enais] = RaceDescription.EnaisRaceDescription;
             if (modInitiate.RaceDesc[Race.Bythos] == null)
                 modInitiate.RaceDesc[Race.Bythos] = RaceDescription.BythosRaceDescription;
+            foreach (KeyValuePair<int, MinorRaceInfo> minor in MinorRace.MinorRaceInfo)
+            {
+                if (modInitiate.RaceDesc[minor.Value.Race] != null)
+                    continue;
+                modInitiate.RaceDesc[minor.Value.Race] = RaceDescription.EmptyDescription;
+                modInitiate.RaceDesc[minor.Value.Race].Name = minor.Value.Name;
+                modInitiate.RaceDesc[minor.Value.Race] = RaceDescription.MinorRaceDestription(minor.Value, "Sceen" + minor.Key.ToString("00"));
+            }
         }
 
         #endregion
