@@ -101,6 +101,8 @@ namespace LostEmpire.LoadSave
             // content.
             settings.DtdProcessing = DtdProcessing.Prohibit;
             settings.XmlResolver = null;
+            // The saves are written indented; the dictionaries read their elements one after the other.
+            settings.IgnoreWhitespace = true;
             return settings;
         }
     }
