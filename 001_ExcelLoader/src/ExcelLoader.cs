@@ -49,14 +49,9 @@ namespace ExcelLoader
             else
             {
                 string excelFolder = Path.Combine(Path.GetTempPath(), "exceltemp");
-                if (Directory.Exists(excelFolder))
-                {
-                    clearDirectory(excelFolder);
-                }
-                else
-                {
-                    Directory.CreateDirectory(excelFolder);
-                }
+                // Each read unpacks into a folder of its own and removes only that one: another reader
+                // (a second program, a second thread) may be unpacking beside it.
+                Directory.CreateDirectory(excelFolder);
                 string parentByteFolder = Path.Combine(excelFolder, randomString(8));
                 while (Directory.Exists(parentByteFolder))
                 {
@@ -86,6 +81,8 @@ namespace ExcelLoader
                     Sheet sheet = new Sheet(fileName, sharedStrings, sheetName, styleReader);
                     sheets.Add(sheetName, sheet);
                 }
+                clearDirectory(parentByteFolder);
+                Directory.Delete(parentByteFolder);
                 return sheets;
             }
         }
