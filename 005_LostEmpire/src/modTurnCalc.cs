@@ -143,7 +143,8 @@ namespace LostEmpire
                 {
                     if (!IsOnMap(attacker))
                         break;
-                    if (defender == attacker || !IsOnMap(defender) || defender.Owner == attacker.Owner || !AtWar(attacker.Owner, defender.Owner))
+                    // Each pair fights once: from the fleet with the lower index.
+                    if (defender.Index <= attacker.Index || !IsOnMap(defender) || defender.Owner == attacker.Owner || !AtWar(attacker.Owner, defender.Owner))
                         continue;
                     // The fleet that stood still defends.
                     bool attackerMoved = attacker.Position != attacker.OldPos || defender.Position == defender.OldPos;
