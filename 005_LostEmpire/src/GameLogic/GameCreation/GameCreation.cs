@@ -540,6 +540,8 @@ namespace LostEmpire.GameLogic
             player.Color = setup.Color;
             if (!modInitiate.ActivePlayers.ContainsKey(index))
                 modInitiate.ActivePlayers.Add(index, player);
+            // An empire starts at peace; from there its AI picks its strategy (HighLevelAI).
+            player.WarSM.ChangeState(AI.StateMachine.States.PeaceState.GetInstance(index));
 
             SettleCapital(player, home, player.RaceDescription.StartPopulation);
 
@@ -659,6 +661,9 @@ namespace LostEmpire.GameLogic
                 near[i].Population = 10 + 10 * info.PL;
             }
 
+            // Its designs take the largest hull its hull size research allows: the cruiser's smallest
+            // and one more per power level.
+            minor.SciHullEquip[Sci_HullEquipment.HullSize].InitializeLevel(modInitiate.Hullclasses[HullClasses.Cruiser].MinHullSize + info.PL);
             Dictionary<HullClasses, float> shares = new Dictionary<HullClasses, float>();
             shares[HullClasses.Patrol] = info.PowerLevel.Patrols;
             shares[HullClasses.Frigate] = info.PowerLevel.Frigates;
