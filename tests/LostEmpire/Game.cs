@@ -11,7 +11,8 @@ using Xunit;
 
 namespace Tests.LostEmpire
 {
-    [CollectionDefinition("Game")]
+    // The game keeps its state in statics: these tests run by themselves, after the others.
+    [CollectionDefinition("Game", DisableParallelization = true)]
     public class GameCollection { }
 
     // A small game made in code as modInitiate.ModInitiateLoad and a new game leave it: the science,

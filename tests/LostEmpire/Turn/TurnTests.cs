@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Runtime.Serialization;
 using GameUI;
 using LostEmpire;
+using LostEmpire.Battleview;
 using LostEmpire.GameLogic;
 using LostEmpire.GameLogic.MinorRaces;
 using LostEmpire.LoadSave;
@@ -160,6 +161,29 @@ namespace Tests.LostEmpire.Turn
                     continue;
                 Assert.Contains(new List<Fleet>(empire.OwnedFleets.Values), f => f.AICommand != null);
             }
+        }
+
+        [Fact]
+        public void AFleetThatMeetsAnEnemyFleetFightsItThroughTheBattleCalculator()
+        {
+            NewQuickGame();
+            // Minor races are at war with everyone; their fleets move in their own turn, after the battles.
+            Fleet enemy = null;
+            foreach (Fleet f in modInitiate.Fleets.Values)
+                if (f.Owner is MinorRace && f.ShipCount > 0)
+                    enemy = f;
+            Fleet fleet = new List<Fleet>(modInitiate.CurrentPlayer.OwnedFleets.Values)[0];
+            fleet.Position = enemy.Position + new Microsoft.DirectX.Vector3(5, 0, 0);
+            fleet.SetWayPoint(enemy.Position, true, true);
+
+            modTurnCalc.TurnCalc();
+
+            BattleRecorder battle = Assert.Single(modInitiate.Battles);
+            Assert.Equal(new[] { modInitiate.CurrentPlayerID, enemy.ownerID }, new[] { battle.Attacker.ID, battle.Defender.ID });
+            Assert.NotEmpty(modInitiate.battlesThisTurn);
+            // The scout has no weapons: it is lost and its fleet leaves the map.
+            Assert.Equal(0, fleet.ShipCount);
+            Assert.False(modInitiate.Fleets.ContainsKey(fleet.Index));
         }
 
         /// <summary>
