@@ -50,6 +50,8 @@ namespace Tests.LostEmpire.Data
                     CultureSetting.setCultureInfoOnCurrentThread();
                     GameData.LoadGameConfiguration();
                     GameData.loadLanguage();
+                    // A game test before may have loaded them (the start-up adds them once).
+                    MinorRace.MinorRaceInfo.Clear();
                     modInitiate.ModInitiateLoad();
                     modStartup.LoadLeaderNames();
                     modInitiate.WeaponProperties = WeaponProperties.Load(@"Content\Battleview\WeaponProperties.xml");

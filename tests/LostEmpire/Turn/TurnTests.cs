@@ -45,7 +45,8 @@ namespace Tests.LostEmpire.Turn
                 GameData.networkManager = new NetworkManager();
                 framework = new Framework();
                 GameSettings.LoadSettings();
-                SoundSystem.init();
+                if (SoundSystem.SoundManager == null)
+                    SoundSystem.init();
                 framework.Initialize(true, 1024, 768, "Lost Empire - Immortals", null);
             }
             modBattleVars.framework = framework;
