@@ -72,7 +72,7 @@ namespace LostEmpire.Battleview
 
        private void ReadWeaponEffects(string path)
        {
-           string[] files = Directory.GetFiles(path);
+           string[] files = Directory.GetFiles(path.Replace('\\', System.IO.Path.DirectorySeparatorChar));
 
            foreach (string filename in files)
            {
@@ -85,7 +85,7 @@ namespace LostEmpire.Battleview
                    // Only this local copy of path gets the separator added, and the field is
                    // unchanged.
                    if (!path.EndsWith("\\")) path += "\\";
-                   string tex = path + str + ".png";
+                   string tex = System.IO.Path.ChangeExtension(filename, ".png");
 
                    // A .png texture is preferred. If it is missing, a .dds path is used without
                    // checking that it exists.

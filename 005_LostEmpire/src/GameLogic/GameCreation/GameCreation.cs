@@ -288,8 +288,8 @@ namespace LostEmpire.GameLogic
         }
 
         /// <summary>
-        /// The Immortals' race descriptions stand in RaceDesc beside the playable races', where a
-        /// loaded Immortal looks its race up.
+        /// The Immortals' and the minor races' descriptions stand in RaceDesc beside the playable
+        /// races', where a loaded player looks its race up (and a new minor race its name).
         /// </summary>
         private static void AddImmortalRaceDescriptions()
         {
@@ -297,6 +297,14 @@ namespace LostEmpire.GameLogic
                 modInitiate.RaceDesc[Race.Enais] = RaceDescription.EnaisRaceDescription;
             if (modInitiate.RaceDesc[Race.Bythos] == null)
                 modInitiate.RaceDesc[Race.Bythos] = RaceDescription.BythosRaceDescription;
+            foreach (KeyValuePair<int, MinorRaceInfo> minor in MinorRace.MinorRaceInfo)
+            {
+                if (modInitiate.RaceDesc[minor.Value.Race] != null)
+                    continue;
+                modInitiate.RaceDesc[minor.Value.Race] = RaceDescription.EmptyDescription;
+                modInitiate.RaceDesc[minor.Value.Race].Name = minor.Value.Name;
+                modInitiate.RaceDesc[minor.Value.Race] = RaceDescription.MinorRaceDestription(minor.Value, "Sceen" + minor.Key.ToString("00"));
+            }
         }
 
         #endregion
@@ -532,6 +540,8 @@ namespace LostEmpire.GameLogic
             player.Color = setup.Color;
             if (!modInitiate.ActivePlayers.ContainsKey(index))
                 modInitiate.ActivePlayers.Add(index, player);
+            // An empire starts at peace; from there its AI picks its strategy (HighLevelAI).
+            player.WarSM.ChangeState(AI.StateMachine.States.PeaceState.GetInstance(index));
 
             SettleCapital(player, home, player.RaceDescription.StartPopulation);
 
@@ -651,6 +661,9 @@ namespace LostEmpire.GameLogic
                 near[i].Population = 10 + 10 * info.PL;
             }
 
+            // Its designs take the largest hull its hull size research allows: the cruiser's smallest
+            // and one more per power level.
+            minor.SciHullEquip[Sci_HullEquipment.HullSize].InitializeLevel(modInitiate.Hullclasses[HullClasses.Cruiser].MinHullSize + info.PL);
             Dictionary<HullClasses, float> shares = new Dictionary<HullClasses, float>();
             shares[HullClasses.Patrol] = info.PowerLevel.Patrols;
             shares[HullClasses.Frigate] = info.PowerLevel.Frigates;
