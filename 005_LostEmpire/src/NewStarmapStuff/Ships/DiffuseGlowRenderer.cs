@@ -55,7 +55,7 @@ namespace LostEmpire.NewStarmapStuff.Ships
                 currentShip = ships[i];
                 // Ships sharing a mesh ID reuse the texture already bound, so the list is cheapest
                 // when grouped by mesh.
-                if (prevID != currentShip.ShipMeshID)
+                if (prevID != currentShip.ShipMeshID || currentData == null)
                 {
                     // An unknown mesh stops drawing here and hands back this index so the caller
                     // can render the rest another way.

@@ -1,0 +1,156 @@
+using System.Linq;
+using Keys = System.Windows.Forms.Keys;
+using MouseButtons = System.Windows.Forms.MouseButtons;
+using GameUI;
+using LostEmpire;
+using LostEmpire.GameLogic;
+using LostEmpire.NewForms;
+using LostEmpire.NewForms.FleetOverview;
+using LostEmpire.NewForms.InterfaceWindow;
+using LostEmpire.NewForms.NewStarMap;
+using LostEmpire.NewForms.TransferWindow;
+using LostEmpire.NewStarmapStuff;
+using Microsoft.DirectX;
+using Xunit;
+
+namespace Tests.LostEmpire.GamePlay
+{
+    // On the starmap: the camera, the minimap, selections, waypoints, merging and splitting fleets, map options.
+    public partial class GameTests
+    {
+        /// <summary>Where the camera shows a place of the galaxy in the window.</summary>
+        System.Drawing.Point Screen(Vector3 place)
+        {
+            return game.Get(() =>
+            {
+                RTSCamera camera = RunningGame.Field<RTSCamera>(game.Framework.GameStateManager.GetCurrentState(), "camera");
+                Vector3 screen = Vector3.Project(place, game.Framework.GraphicsManager.Device.Viewport, camera.Projection, camera.View, Matrix.Identity);
+                return new System.Drawing.Point((int)screen.X, (int)screen.Y);
+            });
+        }
+
+        /// <summary>A click on the starmap at a place in the galaxy, where the camera shows it.</summary>
+        void ClickMap(Vector3 place, MouseButtons button = MouseButtons.Left)
+        {
+            System.Drawing.Point point = Screen(place);
+            game.Mouse(button, point.X, point.Y);
+        }
+
+        /// <summary>The fleet a right click at a fleet's place picks (the one on top there).</summary>
+        Fleet Under(Fleet fleet)
+        {
+            System.Drawing.Point point = Screen(game.Get(() => fleet.ShowPosition));
+            return game.Get(() => RunningGame.Field<GalaxyPicking>(RunningGame.Field<SelectManager>(Starmap, "selectManager"), "galaxyPicking")
+                .PickFleet(point.X, point.Y, null, false, 0));
+        }
+
+        /// <summary>The human's capital, with the camera over it (Home).</summary>
+        PlanetarySystem AtCapital()
+        {
+            if (!(game.State is NewStarmap))
+                QuickGame();
+            game.Press(Keys.Home);
+            return game.Get(() => modInitiate.CurrentPlayer.Capital);
+        }
+
+        [Fact]
+        public void CameraMovesWithTheKeysAndTheMinimap()
+        {
+            PlanetarySystem capital = AtCapital();
+            NewStarmap map = Starmap;
+            RTSCamera camera = game.Get(() => RunningGame.Field<RTSCamera>(map, "camera"));
+            Vector3 start = game.Get(() => camera.Position);
+            game.Press(Keys.Right, 10);
+            Assert.NotEqual(start, game.Get(() => camera.Position));
+            float rotation = game.Get(() => camera.Rotation);
+            game.Press(Keys.End, 10);
+            Assert.NotEqual(rotation, game.Get(() => camera.Rotation));
+
+            MiniMap miniMap = game.Get(() => RunningGame.Field<MiniMap>(map, "miniMap"));
+            float zoom = game.Get(() => miniMap.MapZoom);
+            game.Press(Keys.PageUp, 5);
+            Assert.True(game.Get(() => miniMap.MapZoom) > zoom);
+            Vector3 before = game.Get(() => camera.Position);
+            Interface hud = (Interface)game.Get(() => GameData.windowManager.getWindow(WindowTypes.interfacescreen));
+            game.Click(hud.MiniMap, MouseButtons.Left, 0.2f, 0.2f);
+            Assert.NotEqual(before, game.Get(() => camera.Position));
+        }
+
+        /// <summary>Left clicks on a fleet (the first may pick its system) until it is the selected fleet.</summary>
+        void SelectFleet(Fleet fleet)
+        {
+            for (int i = 0; i < 3 && game.Get(() => modInitiate.CurrentFleet) != fleet; i++)
+                ClickMap(game.Get(() => fleet.ShowPosition));
+            Assert.Same(fleet, game.Get(() => modInitiate.CurrentFleet));
+        }
+
+        Fleet[] FleetsAt(PlanetarySystem system)
+        {
+            return game.Get(() => modInitiate.CurrentPlayer.OwnedFleets.Values.Where(f => f.AtPlanetarySystem == system && !f.IsEmpty).ToArray());
+        }
+
+        [Fact]
+        public void FleetAndSystemAreSelectedOnTheMapAndTheFleetGetsAWaypoint()
+        {
+            PlanetarySystem capital = AtCapital();
+            ClickMap(game.Get(() => capital.Position));
+            Assert.Same(capital, game.Get(() => modInitiate.CurrentPlanetarySystem));
+            Fleet fleet = FleetsAt(capital)[0];
+            SelectFleet(fleet);
+
+            // Open space near the capital, away from every fleet and system.
+            Vector3 place = game.Get(() => Enumerable.Range(0, 8).Select(i => capital.Position + 120 * new Vector3((float)System.Math.Cos(i * 0.785), 0, (float)System.Math.Sin(i * 0.785)))
+                .OrderByDescending(p => modInitiate.Fleets.Values.Select(f => (f.ShowPosition - p).Length()).Concat(modInitiate.Stars.Select(st => (st.Position - p).Length())).Min()).First());
+            ClickMap(place, MouseButtons.Right);
+            Vector3 waypoint = game.Get(() => fleet.WayPoints.Last.Value.Position);
+            Assert.InRange((waypoint - place).Length(), 0, 5);
+        }
+
+        [Fact]
+        public void FleetsMergeByARightClickAndSplitFromTheFleetOverview()
+        {
+            PlanetarySystem capital = AtCapital();
+            int fleets = game.Get(() => modInitiate.CurrentPlayer.OwnedFleets.Count);
+            // The right click goes to a fleet that is on top at its place, from another.
+            Fleet[] atCapital = FleetsAt(capital);
+            Fleet b = atCapital.First(f => Under(f) == f);
+            Fleet[] two = { atCapital.First(f => f != b), b };
+            int ships = game.Get(() => two[0].ShipCount + two[1].ShipCount);
+            SelectFleet(two[0]);
+            ClickMap(game.Get(() => two[1].ShowPosition), MouseButtons.Right);
+            TransferShipsWindow transfer = (TransferShipsWindow)game.Get(() => GameData.windowManager.getWindow(WindowTypes.transferShips));
+            Assert.True(game.Get(() => transfer.Visible), game.Get(() => "hit " + RunningGame.Field<Gui>(Starmap, "gui").IsHit + " hover " + RunningGame.Field<Gui>(Starmap, "gui").HoverGadget?.Name + " cur " + modInitiate.CurrentFleet?.Index + " two " + two[0].Index + "," + two[1].Index + " mouse " + game.Framework.InputManager.MouseX + "," + game.Framework.InputManager.MouseY));
+            game.Click(RunningGame.Field<Button>(transfer, "Button"));
+            Assert.Equal(fleets - 1, game.Get(() => modInitiate.CurrentPlayer.OwnedFleets.Count));
+            Assert.Equal(ships, game.Get(() => two[0].ShipCount));
+
+            game.Press(Keys.F4);
+            FleetOverviewWindow overview = (FleetOverviewWindow)game.Get(() => GameData.windowManager.getWindow(WindowTypes.fleetOverview));
+            game.Do(() =>
+            {
+                ListBox list = RunningGame.Field<ListBox>(overview, "lstFleetList");
+                list.SelectedIndex = list.Items.FindIndex(item => item.Data == two[0]);
+            });
+            game.Click(RunningGame.Field<Button>(overview, "btnSplitFleet"));
+            Assert.True(game.Get(() => transfer.Visible));
+            // A click on a ship of fleet A moves it to the new fleet.
+            game.Do(() => RunningGame.Field<ListBox>(transfer, "lbShipsA").SelectedIndex = 0);
+            game.Click(RunningGame.Field<Button>(transfer, "btnClose"));
+            Assert.Equal(fleets, game.Get(() => modInitiate.CurrentPlayer.OwnedFleets.Count));
+            Assert.Equal(ships - 1, game.Get(() => two[0].ShipCount));
+        }
+
+        [Fact]
+        public void MapOptionsAreToggledFromTheInterface()
+        {
+            AtCapital();
+            NewStarmap map = Starmap;
+            Interface hud = (Interface)game.Get(() => GameData.windowManager.getWindow(WindowTypes.interfacescreen));
+            bool[] before = game.Get(() => Enumerable.Range(0, 4).Select(i => RunningGame.Field<ConfigArray<bool, MapOptionsIndexer, MapOptions>>(map, "mapOptions")[(MapOptions)i]).ToArray());
+            for (int i = 1; i <= 4; i++)
+                game.Click(RunningGame.Field<Button>(hud, "btnStarmapOption" + i));
+            bool[] after = game.Get(() => Enumerable.Range(0, 4).Select(i => RunningGame.Field<ConfigArray<bool, MapOptionsIndexer, MapOptions>>(map, "mapOptions")[(MapOptions)i]).ToArray());
+            Assert.Equal(before.Select(b => !b), after);
+        }
+    }
+}
