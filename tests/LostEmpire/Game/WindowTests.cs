@@ -1,0 +1,74 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using GameUI;
+using LostEmpire;
+using LostEmpire.GameLogic;
+using LostEmpire.NewForms;
+using LostEmpire.NewForms.Build;
+using LostEmpire.NewForms.InterfaceWindow;
+using Xunit;
+using Keys = System.Windows.Forms.Keys;
+using Window = LostEmpire.NewForms.Window;
+
+namespace Tests.LostEmpire.GamePlay
+{
+    // The in-game windows, opened as the player opens them, on the current game.
+    public partial class GameTests
+    {
+        Window InGame(WindowTypes type)
+        {
+            return game.Get(() => GameData.windowManager.getWindow(type));
+        }
+
+        /// <summary>Closes a window with its own close button.</summary>
+        void Close(Window window)
+        {
+            Button close = game.Get(() => new[] { "closeButton", "btnClose", "btnCancel", "ExitButton", "Close" }
+                .Select(n => RunningGame.Field<Dictionary<string, Gadget>>(window, "controls").TryGetValue(n, out Gadget g) ? g as Button : null)
+                .First(b => b != null));
+            game.Click(close);
+            Assert.False(game.Get(() => window.Visible), window.GetType().Name + " stays open");
+        }
+
+        [Fact]
+        public void EveryWindowOfTheInterfaceOpensFromItsButtonAndCloses()
+        {
+            AtCapital();
+            Interface hud = (Interface)InGame(WindowTypes.interfacescreen);
+            foreach (var (button, type) in new[] { ("btnSystem", WindowTypes.systemOverview), ("btnEmpire", WindowTypes.empirescreen),
+                ("btnLeaders", WindowTypes.leaders), ("btnFleet", WindowTypes.fleetOverview), ("btnBuild", WindowTypes.build),
+                ("btnScience", WindowTypes.science), ("btnDiplomacy", WindowTypes.Diplomacy), ("btnBattle", WindowTypes.battle) })
+            {
+                game.Click(RunningGame.Field<Button>(hud, button));
+                Window window = InGame(type);
+                Assert.True(game.Get(() => window.Visible), button + " does not open " + type);
+                Close(window);
+            }
+        }
+
+        [Fact]
+        public void BuildWindowOrdersAShipAtTheCapital()
+        {
+            PlanetarySystem capital = AtCapital();
+            game.Press(Keys.F5);
+            BuildWindow build = (BuildWindow)InGame(WindowTypes.build);
+            Assert.True(game.Get(() => build.Visible));
+            int queued = game.Get(() => capital.BuildQueue.Count());
+            game.Do(() => RunningGame.Field<ListBox>(build, "lBoxDesigns").SelectedIndex = 0);
+            game.Click(RunningGame.Field<Button>(build, "btnOrder"));
+            Assert.Equal(queued + 1, game.Get(() => capital.BuildQueue.Count()));
+            Close(build);
+        }
+
+        [Fact]
+        public void F11SavesAScreenshot()
+        {
+            AtCapital();
+            string folder = game.Get(() => GameData.getApplicationScreenShotFolder());
+            int before = Directory.GetFiles(folder).Length;
+            game.Press(Keys.F11);
+            Assert.Equal(before + 1, Directory.GetFiles(folder).Length);
+        }
+    }
+}
