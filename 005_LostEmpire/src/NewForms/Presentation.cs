@@ -59,7 +59,8 @@ namespace LostEmpire.NewForms
                 if (firstRun)
                 {
                     modBattleVars.framework = framework;
-                    modBattleVars.dxResources = new DXResources(framework, Application.StartupPath);
+                    // The game folder is the current one, as for every other loader (Application.StartupPath is the test host's in tests).
+                    modBattleVars.dxResources = new DXResources(framework, System.Environment.CurrentDirectory);
                     modBattleVars.Device = device;
                     modBattleVars.dxResources.framework_LoadContentEvent(true, device);
                     loadingThread = new Thread(new ThreadStart(modStartup.Load));

@@ -70,13 +70,13 @@ namespace LostEmpire.NewStarmapStuff
 
             if (loadAllContent)
             {
-                effect = Effect.FromFile(device, Application.StartupPath + @"\Content\shaders\MiniMap.fx", null, null, 0, null);
+                effect = Effect.FromFile(device, @"Content\shaders\MiniMap.fx", null, null, 0, null);
                 diffuseTechnique = effect.GetTechnique("TransformTechnique");
                 whiteTechnique = effect.GetTechnique("TransformTechniqueWhite");
 
                 vertexBuffer = new VertexBuffer(typeof(MiniMapVertex), maxQuads, device, Usage.None | Usage.WriteOnly, MiniMapVertex.Format, Pool.Managed);
                 vertexDeclaration = new VertexDeclaration(device, MiniMapVertex.VertexElements);
-                texture = TextureLoader.FromFile(device, Application.StartupPath + @"\Content\MiniMap\MiniMap.png");
+                texture = TextureLoader.FromFile(device, @"Content\MiniMap\MiniMap.png");
 
                 // Sized in bytes: 16-bit indices take 2 bytes each and every quad needs 6, so
                 // maxQuads * 3 * 2 * 2 equals maxQuads * 6 * 2.

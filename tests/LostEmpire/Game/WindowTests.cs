@@ -70,5 +70,57 @@ namespace Tests.LostEmpire.GamePlay
             game.Press(Keys.F11);
             Assert.Equal(before + 1, Directory.GetFiles(folder).Length);
         }
+    
+
+        [Fact]
+        public void ResearchWindowStartsTheResearchOfAScience()
+        {
+            AtCapital();
+            game.Press(Keys.F6);
+            Window science = InGame(WindowTypes.science);
+            game.Click((Button)RunningGame.Field<Dictionary<string, Gadget>>(science, "controls")["scienceButton0"]);
+            int pick = game.Get(() =>
+            {
+                var list = RunningGame.Field<List<global::LostEmpire.GameLogic.Science.IScience>>(science, "scienceList");
+                int i = list.FindIndex(s => !s.Active && s.Data.AreaLevel <= modInitiate.CurrentPlayer.GetAreaLevel((Sci_Areas)0));
+                RunningGame.Field<ListBox>(science, "scienceListBox").SelectedIndex = i;
+                return i;
+            });
+            Assert.True(pick >= 0);
+            game.Click((Button)RunningGame.Field<Dictionary<string, Gadget>>(science, "controls")["research"]);
+            Assert.True(game.Get(() => RunningGame.Field<List<global::LostEmpire.GameLogic.Science.IScience>>(science, "scienceList")[pick].Active));
+            Close(science);
+        }
+
+        [Fact]
+        public void NewsOfTheTurnOpenFromTheNewsStripAndLeadToTheStories()
+        {
+            AtCapital();
+            EndTurn();
+            object frame = game.Get(() => RunningGame.Field<object>(Starmap, "newsFrame"));
+            // The strip slides in from the left when the mouse is over its tab.
+            Button tab = RunningGame.Field<Button>(frame, "btnNews");
+            game.Mouse(System.Windows.Forms.MouseButtons.None, game.Get(() => (int)((tab.GlobalX + tab.Width - 4) * GameSettings.GFXSetting.Height / 1000f)),
+                game.Get(() => (int)((tab.GlobalY + tab.Height / 2) * GameSettings.GFXSetting.Height / 1000f)));
+            game.Until(() => RunningGame.Field<Panel>(frame, "news").X == -10);
+            game.Click(RunningGame.Field<Button>(frame, "btnNews"));
+            Window news = InGame(WindowTypes.news);
+            Assert.True(game.Get(() => news.Visible));
+            game.Click(RunningGame.Field<Button>(news, "btnStory"));
+            Window stories = InGame(WindowTypes.storyWindow);
+            Assert.True(game.Get(() => stories.Visible));
+            Close(stories);
+        }
+
+        [Fact]
+        public void InGameMenuOpensWithEscapeAndResumes()
+        {
+            AtCapital();
+            game.Press(Keys.Escape);
+            Window menu = InGame(WindowTypes.inGameMenu);
+            Assert.True(game.Get(() => menu.Visible));
+            game.Click(RunningGame.Field<Button>(menu, "btnResumeGame"));
+            Assert.False(game.Get(() => menu.Visible));
+        }
     }
 }
