@@ -94,6 +94,7 @@ namespace Tests.LostEmpire.GamePlay
             game.Click(RunningGame.Field<Button>(dialog, "btnYes"));
             Assert.False(File.Exists(file));
             Assert.DoesNotContain(file, game.Get(() => RunningGame.Field<ListBox>(saves, "lbSaveGames").Items.Select(i => (string)i.Data).ToList()));
+            game.Click(RunningGame.Field<Button>(saves, "closeButton"));
         }
     }
 }

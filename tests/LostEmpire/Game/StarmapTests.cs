@@ -84,6 +84,23 @@ namespace Tests.LostEmpire.GamePlay
             Assert.Same(fleet, game.Get(() => modInitiate.CurrentFleet));
         }
 
+        /// <summary>A place near a system where the mouse is over open space: no window, fleet or system there.</summary>
+        Vector3 OpenSpaceNear(PlanetarySystem system)
+        {
+            NewStarmap map = Starmap;
+            foreach (float distance in new[] { 100f, 150f, 60f })
+                for (int i = 0; i < 8; i++)
+                {
+                    Vector3 place = game.Get(() => system.Position) + distance * new Vector3((float)System.Math.Cos(i * 0.785), 0, (float)System.Math.Sin(i * 0.785));
+                    System.Drawing.Point point = Screen(place);
+                    game.Mouse(MouseButtons.None, point.X, point.Y);
+                    if (game.Get(() => !RunningGame.Field<Gui>(map, "gui").IsHit && RunningGame.Field<GalaxyPicking>(RunningGame.Field<SelectManager>(map, "selectManager"), "galaxyPicking")
+                        .PickItem(point.X, point.Y, false, false) == null))
+                        return place;
+                }
+            throw new System.Exception("no open space near " + system.Name);
+        }
+
         Fleet[] FleetsAt(PlanetarySystem system)
         {
             return game.Get(() => modInitiate.CurrentPlayer.OwnedFleets.Values.Where(f => f.AtPlanetarySystem == system && !f.IsEmpty).ToArray());
@@ -98,9 +115,7 @@ namespace Tests.LostEmpire.GamePlay
             Fleet fleet = FleetsAt(capital)[0];
             SelectFleet(fleet);
 
-            // Open space near the capital, away from every fleet and system.
-            Vector3 place = game.Get(() => Enumerable.Range(0, 8).Select(i => capital.Position + 120 * new Vector3((float)System.Math.Cos(i * 0.785), 0, (float)System.Math.Sin(i * 0.785)))
-                .OrderByDescending(p => modInitiate.Fleets.Values.Select(f => (f.ShowPosition - p).Length()).Concat(modInitiate.Stars.Select(st => (st.Position - p).Length())).Min()).First());
+            Vector3 place = OpenSpaceNear(capital);
             ClickMap(place, MouseButtons.Right);
             Vector3 waypoint = game.Get(() => fleet.WayPoints.Last.Value.Position);
             Assert.InRange((waypoint - place).Length(), 0, 5);
