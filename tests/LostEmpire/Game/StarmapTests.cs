@@ -112,6 +112,8 @@ namespace Tests.LostEmpire.GamePlay
             PlanetarySystem capital = AtCapital();
             ClickMap(game.Get(() => capital.Position));
             Assert.Same(capital, game.Get(() => modInitiate.CurrentPlanetarySystem));
+            // The owner window names the owner of what is under the mouse: the player.
+            Assert.Equal(game.Get(() => capital.Owner.Name), game.Get(() => RunningGame.Field<Label>(RunningGame.Field<object>(Starmap, "ownerWindow"), "lblOwner").Text));
             Fleet fleet = FleetsAt(capital)[0];
             SelectFleet(fleet);
 

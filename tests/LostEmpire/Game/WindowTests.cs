@@ -122,5 +122,35 @@ namespace Tests.LostEmpire.GamePlay
             game.Click(RunningGame.Field<Button>(menu, "btnResumeGame"));
             Assert.False(game.Get(() => menu.Visible));
         }
+    
+
+        [Fact]
+        public void EmpireWindowChangesTheGovernment()
+        {
+            AtCapital();
+            game.Press(Keys.F2);
+            Window empire = InGame(WindowTypes.empirescreen);
+            Assert.True(game.Get(() => empire.Visible));
+            Button other = game.Get(() => RunningGame.Field<List<Button>>(empire, "governmentButtons")
+                .First(b => (Governments)b.Data != modInitiate.CurrentPlayer.Government.currentGovernment));
+            game.Click(other);
+            Assert.Equal((Governments)other.Data, game.Get(() => modInitiate.CurrentPlayer.Government.currentGovernment));
+            Close(empire);
+        }
+    
+
+        [Fact]
+        public void SystemOverviewAndLeadersWindowsListTheEmpire()
+        {
+            AtCapital();
+            game.Press(Keys.F1);
+            Window systems = InGame(WindowTypes.systemOverview);
+            Assert.Equal(game.Get(() => modInitiate.CurrentPlayer.OwnedSystems.Count), game.Get(() => RunningGame.Field<ListBox>(systems, "planetList").Items.Count));
+            Close(systems);
+            game.Press(Keys.F3);
+            Window leaders = InGame(WindowTypes.leaders);
+            Assert.Equal(game.Get(() => modInitiate.CurrentPlayer.Leaders.Count), game.Get(() => RunningGame.Field<ListBox>(leaders, "leaderListBox").Items.Count));
+            Close(leaders);
+        }
     }
 }
