@@ -79,7 +79,7 @@ namespace Tests.LostEmpire.GamePlay
         /// <summary>Left clicks on a fleet (the first may pick its system) until it is the selected fleet.</summary>
         void SelectFleet(Fleet fleet)
         {
-            for (int i = 0; i < 3 && game.Get(() => modInitiate.CurrentFleet) != fleet; i++)
+            for (int i = 0; i < 3 && game.Get(() => modInitiate.CurrentFleet != fleet || SelectManager.MapSelectionType != SelectionType.Fleet); i++)
                 ClickMap(game.Get(() => fleet.ShowPosition));
             Assert.Same(fleet, game.Get(() => modInitiate.CurrentFleet));
         }
@@ -94,8 +94,9 @@ namespace Tests.LostEmpire.GamePlay
                     Vector3 place = game.Get(() => system.Position) + distance * new Vector3((float)System.Math.Cos(i * 0.785), 0, (float)System.Math.Sin(i * 0.785));
                     System.Drawing.Point point = Screen(place);
                     game.Mouse(MouseButtons.None, point.X, point.Y);
-                    if (game.Get(() => !RunningGame.Field<Gui>(map, "gui").IsHit && RunningGame.Field<GalaxyPicking>(RunningGame.Field<SelectManager>(map, "selectManager"), "galaxyPicking")
-                        .PickItem(point.X, point.Y, false, false) == null))
+                    GalaxyPicking picking = game.Get(() => RunningGame.Field<GalaxyPicking>(RunningGame.Field<SelectManager>(map, "selectManager"), "galaxyPicking"));
+                    if (game.Get(() => !RunningGame.Field<Gui>(map, "gui").IsHit && picking.PickItem(point.X, point.Y, false, false) == null
+                        && picking.PickItem(point.X, point.Y, true, false) == null))
                         return place;
                 }
             throw new System.Exception("no open space near " + system.Name);
@@ -168,6 +169,29 @@ namespace Tests.LostEmpire.GamePlay
                 game.Click(RunningGame.Field<Button>(hud, "btnStarmapOption" + i));
             bool[] after = game.Get(() => Enumerable.Range(0, 4).Select(i => RunningGame.Field<ConfigArray<bool, MapOptionsIndexer, MapOptions>>(map, "mapOptions")[(MapOptions)i]).ToArray());
             Assert.Equal(before.Select(b => !b), after);
+        }
+    
+
+        [Fact]
+        public void FleetPanelTransfersTroopsBetweenTheFleetAndItsSystem()
+        {
+            PlanetarySystem capital = AtCapital();
+            Fleet fleet = game.Get(() => FleetsAt(capital).OrderByDescending(f => f.getMaxArmy()).First());
+            SelectFleet(fleet);
+            // With the mouse over open space the fleet panel shows the selected fleet.
+            OpenSpaceNear(capital);
+            game.Click(RunningGame.Field<Button>(game.Get(() => RunningGame.Field<object>(Starmap, "fleetPanel")), "button"));
+            object troops = game.Get(() => RunningGame.Field<object>(Starmap, "transferTroops"));
+            Assert.True(game.Get(() => ((global::LostEmpire.NewForms.Window)troops).Visible));
+            Assert.Equal(game.Get(() => fleet.army.Size + "/" + fleet.getMaxArmy()), game.Get(() => RunningGame.Field<Label>(troops, "lblTroopsFleet").Text));
+            Assert.Equal(game.Get(() => capital.PlanetaryDefense.DefendingArmy.Size + "/" + capital.PlanetaryDefense.MaxArmies),
+                game.Get(() => RunningGame.Field<Label>(troops, "lblTroopsSystem").Text));
+            // Troops board up to the fleet's room (none in a new game's fleets) and are not lost.
+            int total = game.Get(() => fleet.army.Size + capital.PlanetaryDefense.DefendingArmy.Size);
+            game.Click(RunningGame.Field<Button>(troops, "btnAssignFleet"));
+            Assert.InRange(game.Get(() => fleet.army.Size), 0, game.Get(() => fleet.getMaxArmy()));
+            Assert.Equal(total, game.Get(() => fleet.army.Size + capital.PlanetaryDefense.DefendingArmy.Size));
+            game.Click(RunningGame.Field<Button>(troops, "btnClose"));
         }
     }
 }
