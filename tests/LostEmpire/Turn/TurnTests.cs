@@ -33,17 +33,20 @@ namespace Tests.LostEmpire.Turn
         /// <summary>
         /// What Program.Main, Presentation's first LoadGraphicsContent and modStartup.Load do after the copy-protection
         /// check and the main menu pushed, once; the rules again when another test has put its own in; back at the
-        /// menu with no game.
+        /// menu with no game. The menu pushes the starmap of a game only when asked to.
         /// </summary>
-        internal static MainMenuState Start()
+        internal static MainMenuState Start(bool starmap = false)
         {
             Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
             if (framework == null)
             {
                 GameData.InitializeLogSystem();
                 GameData.Language = File.ReadAllLines(@"Configuration\lang.txt")[0];
+                Program.programVersion = typeof(Program).Assembly.GetName().Version;
+                Program.programAssemblyName = typeof(Program).Assembly.GetName().Name;
                 GameData.networkManager = new NetworkManager();
                 framework = new Framework();
+                Program.cursorHandler = new CursorHandler(framework);
                 GameSettings.LoadSettings();
                 if (SoundSystem.SoundManager == null)
                     SoundSystem.init();
@@ -63,6 +66,8 @@ namespace Tests.LostEmpire.Turn
             {
                 menu = new MainMenuState(framework);
                 framework.GameStateManager.PushState(menu);
+                if (starmap)
+                    return menu;
                 // The starmap is what the game's windows and views make of a game: here the game is handed over
                 // (request_pushGameState) but the starmap not pushed.
                 GameEventsManager.Instance.UnRegisterNoReset(GameEvents.request_pushGameState,

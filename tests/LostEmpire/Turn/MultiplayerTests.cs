@@ -1,0 +1,165 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using GameUI;
+using LostEmpire;
+using LostEmpire.GameLogic;
+using LostEmpire.NewForms;
+using LostEmpire.NewForms.GameBrowser;
+using LostEmpire.NewForms.MainMenu;
+using LostEmpire.NewForms.MultiplayerStartGame;
+using Pollux.MDXEngine;
+using Xunit;
+using static Tests.LostEmpire.Turn.TurnTests;
+
+namespace Tests.LostEmpire.Turn
+{
+    /// <summary>
+    /// A network game on 127.0.0.1: the host and a client each in a process of its own (Peer.exe runs Host or
+    /// Client below, from the folder the game's data is copied to), through the main menu's multiplayer windows,
+    /// GameCreation's host and client starts and the starmap's network turn.
+    /// </summary>
+    public class MultiplayerTests
+    {
+        [Fact]
+        public void HostAndClientEndATurnTogether()
+        {
+            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            string port = ((IPEndPoint)free.LocalEndpoint).Port.ToString();
+            free.Stop();
+            Process host = Run("Host", port), client = null;
+            // Neither side outlives three minutes.
+            using (new Timer(_ => { foreach (Process side in new[] { host, client }) try { side.Kill(); } catch (Exception) { } }, null, 180000, Timeout.Infinite))
+            {
+                // The client comes once the host holds the lobby.
+                for (string line = ""; line != null && line != "lobby"; line = host.StandardOutput.ReadLine()) { }
+                client = Run("Client", port);
+                string[] clientSaw = Finish(client), hostSaw = Finish(host);
+
+                // The client's turn is the one the host calculated: the same turn, empires and fleets (its scout
+                // moved where the client sent it).
+                Assert.Equal("turn 1", clientSaw[0]);
+                Assert.Equal(hostSaw, clientSaw.Where(line => !line.StartsWith("moved ")));
+                Assert.Equal(2, hostSaw[1].Split(',').Length);
+                Assert.Contains(clientSaw, line => line.StartsWith("moved "));
+            }
+        }
+
+        static Process Run(string side, string port)
+        {
+            string folder = AppDomain.CurrentDomain.BaseDirectory;
+            string peer = Path.Combine(folder, "Peer.exe");
+            string arguments = "\"" + typeof(MultiplayerTests).Assembly.Location + "\" " + typeof(MultiplayerTests).FullName + " " + side + " " + port;
+            bool mono = Type.GetType("Mono.Runtime") != null;
+            ProcessStartInfo start = new ProcessStartInfo(mono ? "mono" : peer, mono ? "\"" + peer + "\" " + arguments : arguments)
+            {
+                WorkingDirectory = folder, UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true,
+            };
+            return Process.Start(start);
+        }
+
+        /// <summary>What the side printed after its "done" line.</summary>
+        static string[] Finish(Process side)
+        {
+            var output = side.StandardOutput.ReadToEndAsync();
+            var errors = side.StandardError.ReadToEndAsync();
+            side.WaitForExit();
+            string text = output.Result;
+            Assert.True(side.ExitCode == 0 && text.Contains("done\n"), text + errors.Result);
+            return text.Substring(text.IndexOf("done\n") + 5).Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
+        }
+
+        #region the two sides, in Peer.exe
+
+        /// <summary>
+        /// The host opens a game on the port (what the game browser's "create" opens, then Open server), starts it
+        /// once the client is ready, ends the turn and stays until the client has left.
+        /// </summary>
+        public static int Host(string[] args)
+        {
+            MainMenuState menu = Start(true);
+            MultiplayerStartGameWindow window = Field<MultiplayerStartGameWindow>(menu, "multiPlayerWindow");
+            GameEventsManager.Instance.RaiseEvent(GameEvents.request_passDataToWindow, new OpenWindowData(WindowTypes.multiPlayerStartGame, true));
+            Field<TextBox>(window, "txtServerPort").Text = args[0];
+            Click(Field<Gadget>(window, "btnOpenServer"));
+            Until(() => Field<object>(window, "showMode").ToString() == "gameHost");
+            Console.WriteLine("lobby");
+            Button start = Field<Button>(window, "btnStartNewGame");
+            // Both in the lobby as players, the client ready.
+            Until(() => start.Enabled && Field<List<PlayerStartupInfo>>(window, "playerList").Count(p => p.playerType == PlayerStartupInfo.PlayerType.Player) == 2);
+            Click(start);
+            EndTurn(null);
+            Player client = modInitiate.ActivePlayers.Values.First(p => p != modInitiate.CurrentPlayer);
+            Until(() => client.Active == PlayerType.AI);
+            return 0;
+        }
+
+        /// <summary>The client connects directly to the port, says it is ready, sends its scout off and ends the turn.</summary>
+        public static int Client(string[] args)
+        {
+            MainMenuState menu = Start(true);
+            GameBrowserWindow browser = Field<GameBrowserWindow>(menu, "gameBrowser");
+            browser.Visible = true;
+            Field<TextBox>(browser, "txtConnectDirectlyServerAdress").Text = "127.0.0.1";
+            Field<TextBox>(browser, "txtConnectDirectlyServerPort").Text = args[0];
+            Click(Field<Gadget>(browser, "btnConnectDirectly"));
+            MultiplayerStartGameWindow window = Field<MultiplayerStartGameWindow>(menu, "multiPlayerWindow");
+            ListBox players = Field<ListBox>(window, "lstPlayers");
+            Gadget ready = null;
+            Until(() => window.Visible && (ready = players.Items.Count > 1 ? players.Items[Field<int>(window, "localPlayerNo")].Children
+                .FirstOrDefault(g => g.Name == "chkPlayerListElement_Ready" && g.Enabled) : null) != null);
+            Click(ready);
+            EndTurn(fleet =>
+            {
+                PlanetarySystem home = modInitiate.CurrentPlayer.Capital;
+                fleet.SetWayPoint(modInitiate.Stars.Where(s => s != home).OrderBy(s => (s.Position - home.Position).Length()).First().Position, true, true);
+            });
+            GameData.networkManager.networkHandlerClient.disconnect();
+            return 0;
+        }
+
+        /// <summary>
+        /// On the starmap the menu pushed: an order for a fleet, the end of the turn (what the turn button raises),
+        /// then the turn's world printed.
+        /// </summary>
+        static void EndTurn(Action<Fleet> order)
+        {
+            Framework framework = modBattleVars.framework;
+            Until(() => framework.GameStateManager.GetCurrentState() is NewStarmap);
+            Fleet fleet = modInitiate.CurrentPlayer.OwnedFleets.Values.First();
+            global::Microsoft.DirectX.Vector3 from = fleet.Position;
+            if (order != null)
+                order(fleet);
+            GameEventsManager.Instance.RaiseEvent(GameEvents.request_endTurn, null);
+            Until(() => modInitiate.TurnNo == 1 && !Field<bool>(framework.GameStateManager.GetCurrentState(), "waitingForMultiPlayerChangeTurn"));
+            Console.WriteLine("done");
+            Console.WriteLine("turn " + modInitiate.TurnNo);
+            Console.WriteLine("empires " + string.Join(",", modInitiate.ActivePlayers.Values.Select(p => p.Index + ":" + p.Name)));
+            foreach (Fleet f in modInitiate.Fleets.Values.OrderBy(f => f.Index))
+                Console.WriteLine("fleet " + f.Index + " of " + f.ownerID + " at " + (int)f.Position.X + "," + (int)f.Position.Z + " x" + f.ShipCount);
+            if (order != null && modInitiate.Fleets[fleet.Index].Position != from)
+                Console.WriteLine("moved " + fleet.Index);
+        }
+
+        /// <summary>Frames of the game until the condition holds; a minute at most.</summary>
+        static void Until(Func<bool> condition)
+        {
+            Framework framework = modBattleVars.framework;
+            for (DateTime end = DateTime.Now.AddMinutes(1); !condition(); Thread.Sleep(10))
+            {
+                if (DateTime.Now > end)
+                    throw new TimeoutException();
+                System.Windows.Forms.Application.DoEvents();
+                framework.Tick();
+            }
+        }
+
+        #endregion
+    }
+}
