@@ -30,6 +30,9 @@ namespace Tests.LostEmpire.Turn
         static MainMenuState menu;
         static object rules, handedOver;
 
+        /// <summary>The game state the last game was handed to (without the starmap pushed).</summary>
+        internal static object HandedOver => handedOver;
+
         /// <summary>
         /// What Program.Main, Presentation's first LoadGraphicsContent and modStartup.Load do after the copy-protection
         /// check and the main menu pushed, once; the rules again when another test has put its own in; back at the
