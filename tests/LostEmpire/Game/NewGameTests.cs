@@ -44,6 +44,7 @@ namespace Tests.LostEmpire.GamePlay
             Assert.True(game.Get(() => modInitiate.GameCreated));
             Assert.Equal(6, game.Get(() => modInitiate.ActivePlayers.Count));
             Assert.Equal(5, game.Get(() => modInitiate.ActivePlayers.Values.Count(p => p.Active == PlayerType.AI)));
+            Assert.True(game.Get(() => GameData.windowManager.getWindow(WindowTypes.scores).Visible));
             int turn = game.Get(() => modInitiate.TurnNo);
             Interface hud = (Interface)game.Get(() => GameData.windowManager.getWindow(WindowTypes.interfacescreen));
             game.Click(RunningGame.Field<Button>(hud, "btnTurn"));
@@ -92,6 +93,7 @@ namespace Tests.LostEmpire.GamePlay
             Starmap.ToString();
             Assert.Equal(new[] { Race.Human, Race.Horde }, game.Get(() => modInitiate.ActivePlayers.Values.Select(p => p.Race).ToArray()));
             Assert.True(game.Get(() => GameData.tutorialManager.TutorialMode));
+            Assert.True(game.Get(() => GameData.windowManager.getWindow(WindowTypes.tutorial).Visible));
         }
     }
 }

@@ -58,7 +58,11 @@ namespace Tests.LostEmpire.GamePlay
             game.Do(() => RunningGame.Field<ListBox>(build, "lBoxDesigns").SelectedIndex = 0);
             game.Click(RunningGame.Field<Button>(build, "btnOrder"));
             Assert.Equal(queued + 1, game.Get(() => capital.BuildQueue.Count()));
-            Close(build);
+            // The ship designer opens from the build window.
+            game.Click(RunningGame.Field<Button>(build, "btnDesign"));
+            Window design = InGame(WindowTypes.design);
+            Assert.True(game.Get(() => design.Visible));
+            Close(design);
         }
 
         [Fact]
