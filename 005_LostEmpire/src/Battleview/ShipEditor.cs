@@ -23,7 +23,7 @@ namespace LostEmpire.Battleview
 	/// </summary>
 	class ShipEditor : GameState
 	{
-		private const string savePath = "..\\..\\..\\Content\\Battleview\\";
+		private const string savePath = "..\\..\\Content\\Battleview\\";
 
 		private Framework framework;
 		private Device device;
@@ -148,6 +148,9 @@ namespace LostEmpire.Battleview
 			menu = new ShipEditorMenu();
 			menu.Show();
 			menu.save.Click += new System.EventHandler(save_Click);
+			// File/Exit closes the editor's window, and with it the editor, back to the state under it.
+			menu.exitToolStripMenuItem.Click += delegate { menu.Close(); };
+			menu.FormClosed += delegate { framework.GameStateManager.PopState(); };
 			particleEffectManager = new ParticleEffectManager("Content\\Battleview\\ParticleEffects\\");
 
 			menu.animateWeapons.CheckStateChanged += new EventHandler(animateWeapons_CheckStateChanged);
@@ -464,11 +467,11 @@ namespace LostEmpire.Battleview
 
 		private void Save()
 		{
-			// Saves go three directories up from the working folder, while Load reads Content
-			// relative to the working folder. Saved files are therefore not what L reloads unless
-			// both paths point to the same place.
-			shipProperties.Save("..\\..\\..\\Content\\Battleview\\ShipProperties.xml");
-			weaponProperties.Save("..\\..\\..\\Content\\Battleview\\WeaponProperties.xml");
+			// Saves go to the project's Content, two directories up from the working folder
+			// (bin\Debug), while Load reads Content relative to the working folder. Saved files
+			// are therefore not what L reloads unless both paths point to the same place.
+			shipProperties.Save("..\\..\\Content\\Battleview\\ShipProperties.xml");
+			weaponProperties.Save("..\\..\\Content\\Battleview\\WeaponProperties.xml");
 		}
 
 		public override void Render(Device device, GameTime gameTime)

@@ -50,7 +50,6 @@ namespace Tests.LostEmpire.Battle
             // The editor keeps the ships for the next run.
             Assert.Single(players[0].RandomOwnedFleet());
             menu.Close();
-            BattleGame.Framework.GameStateManager.PopState();
             File.Delete(file);
         }
     }

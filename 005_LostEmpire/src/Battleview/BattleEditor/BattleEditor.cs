@@ -117,9 +117,11 @@ namespace LostEmpire.Battleview.BattleEditor
     {
       BattleTester tester = new BattleTester(this.players[0], this.players[1], this.battleCalculator);
 
-      tester.DoTests(count, @"D:\TestBattles\");
+      // Beside the program: a fixed drive (D:\TestBattles) is not on every machine.
+      System.IO.Directory.CreateDirectory("TestBattles");
+      tester.DoTests(count, @"TestBattles\");
 
-      tester.CreateTextFile(@"D:\TestBattles\BattleReport.txt");
+      tester.CreateTextFile(@"TestBattles\BattleReport.txt");
     }
 
     private void menu_BattleLoaded(string fileName)
@@ -207,6 +209,8 @@ namespace LostEmpire.Battleview.BattleEditor
       ((System.Windows.Forms.Control)this.framework).Text = "Last calculated battle...";
 
       battleView.HideCloseButton();
+      // The view has no close button here: closing the editor's window closes it.
+      this.menu.FormClosed += delegate { this.battleView.Close(); };
     }
 
     private void InitShips()
