@@ -27,8 +27,9 @@ namespace Tests.LostEmpire.Battle
             BattleGame.Start();
             Player defender = BattleGame.NewPlayer(0, Race.Human, "Defender");
             Player attacker = BattleGame.NewPlayer(1, Race.Horde, "Attacker");
-            Fleet defending = BattleGame.Scouts(defender, 1, 1);
-            Fleet attacking = BattleGame.Scouts(attacker, 3, 5);
+            // Battleships, the slowest warships: the fleets start 2000 apart and have to close in first.
+            Fleet defending = BattleGame.Ships(defender, HullClasses.Battleship, 1, 1);
+            Fleet attacking = BattleGame.Ships(attacker, HullClasses.Battleship, 3, 5);
             BattleCalculator calculator = new BattleCalculator();
 
             BattleRecorder battle;
@@ -40,9 +41,9 @@ namespace Tests.LostEmpire.Battle
             Assert.Empty(defending);
             Assert.Equal(3, attacking.Count());
             Assert.True(attacking.All(ship => ship.HitPoints > 0));
-            Assert.Equal(1, battle.Defender.ShipClassInfo[(int)HullClasses.Scout].CountBeforeBattle);
-            Assert.Equal(0, battle.Defender.ShipClassInfo[(int)HullClasses.Scout].CountAfterBattle);
-            Assert.Equal(3, battle.Attacker.ShipClassInfo[(int)HullClasses.Scout].CountAfterBattle);
+            Assert.Equal(1, battle.Defender.ShipClassInfo[(int)HullClasses.Battleship].CountBeforeBattle);
+            Assert.Equal(0, battle.Defender.ShipClassInfo[(int)HullClasses.Battleship].CountAfterBattle);
+            Assert.Equal(3, battle.Attacker.ShipClassInfo[(int)HullClasses.Battleship].CountAfterBattle);
             // Decided before the frame limit: the last frames show only the winners.
             Assert.True(battle.Frames.Count < calculator.MaxFrames);
             Assert.Equal(3, battle.Frames.Last().Ships.Count);

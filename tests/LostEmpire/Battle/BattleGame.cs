@@ -106,9 +106,15 @@ namespace Tests.LostEmpire.Battle
         // A fleet of scouts of one hull size, each with this many laser blasters.
         public static Fleet Scouts(Player owner, int ships, int lasers)
         {
-            HullDesign design = new HullDesign(HullClasses.Scout, owner.Index);
-            design.Name = "Scout";
-            design.HullEquipment[Sci_HullEquipment.HullSize].NumberOfItemsInstalled = 1;
+            return Ships(owner, HullClasses.Scout, ships, lasers);
+        }
+
+        // A fleet of ships of one hull class at its smallest hull size, each with this many laser blasters.
+        public static Fleet Ships(Player owner, HullClasses hull, int ships, int lasers)
+        {
+            HullDesign design = new HullDesign(hull, owner.Index);
+            design.Name = hull.ToString();
+            design.HullEquipment[Sci_HullEquipment.HullSize].NumberOfItemsInstalled = modInitiate.Hullclasses[hull].MinHullSize;
             design.EnergyWeapons[Sci_EnergyWeapons.LaserBlaster].NumberOfItemsInstalled = lasers;
             owner.HullDesigns.AddHullDesign(design);
             Fleet fleet = Fleet.CreateFleet(owner.Index);
