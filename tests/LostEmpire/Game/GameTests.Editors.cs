@@ -6,7 +6,7 @@ using LostEmpire.NewForms.MainMenu;
 using Xunit;
 using Button = GameUI.Button;
 
-namespace Tests.LostEmpire.Play
+namespace Tests.LostEmpire.GamePlay
 {
     /// <summary>The developers' ship and battle editors, from the main menu's hidden buttons.</summary>
     public partial class GameTests

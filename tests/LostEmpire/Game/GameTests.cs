@@ -15,7 +15,7 @@ using Xunit;
 using Xunit.Abstractions;
 using Xunit.Sdk;
 
-namespace Tests.LostEmpire.Play
+namespace Tests.LostEmpire.GamePlay
 {
     /// <summary>The tests of the game as a player runs it: in name order, and the one that ends the game last.</summary>
     public class ExitLast : ITestCaseOrderer
@@ -31,7 +31,7 @@ namespace Tests.LostEmpire.Play
     /// played from the main menu: a file per part of the game.
     /// </summary>
     [Collection("Game")]
-    [TestCaseOrderer("Tests.LostEmpire.Play.ExitLast", "Tests")]
+    [TestCaseOrderer("Tests.LostEmpire.GamePlay.ExitLast", "Tests")]
     public partial class GameTests : IClassFixture<RunningGame>
     {
         readonly RunningGame game;
@@ -45,9 +45,23 @@ namespace Tests.LostEmpire.Play
         {
             get
             {
+                LeaveGame();
                 game.Until(() => game.Framework.GameStateManager.GetCurrentState() is MainMenuState);
                 return (MainMenuState)game.State;
             }
+        }
+
+        /// <summary>Back to the main menu from a game, by the in-game menu (Esc, exit, yes).</summary>
+        void LeaveGame()
+        {
+            if (!(game.State is global::LostEmpire.NewStarmap))
+                return;
+            game.Press(System.Windows.Forms.Keys.Escape);
+            var menu = (global::LostEmpire.NewForms.InGameMenu.InGameMenuWindow)game.Get(() => GameData.windowManager.getWindow(WindowTypes.inGameMenu));
+            game.Click(RunningGame.Field<Button>(menu, "btnExitGame"));
+            var dialog = game.Get(() => global::LostEmpire.NewForms.Dialog.DialogWindow.getInstance(global::LostEmpire.NewForms.Dialog.DialogWindow.instanceType.inGame));
+            game.Click(RunningGame.Field<Button>(dialog, "btnYes"));
+            game.Until(() => game.Framework.GameStateManager.GetCurrentState() is MainMenuState);
         }
 
         T MenuWindow<T>(string name)
