@@ -94,7 +94,9 @@ namespace Tests.LostEmpire.GamePlay
             game.Click(RunningGame.Field<Button>(dialog, "btnYes"));
             Assert.False(File.Exists(file));
             Assert.DoesNotContain(file, game.Get(() => RunningGame.Field<ListBox>(saves, "lbSaveGames").Items.Select(i => (string)i.Data).ToList()));
+            // Closed again: the next test clicks the front menu under it.
             game.Click(RunningGame.Field<Button>(saves, "closeButton"));
+            Assert.False(game.Get(() => saves.Visible));
         }
     }
 }
