@@ -1,0 +1,97 @@
+using System.Linq;
+using GameUI;
+using LostEmpire;
+using LostEmpire.GameLogic;
+using LostEmpire.NewForms;
+using LostEmpire.NewForms.CustomGame;
+using LostEmpire.NewForms.InterfaceWindow;
+using LostEmpire.NewForms.MainMenu;
+using LostEmpire.NewForms.StartNewGame;
+using Xunit;
+
+namespace Tests.LostEmpire.Game
+{
+    // New games from the main menu, each through the galaxy selection to the starmap; the turn.
+    public partial class GameTests
+    {
+        NewStarmap Starmap
+        {
+            get
+            {
+                game.Until(() => game.Framework.GameStateManager.GetCurrentState() is NewStarmap);
+                return (NewStarmap)game.State;
+            }
+        }
+
+        /// <summary>A quick game: new game, the galaxy chosen in the galaxy selection, start.</summary>
+        NewStarmap QuickGame()
+        {
+            StartNewGameWindow window = MenuWindow<StartNewGameWindow>("startNewGameWindow");
+            GalaxySelection selection = MenuWindow<GalaxySelection>("galaxySelectionWindow");
+            game.Click(MenuWindow<FrontMenu>("frontMenu").StartNewGame);
+            game.Click(RunningGame.Field<Button>(window, "btnChooseGalaxy"));
+            Assert.True(game.Get(() => selection.Visible));
+            game.Click(RunningGame.Field<Button>(selection, "btnAccept"));
+            Assert.True(game.Get(() => window.Visible && !selection.Visible));
+            game.Click(RunningGame.Field<Button>(window, "btnStart"));
+            return Starmap;
+        }
+
+        [Fact]
+        public void QuickGameReachesTheStarmapAndEndsATurnWithTheComputerPlayers()
+        {
+            QuickGame();
+            Assert.True(game.Get(() => modInitiate.GameCreated));
+            Assert.Equal(6, game.Get(() => modInitiate.ActivePlayers.Count));
+            Assert.Equal(5, game.Get(() => modInitiate.ActivePlayers.Values.Count(p => p.Active == PlayerType.AI)));
+            int turn = game.Get(() => modInitiate.TurnNo);
+            Interface hud = (Interface)game.Get(() => GameData.windowManager.getWindow(WindowTypes.interfacescreen));
+            game.Click(RunningGame.Field<Button>(hud, "btnTurn"));
+            game.Until(() => modInitiate.TurnNo == turn + 1, 120);
+            game.Until(() => !RunningGame.Field<bool>(game.State, "calculatingTurn"));
+        }
+    
+
+        [Fact]
+        public void CustomGameStartsWithTheChosenOpponentsAndVictoryConditions()
+        {
+            CustomGameWindow window = MenuWindow<CustomGameWindow>("customGame");
+            GalaxySelection selection = MenuWindow<GalaxySelection>("galaxySelectionWindow");
+            game.Click(MenuWindow<FrontMenu>("frontMenu").CustomGame);
+            game.Click(RunningGame.Field<Button>(window, "btnChooseGalaxy"));
+            game.Click(RunningGame.Field<Button>(selection, "btnAccept"));
+            Assert.True(game.Get(() => window.Visible));
+            // Domination off; the first opponent hard, the second slot closed.
+            game.Click(RunningGame.Field<CheckBox>(window, "chkVictoryCondition1"));
+            int opponents = game.Get(() =>
+            {
+                ListBox players = RunningGame.Field<ListBox>(window, "lstPlayers");
+                Pick(players.Items[0], PlayerStartupInfo.PlayerType.AIHard);
+                Pick(players.Items[1], PlayerStartupInfo.PlayerType.Closed);
+                return players.Items.Count(i => i.Visible) - 1;
+            });
+            game.Click(RunningGame.Field<Button>(window, "btnStartNewGame"));
+            Starmap.ToString();
+            Assert.Equal(opponents, game.Get(() => modInitiate.ActivePlayers.Values.Count(p => p.Active == PlayerType.AI)));
+            Assert.Equal(Difficulties.Hard, game.Get(() => modInitiate.players[1].Difficulty));
+            Assert.False(game.Get(() => modInitiate.VictoryConditionManager.GetVictoryConditions()[VictoryCondition.Domination]));
+            Assert.True(game.Get(() => modInitiate.VictoryConditionManager.GetVictoryConditions()[VictoryCondition.Elimination]));
+        }
+
+        /// <summary>Chooses an opponent row's player type in its drop-down.</summary>
+        static void Pick(Gadget row, PlayerStartupInfo.PlayerType type)
+        {
+            DropDown dropDown = (DropDown)row.Children.First(c => c.Name == "ddPlayerListElement_Difficulty");
+            dropDown.SelectedItem = dropDown.Items.First(i => (PlayerStartupInfo.PlayerType)i.Data == type);
+        }
+
+        [Fact]
+        public void TutorialGameStartsAgainstTheHordeWithTheTutorialOn()
+        {
+            game.Click(MenuWindow<FrontMenu>("frontMenu").Tutorial);
+            Starmap.ToString();
+            Assert.Equal(new[] { Race.Human, Race.Horde }, game.Get(() => modInitiate.ActivePlayers.Values.Select(p => p.Race).ToArray()));
+            Assert.True(game.Get(() => GameData.tutorialManager.TutorialMode));
+        }
+    }
+}
