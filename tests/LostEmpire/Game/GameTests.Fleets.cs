@@ -207,14 +207,15 @@ namespace Tests.LostEmpire.GamePlay
             ScoreWindow scores = Win<ScoreWindow>(WindowTypes.scores);
             ScorePanel panel = Win<ScorePanel>(WindowTypes.scoresPanel);
             Assert.True(game.Get(() => scores.Visible));
-            int[] ranked = game.Get(() => modInitiate.VictoryConditionManager.GetSortedPlayerScores().Select(s => s.score).ToArray());
-            Assert.Equal(6, ranked.Length);
-            Assert.Equal(ranked.OrderByDescending(s => s), ranked);
-            string first = game.Get(() => modInitiate.VictoryConditionManager.GetSortedPlayerScores()[0].player.Name);
+            var ranked = game.Get(() => modInitiate.VictoryConditionManager.GetSortedPlayerScores().ToList());
+            Assert.Equal(6, ranked.Count);
+            Assert.Equal(ranked.OrderByDescending(s => s.score), ranked);
             Label firstRow = Gadget<Label>(scores, "player1");
-            Assert.Equal(first, game.Get(() => firstRow.Text));
+            Assert.Equal(ranked[0].player.Name, game.Get(() => firstRow.Text));
+            // The pointer on a name shows that empire's scores.
             game.Click(firstRow);
             Assert.True(game.Get(() => panel.Visible));
+            Assert.Equal(ranked[0].score.ToString(), game.Get(() => Gadget<Label>(panel, "totalScore").Text));
 
             // The other empires fall; at the end of the turn the player has won.
             game.Do(() =>
