@@ -465,17 +465,16 @@ namespace LostEmpire.GameLogic
 
         private bool CheckForElimination()
         {
-            // ActivePlayers is indexed by key 0 here, which assumes the last remaining player is
-            // stored under key 0.
+            // The last player standing is whichever key it has (the player's index).
             if (modInitiate.ActivePlayers.Count == 1)
             {
-                if (modInitiate.ActivePlayers[0] == modInitiate.CurrentPlayer)
+                if (new List<Player>(modInitiate.ActivePlayers.Values)[0] == modInitiate.CurrentPlayer)
                 {
                     this.RaiseVictoryEvent(GameVictoryType.Elimination);
                 }
                 else
                 {
-                    this.RaiseDefeatEvent(GameDefeatType.Elimination, modInitiate.ActivePlayers[0]);
+                    this.RaiseDefeatEvent(GameDefeatType.Elimination, new List<Player>(modInitiate.ActivePlayers.Values)[0]);
                 }
                 return true;
             }

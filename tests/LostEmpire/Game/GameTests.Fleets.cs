@@ -8,10 +8,12 @@ using LostEmpire.NewForms;
 using LostEmpire.NewForms.Battle;
 using LostEmpire.NewForms.Build;
 using LostEmpire.NewForms.Design;
+using LostEmpire.NewForms.Dialog;
 using LostEmpire.NewForms.FleetOrganization;
 using LostEmpire.NewForms.FleetOverview;
 using LostEmpire.NewForms.FleetPanelForm;
 using LostEmpire.NewForms.InterfaceWindow;
+using LostEmpire.NewForms.MainMenu;
 using LostEmpire.NewForms.Scores;
 using LostEmpire.NewForms.TransferWindow;
 using LostEmpire.NewForms.Victory;
@@ -228,6 +230,27 @@ namespace Tests.LostEmpire.GamePlay
             game.Until(() => victory.Visible, 10);
             game.Click(Gadget<Button>(victory, "continueButton"));
             Assert.False(game.Get(() => victory.Visible || modInitiate.VictoryScreenIsVisible));
+        }
+
+        [Fact]
+        public void WhenTheEmpireFallsAndOneRivalIsLeftTheDefeatEndsTheGame()
+        {
+            QuickGame();
+            Player rival = game.Get(() => modInitiate.ActivePlayers.Values.Last());
+            game.Do(() =>
+            {
+                foreach (Player other in modInitiate.ActivePlayers.Values.Where(p => p != rival).ToList())
+                    other.KillPlayer();
+            });
+            VictoryWindow defeat = Win<VictoryWindow>(WindowTypes.victory);
+            EndTurn();
+            game.Until(() => defeat.Visible, 10);
+            Assert.False(game.Get(() => Gadget<Button>(defeat, "continueButton").Enabled));
+            // The game can only be left.
+            game.Click(Gadget<Button>(defeat, "endGameButton"));
+            game.Click(Gadget<Button>(game.Get(() => DialogWindow.getInstance(DialogWindow.instanceType.inGame)), "btnYes"));
+            game.Until(() => game.Framework.GameStateManager.GetCurrentState() is MainMenuState);
+            Assert.False(game.Get(() => modInitiate.VictoryScreenIsVisible));
         }
     }
 }
