@@ -79,9 +79,27 @@ namespace Tests.LostEmpire.GamePlay
         /// <summary>Left clicks on a fleet (the first may pick its system) until it is the selected fleet.</summary>
         void SelectFleet(Fleet fleet)
         {
-            for (int i = 0; i < 3 && game.Get(() => modInitiate.CurrentFleet) != fleet; i++)
+            for (int i = 0; i < 3 && game.Get(() => modInitiate.CurrentFleet != fleet || SelectManager.MapSelectionType != SelectionType.Fleet); i++)
                 ClickMap(game.Get(() => fleet.ShowPosition));
             Assert.Same(fleet, game.Get(() => modInitiate.CurrentFleet));
+        }
+
+        /// <summary>A place near a system where the mouse is over open space: no window, fleet or system there.</summary>
+        Vector3 OpenSpaceNear(PlanetarySystem system)
+        {
+            NewStarmap map = Starmap;
+            foreach (float distance in new[] { 100f, 150f, 60f })
+                for (int i = 0; i < 8; i++)
+                {
+                    Vector3 place = game.Get(() => system.Position) + distance * new Vector3((float)System.Math.Cos(i * 0.785), 0, (float)System.Math.Sin(i * 0.785));
+                    System.Drawing.Point point = Screen(place);
+                    game.Mouse(MouseButtons.None, point.X, point.Y);
+                    GalaxyPicking picking = game.Get(() => RunningGame.Field<GalaxyPicking>(RunningGame.Field<SelectManager>(map, "selectManager"), "galaxyPicking"));
+                    if (game.Get(() => !RunningGame.Field<Gui>(map, "gui").IsHit && picking.PickItem(point.X, point.Y, false, false) == null
+                        && picking.PickItem(point.X, point.Y, true, false) == null))
+                        return place;
+                }
+            throw new System.Exception("no open space near " + system.Name);
         }
 
         Fleet[] FleetsAt(PlanetarySystem system)
@@ -95,12 +113,12 @@ namespace Tests.LostEmpire.GamePlay
             PlanetarySystem capital = AtCapital();
             ClickMap(game.Get(() => capital.Position));
             Assert.Same(capital, game.Get(() => modInitiate.CurrentPlanetarySystem));
+            // The owner window names the owner of what is under the mouse: the player.
+            Assert.Equal(game.Get(() => capital.Owner.Name), game.Get(() => RunningGame.Field<Label>(RunningGame.Field<object>(Starmap, "ownerWindow"), "lblOwner").Text));
             Fleet fleet = FleetsAt(capital)[0];
             SelectFleet(fleet);
 
-            // Open space near the capital, away from every fleet and system.
-            Vector3 place = game.Get(() => Enumerable.Range(0, 8).Select(i => capital.Position + 120 * new Vector3((float)System.Math.Cos(i * 0.785), 0, (float)System.Math.Sin(i * 0.785)))
-                .OrderByDescending(p => modInitiate.Fleets.Values.Select(f => (f.ShowPosition - p).Length()).Concat(modInitiate.Stars.Select(st => (st.Position - p).Length())).Min()).First());
+            Vector3 place = OpenSpaceNear(capital);
             ClickMap(place, MouseButtons.Right);
             Vector3 waypoint = game.Get(() => fleet.WayPoints.Last.Value.Position);
             Assert.InRange((waypoint - place).Length(), 0, 5);
@@ -151,6 +169,29 @@ namespace Tests.LostEmpire.GamePlay
                 game.Click(RunningGame.Field<Button>(hud, "btnStarmapOption" + i));
             bool[] after = game.Get(() => Enumerable.Range(0, 4).Select(i => RunningGame.Field<ConfigArray<bool, MapOptionsIndexer, MapOptions>>(map, "mapOptions")[(MapOptions)i]).ToArray());
             Assert.Equal(before.Select(b => !b), after);
+        }
+    
+
+        [Fact]
+        public void FleetPanelTransfersTroopsBetweenTheFleetAndItsSystem()
+        {
+            PlanetarySystem capital = AtCapital();
+            Fleet fleet = game.Get(() => FleetsAt(capital).OrderByDescending(f => f.getMaxArmy()).First());
+            SelectFleet(fleet);
+            // With the mouse over open space the fleet panel shows the selected fleet.
+            OpenSpaceNear(capital);
+            game.Click(RunningGame.Field<Button>(game.Get(() => RunningGame.Field<object>(Starmap, "fleetPanel")), "button"));
+            object troops = game.Get(() => RunningGame.Field<object>(Starmap, "transferTroops"));
+            Assert.True(game.Get(() => ((global::LostEmpire.NewForms.Window)troops).Visible));
+            Assert.Equal(game.Get(() => fleet.army.Size + "/" + fleet.getMaxArmy()), game.Get(() => RunningGame.Field<Label>(troops, "lblTroopsFleet").Text));
+            Assert.Equal(game.Get(() => capital.PlanetaryDefense.DefendingArmy.Size + "/" + capital.PlanetaryDefense.MaxArmies),
+                game.Get(() => RunningGame.Field<Label>(troops, "lblTroopsSystem").Text));
+            // Troops board up to the fleet's room (none in a new game's fleets) and are not lost.
+            int total = game.Get(() => fleet.army.Size + capital.PlanetaryDefense.DefendingArmy.Size);
+            game.Click(RunningGame.Field<Button>(troops, "btnAssignFleet"));
+            Assert.InRange(game.Get(() => fleet.army.Size), 0, game.Get(() => fleet.getMaxArmy()));
+            Assert.Equal(total, game.Get(() => fleet.army.Size + capital.PlanetaryDefense.DefendingArmy.Size));
+            game.Click(RunningGame.Field<Button>(troops, "btnClose"));
         }
     }
 }
