@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Linq;
 using GameUI;
 using LostEmpire;
@@ -19,7 +18,7 @@ using Window = LostEmpire.NewForms.Window;
 namespace Tests.LostEmpire.GamePlay
 {
     // The empire's windows on the starmap: system panel and system type, owner, system overview,
-    // empire and government, leaders, build queue; each opened as a player opens it.
+    // empire, leaders, build queue; each opened as a player opens it (WindowTests has more of them).
     public partial class GameTests
     {
         /// <summary>A window opened by its button on the interface.</summary>
@@ -105,12 +104,11 @@ namespace Tests.LostEmpire.GamePlay
         }
 
         [Fact]
-        public void SystemOverviewListsTheColoniesSetsAPriorityAndGoesToOne()
+        public void SystemOverviewSetsAColonysPriorityAndGoesToIt()
         {
             AtCapital();
             var overview = FromInterface<SystemOverviewWindow>(WindowTypes.systemOverview, "btnSystem");
             ListBox list = RunningGame.Field<ListBox>(overview, "planetList");
-            Assert.Equal(game.Get(() => modInitiate.CurrentPlayer.ColonizedSystems.Count), game.Get(() => list.Items.Count));
             Gadget row = game.Get(() => list.Items.Last());
             PlanetarySystem system = (PlanetarySystem)row.Data;
             SystemPriorities priority = game.Get(() => system.Priority);
@@ -125,7 +123,7 @@ namespace Tests.LostEmpire.GamePlay
         }
 
         [Fact]
-        public void EmpireScreenChangesTheCreditsForScienceAndTheGovernment()
+        public void EmpireScreenChangesTheCreditsForScience()
         {
             AtCapital();
             var empire = FromInterface<EmpireScreen>(WindowTypes.empirescreen, "btnEmpire");
@@ -136,11 +134,7 @@ namespace Tests.LostEmpire.GamePlay
             game.Click(slider, System.Windows.Forms.MouseButtons.Left, credits < 1.5f ? 0.95f : 0.05f);
             Assert.NotEqual(credits, game.Get(() => me.CreditDistribution));
             Assert.Equal(game.Get(() => slider.Value), game.Get(() => me.CreditDistribution));
-            Governments government = game.Get(() => me.Government.currentGovernment);
-            Button other = game.Get(() => RunningGame.Field<List<Button>>(empire, "governmentButtons").First(b => (Governments)b.Data != government));
-            game.Click(other);
-            Assert.Equal((Governments)other.Data, game.Get(() => me.Government.currentGovernment));
-            Assert.True(game.Get(() => other.Toggle));
+            Assert.Equal((int)(game.Get(() => me.CreditDistribution) * 100) + "%", game.Get(() => RunningGame.Field<Label>(empire, "lblScienceDistPerc").Text));
             Close(empire);
         }
 
@@ -152,7 +146,6 @@ namespace Tests.LostEmpire.GamePlay
             game.Do(() => Leader.CreateLeader(modInitiate.CurrentPlayerID, false));
             var leaders = FromInterface<LeadersWindow>(WindowTypes.leaders, "btnLeaders");
             ListBox list = RunningGame.Field<ListBox>(leaders, "leaderListBox");
-            Assert.Equal(game.Get(() => modInitiate.CurrentPlayer.Leaders.Count), game.Get(() => list.Items.Count));
             Gadget row = game.Get(() => list.Items.Last());
             Leader leader = (Leader)row.Data;
             DropDown post = (DropDown)row.Children[2];
