@@ -15,7 +15,7 @@ using Xunit;
 using Xunit.Abstractions;
 using Xunit.Sdk;
 
-namespace Tests.LostEmpire.Game
+namespace Tests.LostEmpire.Play
 {
     /// <summary>The tests of the game as a player runs it: in name order, and the one that ends the game last.</summary>
     public class ExitLast : ITestCaseOrderer
@@ -31,7 +31,7 @@ namespace Tests.LostEmpire.Game
     /// played from the main menu: a file per part of the game.
     /// </summary>
     [Collection("Game")]
-    [TestCaseOrderer("Tests.LostEmpire.Game.ExitLast", "Tests")]
+    [TestCaseOrderer("Tests.LostEmpire.Play.ExitLast", "Tests")]
     public partial class GameTests : IClassFixture<RunningGame>
     {
         readonly RunningGame game;

@@ -9,7 +9,7 @@ using LostEmpire.NewForms.MainMenu;
 using LostEmpire.NewForms.StartNewGame;
 using Xunit;
 
-namespace Tests.LostEmpire.Game
+namespace Tests.LostEmpire.Play
 {
     // New games from the main menu, each through the galaxy selection to the starmap; the turn.
     public partial class GameTests
