@@ -107,10 +107,8 @@ namespace Microsoft.DirectX.Direct3D
                 File.WriteAllBytes(destFile, Dds(srcTexture));
                 return;
             }
-            // Through a FileStream, as File.WriteAllBytes above: the file opens where Mono maps the path (libgdiplus would take the backslashes as part of the name).
             using (Bitmap bitmap = new Bitmap(srcTexture.width, srcTexture.height))
-            using (FileStream file = File.Create(destFile))
-                bitmap.Save(file, System.Drawing.Imaging.ImageFormat.Png);
+                bitmap.Save(destFile, System.Drawing.Imaging.ImageFormat.Png);
         }
 
         public static GraphicsStream SaveToStream(ImageFileFormat destFormat, BaseTexture srcTexture)

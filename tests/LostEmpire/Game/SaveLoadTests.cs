@@ -9,7 +9,7 @@ using LostEmpire.NewForms.InterfaceWindow;
 using LostEmpire.NewForms.MainMenu;
 using Xunit;
 
-namespace Tests.LostEmpire.Game
+namespace Tests.LostEmpire.Play
 {
     // Saving a game from the in-game menu; loading it there and from the main menu; deleting it.
     public partial class GameTests
