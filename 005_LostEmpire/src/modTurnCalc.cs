@@ -41,6 +41,10 @@ namespace LostEmpire
             modInitiate.ContactMessages = new List<ContactMessage>();
             DiploMessageHandler.CalculateDiplomacy(messages);
             MinorRaceMessageHandler.CalculateMessages(messages);
+            // The Immortals' messages (missions, alliances, rewards, war) reach the empire they are for.
+            foreach (ContactMessage message in messages)
+                if (message is GameLogic.Missions.Messages.MissionMessage && message.Reciever.Active == PlayerType.Human)
+                    message.Reciever.Messages.Enqueue(message);
             InfluenceActions.CalculateDiplomaticActions();
 
             AIcontroller2.AIController.CalcComputerAI();

@@ -6,6 +6,10 @@ using LostEmpire.NewForms;
 using LostEmpire.NewForms.Dialog;
 using LostEmpire.NewForms.InGameMenu;
 using LostEmpire.NewForms.MainMenu;
+using LostEmpire.NewForms.Contact;
+using LostEmpire.NewForms.Missions;
+using LostEmpire.GameLogic.Contact;
+using LostEmpire.GameLogic.Missions.Messages;
 using Xunit;
 using Keys = System.Windows.Forms.Keys;
 
@@ -60,6 +64,36 @@ namespace Tests.LostEmpire.Play
             string shot = Path.Combine(folder, "Screen" + (before + 1) + ".png");
             Assert.True(File.Exists(shot), shot);
             File.Delete(shot);
+        }
+    
+        /// <summary>Ends turns until the contact window brings a message of the kind asked for, open.</summary>
+        ContactWindow ContactWith<T>(int turns) where T : ContactMessage
+        {
+            ContactWindow contact = Window<ContactWindow>(WindowTypes.diploContact);
+            for (int i = 0; i < turns && !game.Get(() => RunningGame.Field<ContactMessage>(contact, "currentMessage") is T); i++)
+                EndTurn();
+            game.Until(() => contact.state == ContactWindow.State.Normal, 10);
+            Assert.IsType<T>(game.Get(() => RunningGame.Field<ContactMessage>(contact, "currentMessage")));
+            return contact;
+        }
+
+        [Fact]
+        public void ImmortalsMissionIsAcceptedInTheContactWindowAndShownInTheMissionsWindow()
+        {
+            QuickGame();
+            // Half the minerals kept in stock, as the empire screen's slider sets it: a reply shows only to an empire with minerals.
+            game.Do(() => global::LostEmpire.modInitiate.CurrentPlayer.MineralDistribution = 0.5f);
+            ContactWindow contact = ContactWith<MissionMessage>(30);
+            MissionsWindow missions = Window<MissionsWindow>(WindowTypes.missions);
+            Assert.False(game.Get(() => missions.Visible));
+            game.Click(game.Get(() => contact.responses.Items[0]));
+            Assert.Equal(0, game.Get(() => contact.responses.SelectedIndex));
+            game.Click(RunningGame.Field<Button>(contact, "sendMessage"));
+            Assert.True(game.Get(() => missions.Visible));
+            game.Until(() => missions.state == MissionsWindow.State.Normal, 10);
+            Assert.NotEqual("", game.Get(() => RunningGame.Field<Label>(missions, "missionTextLabel").Text));
+            game.Click(RunningGame.Field<Button>(missions, "mission"));
+            game.Until(() => missions.state == MissionsWindow.State.Hidden, 10);
         }
     }
 }

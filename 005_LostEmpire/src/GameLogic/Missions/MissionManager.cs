@@ -38,8 +38,8 @@ namespace LostEmpire.GameLogic.Missions
 		public MissionManager(LostEmpire.LoadSave.DataElements.MissionManagerData data)
 		{
 			Init();
-			// Single-player mode creates no per-player managers, so there is nothing to restore.
-			if (GameData.GameMode == GameModes.singlePlayer)
+			// A network game creates no per-player managers, so there is nothing to restore.
+			if (GameData.GameMode == GameModes.network)
 				return;
 			foreach (Player p in players.Values)
 			{
@@ -54,9 +54,9 @@ namespace LostEmpire.GameLogic.Missions
 
 		public LostEmpire.LoadSave.DataElements.MissionManagerData CreateData()
 		{
-			// Callers must accept null here. It is returned in single-player mode, and also when
+			// Callers must accept null here. It is returned in a network game, and also when
 			// the current player is not among the active players.
-			if (GameData.GameMode == GameModes.singlePlayer)
+			if (GameData.GameMode == GameModes.network)
 				return null;
 			foreach (Player p in players.Values)
 			{
@@ -96,10 +96,10 @@ namespace LostEmpire.GameLogic.Missions
 			
 			
 			playerMissionManagers = new Dictionary<Player, PlayerMissionManager>();
-			// A PlayerMissionManager exists only for the current player, and none at all in
-			// single-player mode. Every per-player method below throws KeyNotFoundException for
-			// any other player.
-			if (GameData.GameMode != GameModes.singlePlayer)
+			// A PlayerMissionManager exists only for the current player, and none at all in a
+			// network game (whose Transcendence is always off). Every per-player method below
+			// throws KeyNotFoundException for any other player.
+			if (GameData.GameMode != GameModes.network)
 			{
 				foreach (Player p in players.Values)
 				{

@@ -700,7 +700,8 @@ namespace LostEmpire.GameLogic
 
         public virtual bool IsAtWar(Player withPlayer)
         {
-            return diplomacy.IsAtWar(withPlayer);
+            // Callers ask about a system's owner, which an unsettled system has not: no war with nobody.
+            return withPlayer != null && diplomacy.IsAtWar(withPlayer);
         }
 
         public virtual int GetStanding(Player player)

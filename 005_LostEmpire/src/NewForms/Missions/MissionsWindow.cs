@@ -40,9 +40,9 @@ namespace LostEmpire.NewForms.Missions
 
             InitializeButtonText();
 
-            // Outside single player the mission manager is told that this window exists for the
+            // Outside a network game the mission manager is told that this window exists for the
             // player.
-            if (GameData.GameMode != GameModes.singlePlayer)
+            if (GameData.GameMode != GameModes.network)
             {
                 modInitiate.MissionManager.MissionWindowCreated(player);
             }
