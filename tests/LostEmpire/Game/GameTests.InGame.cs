@@ -10,6 +10,10 @@ using LostEmpire.NewForms.Contact;
 using LostEmpire.NewForms.Missions;
 using LostEmpire.GameLogic.Contact;
 using LostEmpire.GameLogic.Missions.Messages;
+using LostEmpire.GameLogic;
+using LostEmpire.GameLogic.Diplomacy;
+using LostEmpire.NewForms.Diplomacy;
+using LostEmpire.NewForms.InterfaceWindow;
 using Xunit;
 using Keys = System.Windows.Forms.Keys;
 
@@ -94,6 +98,42 @@ namespace Tests.LostEmpire.Play
             Assert.NotEqual("", game.Get(() => RunningGame.Field<Label>(missions, "missionTextLabel").Text));
             game.Click(RunningGame.Field<Button>(missions, "mission"));
             game.Until(() => missions.state == MissionsWindow.State.Hidden, 10);
+        }
+    
+        [Fact]
+        public void DiplomacyPricesAnEmbassyInItsPopupAndDeclaresWarThroughTheContactWindow()
+        {
+            QuickGame();
+            Player human = game.Get(() => modInitiate.CurrentPlayer);
+            Player rival = game.Get(() => modInitiate.ActivePlayers.Values.First(p => p != human));
+            // The human's scanners have found the rival's capital (its fleets crawl; a player meets a rival after many turns).
+            game.Do(() => { human.MineralDistribution = 0.5f; rival.Capital.Scanned[human.Index] = true; });
+            EndTurn();
+            Assert.True(game.Get(() => human.KnowsPlayer(rival)));
+
+            game.Click(RunningGame.Field<Button>(Window<Interface>(WindowTypes.interfacescreen), "btnDiplomacy"));
+            DiplomacyWindow diplomacy = Window<DiplomacyWindow>(WindowTypes.Diplomacy);
+            Assert.True(Shown(WindowTypes.Diplomacy));
+            Assert.Same(rival, game.Get(() => RunningGame.Field<Player>(diplomacy, "currentOpponent")));
+
+            // An embassy's popup: its costs, and no buying without the influence (no empire has diplomats yet).
+            InfluencePopup popup = RunningGame.Field<InfluencePopup>(diplomacy, "diploPopup");
+            game.Click(RunningGame.Field<Button>(diplomacy, "dipActionNeg1"));
+            Assert.True(game.Get(() => popup.Visible && popup.Type == PopupType.Simple));
+            Assert.Equal(game.Get(() => ((int)InfluenceActions.Actions[(int)InfluenceAction.Embassy].InfluenceCost).ToString()), game.Get(() => popup.InfluenceCost));
+            Assert.False(game.Get(() => popup.Buy.Enabled));
+            game.Click(RunningGame.Field<Button>(popup, "buttonCancel"));
+            Assert.False(game.Get(() => popup.Visible));
+
+            game.Click(RunningGame.Field<Button>(diplomacy, "btnContact"));
+            Assert.False(Shown(WindowTypes.Diplomacy));
+            ContactWindow contact = Window<ContactWindow>(WindowTypes.diploContact);
+            game.Until(() => contact.state == ContactWindow.State.Normal, 10);
+            Gadget war = game.Get(() => contact.responses.Items.First(i => ((DiplomaticResponse)i.Data).responseType.Type == MessageTypes.DeclareWar));
+            game.Click(war);
+            game.Click(RunningGame.Field<Button>(contact, "sendMessage"));
+            EndTurn();
+            Assert.True(game.Get(() => human.IsAtWar(rival) && rival.IsAtWar(human)));
         }
     }
 }

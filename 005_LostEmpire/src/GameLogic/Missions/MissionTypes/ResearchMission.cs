@@ -73,6 +73,9 @@ namespace LostEmpire.GameLogic.Missions.MissionTypes
             
             // Set science target
             this.science = scienceProbs.ChooseRandomValidScience(owner, area);
+            // Nothing unlocked in that area yet: no research mission this time.
+            if (science == null)
+                return false;
 
             //make sure the level isn't already reached, in the worst case hole all science is already at the target level, in this
             // case increase the value
