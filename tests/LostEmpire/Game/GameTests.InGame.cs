@@ -14,6 +14,10 @@ using LostEmpire.GameLogic;
 using LostEmpire.GameLogic.Diplomacy;
 using LostEmpire.NewForms.Diplomacy;
 using LostEmpire.NewForms.InterfaceWindow;
+using LostEmpire.NewForms.News;
+using LostEmpire.NewForms.Stories;
+using LostEmpire.GameLogic.News;
+using LostEmpire.GameLogic.Science;
 using Xunit;
 using Keys = System.Windows.Forms.Keys;
 
@@ -134,6 +138,44 @@ namespace Tests.LostEmpire.Play
             game.Click(RunningGame.Field<Button>(contact, "sendMessage"));
             EndTurn();
             Assert.True(game.Get(() => human.IsAtWar(rival) && rival.IsAtWar(human)));
+        }
+    
+        [Fact]
+        public void NewsOfAnInventionSlidesInOpensTheNewsWindowAndItsStories()
+        {
+            QuickGame();
+            // A research started, as the science window's research button starts it.
+            game.Do(() =>
+            {
+                IScience science = modInitiate.CurrentPlayer.AllSciences.Values.First(sc => modInitiate.CurrentPlayer.IsScienceAvailable(sc));
+                science.Active = true;
+            });
+            for (int i = 0; i < 30 && game.Get(() => modNews.CurrentNewsItems.Count) == 0; i++)
+                EndTurn();
+            NewsItem invention = game.Get(() => modNews.CurrentNewsItems.Last());
+            Assert.Equal(NewsType.NewInvention, invention.NewsType);
+
+            NewsFrame frame = RunningGame.Field<NewsFrame>(Starmap, "newsFrame");
+            Button entry = game.Get(() => RunningGame.Field<System.Collections.Generic.List<Button>>(frame, "newsButtons")[0]);
+            game.Until(() => entry.X == 0 && RunningGame.Field<Panel>(frame, "news").X == -10, 10);
+            Assert.Same(invention, game.Get(() => entry.Data));
+            game.Click(entry);
+            Assert.True(Shown(WindowTypes.science));
+
+            game.Click(RunningGame.Field<Button>(frame, "btnNews"));
+            NewsWindow news = Window<NewsWindow>(WindowTypes.news);
+            Assert.True(Shown(WindowTypes.news));
+            Assert.False(Shown(WindowTypes.science));
+            Assert.Equal(invention.Body, game.Get(() => RunningGame.Field<Label>(news, "newsText").Text));
+
+            game.Click(RunningGame.Field<Button>(news, "btnStory"));
+            StoryWindow stories = Window<StoryWindow>(WindowTypes.storyWindow);
+            Assert.True(Shown(WindowTypes.storyWindow));
+            Assert.False(Shown(WindowTypes.news));
+            game.Click(RunningGame.Field<Button>(stories, "btnNews"));
+            Assert.True(Shown(WindowTypes.news));
+            game.Click(RunningGame.Field<Button>(news, "exitButton"));
+            Assert.False(Shown(WindowTypes.news));
         }
     }
 }
