@@ -177,5 +177,24 @@ namespace Tests.LostEmpire.Play
             game.Click(RunningGame.Field<Button>(news, "exitButton"));
             Assert.False(Shown(WindowTypes.news));
         }
+    
+        [Fact]
+        public void ContactMessageSlidesAwayBehindItsTabAndBackAndIsIgnored()
+        {
+            QuickGame();
+            ContactWindow contact = ContactWith<MissionMessage>(30);
+            object missions = game.Get(() => RunningGame.Field<System.Collections.IDictionary>(modInitiate.MissionManager, "playerMissionManagers")[modInitiate.CurrentPlayer]);
+            Assert.NotNull(game.Get(() => RunningGame.Field<object>(missions, "presentedMission")));
+
+            game.Click(contact.contact);
+            game.Until(() => contact.state == ContactWindow.State.Hidden, 10);
+            game.Click(contact.contact);
+            game.Until(() => contact.state == ContactWindow.State.Normal, 10);
+
+            game.Click(RunningGame.Field<Button>(contact, "ignore"));
+            Assert.Null(game.Get(() => RunningGame.Field<object>(missions, "presentedMission")));
+            game.Until(() => contact.state == ContactWindow.State.Hidden, 10);
+            Assert.False(game.Get(() => contact.contact.Enabled));
+        }
     }
 }
