@@ -18,6 +18,7 @@ using LostEmpire.NewForms.News;
 using LostEmpire.NewForms.Stories;
 using LostEmpire.GameLogic.News;
 using LostEmpire.GameLogic.Science;
+using LostEmpire.NewForms.Tutorials;
 using Xunit;
 using Keys = System.Windows.Forms.Keys;
 
@@ -195,6 +196,33 @@ namespace Tests.LostEmpire.Play
             Assert.Null(game.Get(() => RunningGame.Field<object>(missions, "presentedMission")));
             game.Until(() => contact.state == ContactWindow.State.Hidden, 10);
             Assert.False(game.Get(() => contact.contact.Enabled));
+        }
+    
+        [Fact]
+        public void TutorialGameLeadsThroughItsStepsAndAWindowsHelpButtonOpensItsTutorial()
+        {
+            LeaveGame();
+            game.Click(MenuWindow<FrontMenu>("frontMenu").Tutorial);
+            Starmap.ToString();
+            TutorialWindow tutorial = Window<TutorialWindow>(WindowTypes.tutorial);
+            Label text = RunningGame.Field<Label>(tutorial, "lblMainText");
+            Assert.True(Shown(WindowTypes.tutorial));
+            string first = game.Get(() => text.Text);
+            Assert.NotEqual("", first);
+            game.Click(RunningGame.Field<Button>(tutorial, "btnNext"));
+            Assert.NotEqual(first, game.Get(() => text.Text));
+            game.Click(RunningGame.Field<Button>(tutorial, "btnQuit"));
+            Assert.False(Shown(WindowTypes.tutorial));
+
+            game.Press(Keys.F7);
+            Assert.True(Shown(WindowTypes.Diplomacy));
+            game.Click(RunningGame.Field<Button>(Window<DiplomacyWindow>(WindowTypes.Diplomacy), "btnHelp"));
+            Assert.True(Shown(WindowTypes.tutorial));
+            Assert.Same(game.Get(() => GameData.tutorialManager.GetWindowTutorial(global::LostEmpire.GameLogic.Tutorials.TutorialWindows.diplomacy)), game.Get(() => RunningGame.Field<object>(tutorial, "currentTorial")));
+            Assert.NotEqual("", game.Get(() => text.Text));
+            game.Click(RunningGame.Field<Button>(tutorial, "btnQuit"));
+            game.Click(RunningGame.Field<Button>(Window<DiplomacyWindow>(WindowTypes.Diplomacy), "close"));
+            Assert.False(Shown(WindowTypes.tutorial) || Shown(WindowTypes.Diplomacy));
         }
     }
 }
