@@ -19,6 +19,11 @@ using LostEmpire.NewForms.Stories;
 using LostEmpire.GameLogic.News;
 using LostEmpire.GameLogic.Science;
 using LostEmpire.NewForms.Tutorials;
+using LostEmpire.NewForms.CheatWindoww;
+using LostEmpire.NewForms.NewStarMap;
+using LostEmpire.NewForms.SystemPanelForm;
+using LostEmpire.NewStarmapStuff;
+using Microsoft.DirectX;
 using Xunit;
 using Keys = System.Windows.Forms.Keys;
 
@@ -223,6 +228,46 @@ namespace Tests.LostEmpire.Play
             game.Click(RunningGame.Field<Button>(tutorial, "btnQuit"));
             game.Click(RunningGame.Field<Button>(Window<DiplomacyWindow>(WindowTypes.Diplomacy), "close"));
             Assert.False(Shown(WindowTypes.tutorial) || Shown(WindowTypes.Diplomacy));
+        }
+    
+        /// <summary>The mouse moved over a place on the starmap, as the camera shows it.</summary>
+        void Hover(Vector3 place, System.Windows.Forms.MouseButtons click = System.Windows.Forms.MouseButtons.None)
+        {
+            game.Do(() =>
+            {
+                Vector3 seen = Vector3.TransformCoordinate(place, RunningGame.Field<RTSCamera>(game.State, "camera").ViewProjection);
+                var e = new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.None, 0,
+                    (int)((seen.X + 1) / 2 * GameSettings.GFXSetting.Width), (int)((1 - seen.Y) / 2 * GameSettings.GFXSetting.Height), 0);
+                typeof(System.Windows.Forms.Control).GetMethod("OnMouseMove", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(game.Framework, new object[] { e });
+            });
+            game.Frames(3);
+        }
+
+        [Fact]
+        public void CheatToSeeAllShipsLetsTheStarmapShowAnUnscannedFleet()
+        {
+            QuickGame();
+            Player human = game.Get(() => modInitiate.CurrentPlayer);
+            Fleet hidden = game.Get(() => modInitiate.ActivePlayers.Values.First(p => p != human).OwnedFleets.Values.First());
+            Fleet own = game.Get(() => human.OwnedFleets.Values.First());
+            // A fleet of the human's selected, and the map over the rival's fleet.
+            game.Do(() => { SelectManager.MapSelectionType = SelectionType.Fleet; modInitiate.CurrentFleet = own; });
+            game.Do(() => GameData.gameEventsManager.RaiseEvent(GameEvents.request_centerStarMap, new CenterStarMapData(hidden)));
+            global::LostEmpire.NewForms.FleetPanelForm.FleetPanel panel = RunningGame.Field<global::LostEmpire.NewForms.FleetPanelForm.FleetPanel>(game.State, "fleetPanel");
+            Hover(hidden.Position);
+            Assert.Same(own, game.Get(() => RunningGame.Field<Fleet>(panel, "fleet")));
+
+            // Nothing in the game opens the cheat window: the window manager has it, and no key or button.
+            game.Do(() => GameData.windowManager.setWindowVisible(WindowTypes.cheat));
+            CheatWindow cheats = Window<CheatWindow>(WindowTypes.cheat);
+            game.Click(game.Get(() => RunningGame.Field<System.Collections.Generic.List<CheckBox>>(cheats, "checkBoxes")[(int)Cheat.ViewAllShips]));
+            Assert.True(game.Get(() => Cheats.Active(Cheat.ViewAllShips)));
+            game.Click(RunningGame.Field<Button>(cheats, "close"));
+            Assert.False(Shown(WindowTypes.cheat));
+
+            Hover(hidden.Position);
+            Assert.Same(hidden, game.Get(() => RunningGame.Field<Fleet>(panel, "fleet")));
+            game.Do(() => Cheats.cheats[Cheat.ViewAllShips] = false);
         }
     }
 }
