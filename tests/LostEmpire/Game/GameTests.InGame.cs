@@ -27,7 +27,7 @@ using Microsoft.DirectX;
 using Xunit;
 using Keys = System.Windows.Forms.Keys;
 
-namespace Tests.LostEmpire.Play
+namespace Tests.LostEmpire.GamePlay
 {
     // The starmap's own windows: the in-game menu, diplomacy and contact, missions, news and stories,
     // tutorials and help, cheats, the screenshot.
@@ -230,17 +230,11 @@ namespace Tests.LostEmpire.Play
             Assert.False(Shown(WindowTypes.tutorial) || Shown(WindowTypes.Diplomacy));
         }
     
-        /// <summary>The mouse moved over a place on the starmap, as the camera shows it.</summary>
-        void Hover(Vector3 place, System.Windows.Forms.MouseButtons click = System.Windows.Forms.MouseButtons.None)
+        /// <summary>The mouse over a place of the galaxy, where the camera shows it (no button).</summary>
+        void Hover(Vector3 place)
         {
-            game.Do(() =>
-            {
-                Vector3 seen = Vector3.TransformCoordinate(place, RunningGame.Field<RTSCamera>(game.State, "camera").ViewProjection);
-                var e = new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.None, 0,
-                    (int)((seen.X + 1) / 2 * GameSettings.GFXSetting.Width), (int)((1 - seen.Y) / 2 * GameSettings.GFXSetting.Height), 0);
-                typeof(System.Windows.Forms.Control).GetMethod("OnMouseMove", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(game.Framework, new object[] { e });
-            });
-            game.Frames(3);
+            System.Drawing.Point point = Screen(place);
+            game.Mouse(System.Windows.Forms.MouseButtons.None, point.X, point.Y);
         }
 
         [Fact]

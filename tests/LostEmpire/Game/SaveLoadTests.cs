@@ -9,7 +9,7 @@ using LostEmpire.NewForms.InterfaceWindow;
 using LostEmpire.NewForms.MainMenu;
 using Xunit;
 
-namespace Tests.LostEmpire.Play
+namespace Tests.LostEmpire.GamePlay
 {
     // Saving a game from the in-game menu; loading it there and from the main menu; deleting it.
     public partial class GameTests
@@ -94,6 +94,7 @@ namespace Tests.LostEmpire.Play
             game.Click(RunningGame.Field<Button>(dialog, "btnYes"));
             Assert.False(File.Exists(file));
             Assert.DoesNotContain(file, game.Get(() => RunningGame.Field<ListBox>(saves, "lbSaveGames").Items.Select(i => (string)i.Data).ToList()));
+            game.Click(RunningGame.Field<Button>(saves, "closeButton"));
         }
     }
 }
