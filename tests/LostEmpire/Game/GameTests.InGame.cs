@@ -1,0 +1,267 @@
+using System.IO;
+using System.Linq;
+using GameUI;
+using LostEmpire;
+using LostEmpire.NewForms;
+using LostEmpire.NewForms.Dialog;
+using LostEmpire.NewForms.InGameMenu;
+using LostEmpire.NewForms.MainMenu;
+using LostEmpire.NewForms.Contact;
+using LostEmpire.NewForms.Missions;
+using LostEmpire.GameLogic.Contact;
+using LostEmpire.GameLogic.Missions.Messages;
+using LostEmpire.GameLogic;
+using LostEmpire.GameLogic.Diplomacy;
+using LostEmpire.NewForms.Diplomacy;
+using LostEmpire.NewForms.InterfaceWindow;
+using LostEmpire.NewForms.News;
+using LostEmpire.NewForms.Stories;
+using LostEmpire.GameLogic.News;
+using LostEmpire.GameLogic.Science;
+using LostEmpire.NewForms.Tutorials;
+using LostEmpire.NewForms.CheatWindoww;
+using LostEmpire.NewForms.NewStarMap;
+using LostEmpire.NewForms.SystemPanelForm;
+using LostEmpire.NewStarmapStuff;
+using Microsoft.DirectX;
+using Xunit;
+using Keys = System.Windows.Forms.Keys;
+
+namespace Tests.LostEmpire.GamePlay
+{
+    // The starmap's own windows: the in-game menu, diplomacy and contact, missions, news and stories,
+    // tutorials and help, cheats, the screenshot.
+    public partial class GameTests
+    {
+        T Window<T>(WindowTypes type) where T : global::LostEmpire.NewForms.Window
+        {
+            return (T)game.Get(() => GameData.windowManager.getWindow(type));
+        }
+
+        bool Shown(WindowTypes type)
+        {
+            return game.Get(() => GameData.windowManager.getWindow(type).Visible);
+        }
+
+        [Fact]
+        public void InGameMenuResumesOpensTheOptionsAndExitsToTheMainMenu()
+        {
+            QuickGame();
+            InGameMenuWindow menu = Window<InGameMenuWindow>(WindowTypes.inGameMenu);
+            game.Press(Keys.Escape);
+            Assert.True(Shown(WindowTypes.inGameMenu));
+            game.Click(RunningGame.Field<Button>(menu, "btnResumeGame"));
+            Assert.False(Shown(WindowTypes.inGameMenu));
+
+            game.Press(Keys.Escape);
+            game.Click(RunningGame.Field<Button>(menu, "btnOptions"));
+            Assert.True(Shown(WindowTypes.optionsWindow));
+            Assert.False(Shown(WindowTypes.inGameMenu));
+            game.Click(RunningGame.Field<Button>(Window<OptionsMenu>(WindowTypes.optionsWindow), "btnClose"));
+            Assert.False(Shown(WindowTypes.optionsWindow));
+
+            game.Press(Keys.Escape);
+            game.Click(RunningGame.Field<Button>(menu, "btnExitGame"));
+            DialogWindow dialog = game.Get(() => DialogWindow.getInstance(DialogWindow.instanceType.inGame));
+            Assert.True(game.Get(() => dialog.Visible));
+            game.Click(RunningGame.Field<Button>(dialog, "btnYes"));
+            game.Until(() => game.Framework.GameStateManager.GetCurrentState() is MainMenuState);
+        }
+
+        [Fact]
+        public void F11OnTheStarmapSavesAScreenshot()
+        {
+            QuickGame();
+            string folder = game.Get(() => GameData.getApplicationScreenShotFolder());
+            int before = Directory.GetFiles(folder).Length;
+            game.Press(Keys.F11);
+            string shot = Path.Combine(folder, "Screen" + (before + 1) + ".png");
+            Assert.True(File.Exists(shot), shot);
+            File.Delete(shot);
+        }
+    
+        /// <summary>Ends turns until the contact window brings a message of the kind asked for, open.</summary>
+        ContactWindow ContactWith<T>(int turns) where T : ContactMessage
+        {
+            ContactWindow contact = Window<ContactWindow>(WindowTypes.diploContact);
+            for (int i = 0; i < turns && !game.Get(() => RunningGame.Field<ContactMessage>(contact, "currentMessage") is T); i++)
+                EndTurn();
+            game.Until(() => contact.state == ContactWindow.State.Normal, 10);
+            Assert.IsType<T>(game.Get(() => RunningGame.Field<ContactMessage>(contact, "currentMessage")));
+            return contact;
+        }
+
+        [Fact]
+        public void ImmortalsMissionIsAcceptedInTheContactWindowAndShownInTheMissionsWindow()
+        {
+            QuickGame();
+            // Half the minerals kept in stock, as the empire screen's slider sets it: a reply shows only to an empire with minerals.
+            game.Do(() => global::LostEmpire.modInitiate.CurrentPlayer.MineralDistribution = 0.5f);
+            ContactWindow contact = ContactWith<MissionMessage>(30);
+            MissionsWindow missions = Window<MissionsWindow>(WindowTypes.missions);
+            Assert.False(game.Get(() => missions.Visible));
+            game.Click(game.Get(() => contact.responses.Items[0]));
+            Assert.Equal(0, game.Get(() => contact.responses.SelectedIndex));
+            game.Click(RunningGame.Field<Button>(contact, "sendMessage"));
+            Assert.True(game.Get(() => missions.Visible));
+            game.Until(() => missions.state == MissionsWindow.State.Normal, 10);
+            Assert.NotEqual("", game.Get(() => RunningGame.Field<Label>(missions, "missionTextLabel").Text));
+            game.Click(RunningGame.Field<Button>(missions, "mission"));
+            game.Until(() => missions.state == MissionsWindow.State.Hidden, 10);
+        }
+    
+        [Fact]
+        public void DiplomacyPricesAnEmbassyInItsPopupAndDeclaresWarThroughTheContactWindow()
+        {
+            QuickGame();
+            Player human = game.Get(() => modInitiate.CurrentPlayer);
+            Player rival = game.Get(() => modInitiate.ActivePlayers.Values.First(p => p != human));
+            // The human's scanners have found the rival's capital (its fleets crawl; a player meets a rival after many turns).
+            game.Do(() => { human.MineralDistribution = 0.5f; rival.Capital.Scanned[human.Index] = true; });
+            EndTurn();
+            Assert.True(game.Get(() => human.KnowsPlayer(rival)));
+
+            game.Click(RunningGame.Field<Button>(Window<Interface>(WindowTypes.interfacescreen), "btnDiplomacy"));
+            DiplomacyWindow diplomacy = Window<DiplomacyWindow>(WindowTypes.Diplomacy);
+            Assert.True(Shown(WindowTypes.Diplomacy));
+            Assert.Same(rival, game.Get(() => RunningGame.Field<Player>(diplomacy, "currentOpponent")));
+
+            // An embassy's popup: its costs, and no buying without the influence (no empire has diplomats yet).
+            InfluencePopup popup = RunningGame.Field<InfluencePopup>(diplomacy, "diploPopup");
+            game.Click(RunningGame.Field<Button>(diplomacy, "dipActionNeg1"));
+            Assert.True(game.Get(() => popup.Visible && popup.Type == PopupType.Simple));
+            Assert.Equal(game.Get(() => ((int)InfluenceActions.Actions[(int)InfluenceAction.Embassy].InfluenceCost).ToString()), game.Get(() => popup.InfluenceCost));
+            Assert.False(game.Get(() => popup.Buy.Enabled));
+            game.Click(RunningGame.Field<Button>(popup, "buttonCancel"));
+            Assert.False(game.Get(() => popup.Visible));
+
+            game.Click(RunningGame.Field<Button>(diplomacy, "btnContact"));
+            Assert.False(Shown(WindowTypes.Diplomacy));
+            ContactWindow contact = Window<ContactWindow>(WindowTypes.diploContact);
+            game.Until(() => contact.state == ContactWindow.State.Normal, 10);
+            Gadget war = game.Get(() => contact.responses.Items.First(i => ((DiplomaticResponse)i.Data).responseType.Type == MessageTypes.DeclareWar));
+            game.Click(war);
+            game.Click(RunningGame.Field<Button>(contact, "sendMessage"));
+            EndTurn();
+            Assert.True(game.Get(() => human.IsAtWar(rival) && rival.IsAtWar(human)));
+        }
+    
+        [Fact]
+        public void NewsOfAnInventionSlidesInOpensTheNewsWindowAndItsStories()
+        {
+            QuickGame();
+            // A research started, as the science window's research button starts it.
+            game.Do(() =>
+            {
+                IScience science = modInitiate.CurrentPlayer.AllSciences.Values.First(sc => modInitiate.CurrentPlayer.IsScienceAvailable(sc));
+                science.Active = true;
+            });
+            for (int i = 0; i < 30 && game.Get(() => modNews.CurrentNewsItems.Count) == 0; i++)
+                EndTurn();
+            NewsItem invention = game.Get(() => modNews.CurrentNewsItems.Last());
+            Assert.Equal(NewsType.NewInvention, invention.NewsType);
+
+            NewsFrame frame = RunningGame.Field<NewsFrame>(Starmap, "newsFrame");
+            Button entry = game.Get(() => RunningGame.Field<System.Collections.Generic.List<Button>>(frame, "newsButtons")[0]);
+            game.Until(() => entry.X == 0 && RunningGame.Field<Panel>(frame, "news").X == -10, 10);
+            Assert.Same(invention, game.Get(() => entry.Data));
+            game.Click(entry);
+            Assert.True(Shown(WindowTypes.science));
+
+            game.Click(RunningGame.Field<Button>(frame, "btnNews"));
+            NewsWindow news = Window<NewsWindow>(WindowTypes.news);
+            Assert.True(Shown(WindowTypes.news));
+            Assert.False(Shown(WindowTypes.science));
+            Assert.Equal(invention.Body, game.Get(() => RunningGame.Field<Label>(news, "newsText").Text));
+
+            game.Click(RunningGame.Field<Button>(news, "btnStory"));
+            StoryWindow stories = Window<StoryWindow>(WindowTypes.storyWindow);
+            Assert.True(Shown(WindowTypes.storyWindow));
+            Assert.False(Shown(WindowTypes.news));
+            game.Click(RunningGame.Field<Button>(stories, "btnNews"));
+            Assert.True(Shown(WindowTypes.news));
+            game.Click(RunningGame.Field<Button>(news, "exitButton"));
+            Assert.False(Shown(WindowTypes.news));
+        }
+    
+        [Fact]
+        public void ContactMessageSlidesAwayBehindItsTabAndBackAndIsIgnored()
+        {
+            QuickGame();
+            ContactWindow contact = ContactWith<MissionMessage>(30);
+            object missions = game.Get(() => RunningGame.Field<System.Collections.IDictionary>(modInitiate.MissionManager, "playerMissionManagers")[modInitiate.CurrentPlayer]);
+            Assert.NotNull(game.Get(() => RunningGame.Field<object>(missions, "presentedMission")));
+
+            game.Click(contact.contact);
+            game.Until(() => contact.state == ContactWindow.State.Hidden, 10);
+            game.Click(contact.contact);
+            game.Until(() => contact.state == ContactWindow.State.Normal, 10);
+
+            game.Click(RunningGame.Field<Button>(contact, "ignore"));
+            Assert.Null(game.Get(() => RunningGame.Field<object>(missions, "presentedMission")));
+            game.Until(() => contact.state == ContactWindow.State.Hidden, 10);
+            Assert.False(game.Get(() => contact.contact.Enabled));
+        }
+    
+        [Fact]
+        public void TutorialGameLeadsThroughItsStepsAndAWindowsHelpButtonOpensItsTutorial()
+        {
+            LeaveGame();
+            game.Click(MenuWindow<FrontMenu>("frontMenu").Tutorial);
+            Starmap.ToString();
+            TutorialWindow tutorial = Window<TutorialWindow>(WindowTypes.tutorial);
+            Label text = RunningGame.Field<Label>(tutorial, "lblMainText");
+            Assert.True(Shown(WindowTypes.tutorial));
+            string first = game.Get(() => text.Text);
+            Assert.NotEqual("", first);
+            game.Click(RunningGame.Field<Button>(tutorial, "btnNext"));
+            Assert.NotEqual(first, game.Get(() => text.Text));
+            game.Click(RunningGame.Field<Button>(tutorial, "btnQuit"));
+            Assert.False(Shown(WindowTypes.tutorial));
+
+            game.Press(Keys.F7);
+            Assert.True(Shown(WindowTypes.Diplomacy));
+            game.Click(RunningGame.Field<Button>(Window<DiplomacyWindow>(WindowTypes.Diplomacy), "btnHelp"));
+            Assert.True(Shown(WindowTypes.tutorial));
+            Assert.Same(game.Get(() => GameData.tutorialManager.GetWindowTutorial(global::LostEmpire.GameLogic.Tutorials.TutorialWindows.diplomacy)), game.Get(() => RunningGame.Field<object>(tutorial, "currentTorial")));
+            Assert.NotEqual("", game.Get(() => text.Text));
+            game.Click(RunningGame.Field<Button>(tutorial, "btnQuit"));
+            game.Click(RunningGame.Field<Button>(Window<DiplomacyWindow>(WindowTypes.Diplomacy), "close"));
+            Assert.False(Shown(WindowTypes.tutorial) || Shown(WindowTypes.Diplomacy));
+        }
+    
+        /// <summary>The mouse over a place of the galaxy, where the camera shows it (no button).</summary>
+        void Hover(Vector3 place)
+        {
+            System.Drawing.Point point = Screen(place);
+            game.Mouse(System.Windows.Forms.MouseButtons.None, point.X, point.Y);
+        }
+
+        [Fact]
+        public void CheatToSeeAllShipsLetsTheStarmapShowAnUnscannedFleet()
+        {
+            QuickGame();
+            Player human = game.Get(() => modInitiate.CurrentPlayer);
+            Fleet hidden = game.Get(() => modInitiate.ActivePlayers.Values.First(p => p != human).OwnedFleets.Values.First());
+            Fleet own = game.Get(() => human.OwnedFleets.Values.First());
+            // A fleet of the human's selected, and the map over the rival's fleet.
+            game.Do(() => { SelectManager.MapSelectionType = SelectionType.Fleet; modInitiate.CurrentFleet = own; });
+            game.Do(() => GameData.gameEventsManager.RaiseEvent(GameEvents.request_centerStarMap, new CenterStarMapData(hidden)));
+            global::LostEmpire.NewForms.FleetPanelForm.FleetPanel panel = RunningGame.Field<global::LostEmpire.NewForms.FleetPanelForm.FleetPanel>(game.State, "fleetPanel");
+            Hover(hidden.Position);
+            Assert.Same(own, game.Get(() => RunningGame.Field<Fleet>(panel, "fleet")));
+
+            // Nothing in the game opens the cheat window: the window manager has it, and no key or button.
+            game.Do(() => GameData.windowManager.setWindowVisible(WindowTypes.cheat));
+            CheatWindow cheats = Window<CheatWindow>(WindowTypes.cheat);
+            game.Click(game.Get(() => RunningGame.Field<System.Collections.Generic.List<CheckBox>>(cheats, "checkBoxes")[(int)Cheat.ViewAllShips]));
+            Assert.True(game.Get(() => Cheats.Active(Cheat.ViewAllShips)));
+            game.Click(RunningGame.Field<Button>(cheats, "close"));
+            Assert.False(Shown(WindowTypes.cheat));
+
+            Hover(hidden.Position);
+            Assert.Same(hidden, game.Get(() => RunningGame.Field<Fleet>(panel, "fleet")));
+            game.Do(() => Cheats.cheats[Cheat.ViewAllShips] = false);
+        }
+    }
+}
