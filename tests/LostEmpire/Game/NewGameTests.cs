@@ -29,6 +29,8 @@ namespace Tests.LostEmpire.GamePlay
             StartNewGameWindow window = MenuWindow<StartNewGameWindow>("startNewGameWindow");
             GalaxySelection selection = MenuWindow<GalaxySelection>("galaxySelectionWindow");
             game.Click(MenuWindow<FrontMenu>("frontMenu").StartNewGame);
+            // A name of this run's own: its saves are its own in the user's folder.
+            game.Do(() => RunningGame.Field<TextBox>(window, "txtName").Text = "Tester" + System.Diagnostics.Process.GetCurrentProcess().Id);
             game.Click(RunningGame.Field<Button>(window, "btnChooseGalaxy"));
             Assert.True(game.Get(() => selection.Visible));
             game.Click(RunningGame.Field<Button>(selection, "btnAccept"));

@@ -19,14 +19,14 @@ namespace Tests.LostEmpire.GamePlay
         {
             game.Press(System.Windows.Forms.Keys.Escape);
             InGameMenuWindow menu = (InGameMenuWindow)game.Get(() => GameData.windowManager.getWindow(WindowTypes.inGameMenu));
-            Assert.True(game.Get(() => menu.Visible));
+            Assert.True(game.Get(() => menu.Visible), "the in-game menu is not open");
             game.Click(RunningGame.Field<Button>(menu, "btnLoadSave"));
             LoadMenu saves = (LoadMenu)game.Get(() => GameData.windowManager.getWindow(WindowTypes.loadSaveWindow));
-            Assert.True(game.Get(() => saves.Visible));
+            Assert.True(game.Get(() => saves.Visible), "the save menu is not open");
             string file = game.Get(() => GameData.getApplicationSaveGameFolder() + modInitiate.CurrentPlayer.Name + " - " + modInitiate.CurrentPlayer.Race + " - " + modInitiate.TurnNo + ".sav");
             File.Delete(file);
             game.Click(RunningGame.Field<Button>(saves, "btnNewSaveGame"));
-            Assert.True(File.Exists(file));
+            Assert.True(File.Exists(file), file);
             Assert.Contains(file, game.Get(() => RunningGame.Field<ListBox>(saves, "lbSaveGames").Items.Select(i => (string)i.Data).ToList()));
             game.Click(RunningGame.Field<Button>(saves, "closeButton"));
             return file;
