@@ -168,7 +168,9 @@ namespace Tests.LostEmpire.GamePlay
             Assert.False(game.Get(() => build.Visible));
             ScrollAndClick(game.Get(() => fleet.ShowPosition));
             Assert.True(game.Get(() => build.Visible));
-            Assert.Same(fleet, game.Get(() => RunningGame.Field<DropDown>(build, "ddDestinationFleet").SelectedItem.Data));
+            // Fleets at one system stand on one spot: the click picks one of them.
+            fleet = (Fleet)game.Get(() => RunningGame.Field<DropDown>(build, "ddDestinationFleet").SelectedItem.Data);
+            Assert.Contains(fleet, FleetsAt(site));
             int queued = game.Get(() => site.BuildQueue.Count());
             game.Click(RunningGame.Field<Button>(build, "btnOrder"));
             Assert.Equal(queued + 1, game.Get(() => site.BuildQueue.Count()));
