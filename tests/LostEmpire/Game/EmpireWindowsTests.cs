@@ -158,7 +158,7 @@ namespace Tests.LostEmpire.GamePlay
         }
 
         [Fact]
-        public void BuildWindowQueuesAShipForAFleetFoundOnTheMap()
+        public void BuildWindowQueuesAColonyShipForAFleetFoundOnTheMap()
         {
             AtCapital();
             var build = FromInterface<BuildWindow>(WindowTypes.build, "btnBuild");
@@ -169,9 +169,14 @@ namespace Tests.LostEmpire.GamePlay
             ScrollAndClick(game.Get(() => fleet.ShowPosition));
             Assert.True(game.Get(() => build.Visible));
             Assert.Same(fleet, game.Get(() => RunningGame.Field<DropDown>(build, "ddDestinationFleet").SelectedItem.Data));
+            // A colony ship: the empire starts with the research for its colony ships' hulls.
+            game.Click(RunningGame.Field<Button>(build, "btnShipClass6"));
+            HullDesign design = game.Get(() => (HullDesign)RunningGame.Field<ListBox>(build, "lBoxDesigns").SelectedItem.Data);
+            Assert.Equal(HullClasses.Colonyship, design.HullClass);
             int queued = game.Get(() => site.BuildQueue.Count());
             game.Click(RunningGame.Field<Button>(build, "btnOrder"));
             Assert.Equal(queued + 1, game.Get(() => site.BuildQueue.Count()));
+            Assert.Same(design, game.Get(() => site.BuildQueue.Last().HullDesign));
             Assert.Same(fleet, game.Get(() => site.BuildQueue.Last().DestinationFleet));
             Close(build);
         }

@@ -564,6 +564,9 @@ namespace LostEmpire.GameLogic
             largeColony.HullEquipment[Sci_HullEquipment.ColonizationModule].NumberOfItemsInstalled = 2;
             largeColony.Name = LanguageData.GetLargeCononyShipDesignName(GameData.Language);
             player.HullDesigns.AddHullDesign(largeColony);
+            // The hull size research its first fleets are built with (the build window offers a
+            // hull class only from its smallest hull size on).
+            player.SciHullEquip[Sci_HullEquipment.HullSize].InitializeLevel(smallColony.HullClassInfo.MinHullSize);
 
             CreateStartFleet(player, home, FleetType.Explore, scout, 1);
             CreateStartFleet(player, home, FleetType.Explore, scout, 1);
