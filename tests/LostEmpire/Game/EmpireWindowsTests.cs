@@ -160,15 +160,17 @@ namespace Tests.LostEmpire.GamePlay
         [Fact]
         public void BuildWindowQueuesAColonyShipForAFleetFoundOnTheMap()
         {
-            AtCapital();
+            PlanetarySystem site = AtCapital();
             var build = FromInterface<BuildWindow>(WindowTypes.build, "btnBuild");
-            PlanetarySystem site = game.Get(() => RunningGame.Field<PlanetarySystem>(build, "selectedSystem"));
-            Fleet fleet = FleetsAt(site)[0];
+            Assert.Same(site, game.Get(() => RunningGame.Field<PlanetarySystem>(build, "selectedSystem")));
+            Fleet[] fleets = FleetsAt(site);
             game.Click(RunningGame.Field<Button>(build, "btnFindDestinationFleet"));
             Assert.False(game.Get(() => build.Visible));
-            ScrollAndClick(game.Get(() => fleet.ShowPosition));
+            ScrollAndClick(game.Get(() => fleets[0].ShowPosition));
             Assert.True(game.Get(() => build.Visible));
-            Assert.Same(fleet, game.Get(() => RunningGame.Field<DropDown>(build, "ddDestinationFleet").SelectedItem.Data));
+            // The fleet picked there (the fleets at the capital lie close together).
+            Fleet fleet = game.Get(() => RunningGame.Field<DropDown>(build, "ddDestinationFleet").SelectedItem.Data as Fleet);
+            Assert.Contains(fleet, fleets);
             // A colony ship: the empire starts with the research for its colony ships' hulls.
             game.Click(RunningGame.Field<Button>(build, "btnShipClass6"));
             HullDesign design = game.Get(() => (HullDesign)RunningGame.Field<ListBox>(build, "lBoxDesigns").SelectedItem.Data);
