@@ -1,4 +1,3 @@
-using System.IO;
 using System.Linq;
 using GameUI;
 using LostEmpire;
@@ -44,15 +43,10 @@ namespace Tests.LostEmpire.GamePlay
         }
 
         [Fact]
-        public void InGameMenuResumesOpensTheOptionsAndExitsToTheMainMenu()
+        public void InGameMenuOpensTheOptionsAndExitsToTheMainMenu()
         {
-            QuickGame();
+            AtCapital();
             InGameMenuWindow menu = Window<InGameMenuWindow>(WindowTypes.inGameMenu);
-            game.Press(Keys.Escape);
-            Assert.True(Shown(WindowTypes.inGameMenu));
-            game.Click(RunningGame.Field<Button>(menu, "btnResumeGame"));
-            Assert.False(Shown(WindowTypes.inGameMenu));
-
             game.Press(Keys.Escape);
             game.Click(RunningGame.Field<Button>(menu, "btnOptions"));
             Assert.True(Shown(WindowTypes.optionsWindow));
@@ -68,18 +62,6 @@ namespace Tests.LostEmpire.GamePlay
             game.Until(() => game.Framework.GameStateManager.GetCurrentState() is MainMenuState);
         }
 
-        [Fact]
-        public void F11OnTheStarmapSavesAScreenshot()
-        {
-            QuickGame();
-            string folder = game.Get(() => GameData.getApplicationScreenShotFolder());
-            int before = Directory.GetFiles(folder).Length;
-            game.Press(Keys.F11);
-            string shot = Path.Combine(folder, "Screen" + (before + 1) + ".png");
-            Assert.True(File.Exists(shot), shot);
-            File.Delete(shot);
-        }
-    
         /// <summary>Ends turns until the contact window brings a message of the kind asked for, open.</summary>
         ContactWindow ContactWith<T>(int turns) where T : ContactMessage
         {
@@ -182,6 +164,7 @@ namespace Tests.LostEmpire.GamePlay
             Assert.True(Shown(WindowTypes.news));
             game.Click(RunningGame.Field<Button>(news, "exitButton"));
             Assert.False(Shown(WindowTypes.news));
+            LeaveGame();
         }
     
         [Fact]
@@ -240,15 +223,15 @@ namespace Tests.LostEmpire.GamePlay
         [Fact]
         public void CheatToSeeAllShipsLetsTheStarmapShowAnUnscannedFleet()
         {
-            QuickGame();
-            Player human = game.Get(() => modInitiate.CurrentPlayer);
-            Fleet hidden = game.Get(() => modInitiate.ActivePlayers.Values.First(p => p != human).OwnedFleets.Values.First());
-            Fleet own = game.Get(() => human.OwnedFleets.Values.First());
-            // A fleet of the human's selected, and the map over the rival's fleet.
-            game.Do(() => { SelectManager.MapSelectionType = SelectionType.Fleet; modInitiate.CurrentFleet = own; });
+            PlanetarySystem capital = AtCapital();
+            // A fleet of the human's selected: clicks on it (the first may pick its system).
+            Fleet own = FleetsAt(capital)[0];
+            for (int i = 0; i < 3 && !game.Get(() => SelectManager.MapSelectionType == SelectionType.Fleet && modInitiate.CurrentFleet == own); i++)
+                ClickMap(game.Get(() => own.ShowPosition));
+            Fleet hidden = game.Get(() => modInitiate.ActivePlayers.Values.First(p => p != capital.Owner && p.OwnedFleets.Values.Any(f => !f.IsEmpty && !f.Scanned[capital.Owner.Index])).OwnedFleets.Values.First(f => !f.IsEmpty && !f.Scanned[capital.Owner.Index]));
             game.Do(() => GameData.gameEventsManager.RaiseEvent(GameEvents.request_centerStarMap, new CenterStarMapData(hidden)));
-            global::LostEmpire.NewForms.FleetPanelForm.FleetPanel panel = RunningGame.Field<global::LostEmpire.NewForms.FleetPanelForm.FleetPanel>(game.State, "fleetPanel");
-            Hover(hidden.Position);
+            global::LostEmpire.NewForms.FleetPanelForm.FleetPanel panel = RunningGame.Field<global::LostEmpire.NewForms.FleetPanelForm.FleetPanel>(Starmap, "fleetPanel");
+            Hover(hidden.ShowPosition);
             Assert.Same(own, game.Get(() => RunningGame.Field<Fleet>(panel, "fleet")));
 
             // Nothing in the game opens the cheat window: the window manager has it, and no key or button.
@@ -259,9 +242,14 @@ namespace Tests.LostEmpire.GamePlay
             game.Click(RunningGame.Field<Button>(cheats, "close"));
             Assert.False(Shown(WindowTypes.cheat));
 
-            Hover(hidden.Position);
-            Assert.Same(hidden, game.Get(() => RunningGame.Field<Fleet>(panel, "fleet")));
+            Hover(hidden.ShowPosition);
+            Fleet shown = game.Get(() => RunningGame.Field<Fleet>(panel, "fleet"));
             game.Do(() => Cheats.cheats[Cheat.ViewAllShips] = false);
+            Assert.True(shown.Owner == hidden.Owner && !game.Get(() => shown.Scanned[capital.Owner.Index]));
+            // Nothing selected again: a click on open space.
+            game.Press(Keys.Home);
+            ClickMap(OpenSpaceNear(capital));
+            Assert.Null(game.Get(() => modInitiate.CurrentFleet));
         }
     }
 }

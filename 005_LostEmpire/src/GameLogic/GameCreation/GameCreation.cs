@@ -152,6 +152,8 @@ namespace LostEmpire.GameLogic
         {
             GameData.GameMode = GameModes.singlePlayer;
             RestoreGame(gameData);
+            // The missions again, now that the empires are active: the human's quests are its own.
+            modInitiate.MissionManager = new MissionManager(gameData.MissionManager_Info.data);
             modNews.FindThisTurnsNewsItems();
         }
 

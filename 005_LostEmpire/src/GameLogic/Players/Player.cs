@@ -701,6 +701,9 @@ namespace LostEmpire.GameLogic
         public virtual bool IsAtWar(Player withPlayer)
         {
             // Callers ask about a system's owner, which an unsettled system has not: no war with nobody.
+            // An Immortal keeps its wars itself (it has no diplomatic relations).
+            if (withPlayer is Immortals.Immortal)
+                return withPlayer.IsAtWar(this);
             return withPlayer != null && diplomacy.IsAtWar(withPlayer);
         }
 
