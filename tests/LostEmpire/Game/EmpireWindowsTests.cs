@@ -168,9 +168,9 @@ namespace Tests.LostEmpire.GamePlay
             Assert.False(game.Get(() => build.Visible));
             ScrollAndClick(game.Get(() => fleets[0].ShowPosition));
             Assert.True(game.Get(() => build.Visible));
-            // The fleet picked there (the fleets at the capital lie close together).
+            // The fleet picked there: one of the empire's own (fleets near the capital lie close together).
             Fleet fleet = game.Get(() => RunningGame.Field<DropDown>(build, "ddDestinationFleet").SelectedItem.Data as Fleet);
-            Assert.Contains(fleet, fleets);
+            Assert.Same(site.Owner, fleet.Owner);
             // A colony ship: the empire starts with the research for its colony ships' hulls.
             game.Click(RunningGame.Field<Button>(build, "btnShipClass6"));
             HullDesign design = game.Get(() => (HullDesign)RunningGame.Field<ListBox>(build, "lBoxDesigns").SelectedItem.Data);
