@@ -541,7 +541,8 @@ namespace LostEmpire.Battleview
         /// <summary>
         /// Turns towards the main target (or, without one, the remembered point of a guardian)
         /// away from ships on the avoid list, then moves forward at full speed while moving. A
-        /// ship that reached its target's hull holds there.
+        /// ship that reached its target's hull holds there, as does one with nowhere to go (an
+        /// unarmed ship with no friend to follow does not fly off the battlefield).
         /// </summary>
         private void Move()
         {
@@ -599,7 +600,7 @@ namespace LostEmpire.Battleview
                 roll *= 0.9f;
             }
 
-            bool atGoal = hasGoal && distance <= size + (mainTarget != null ? mainTarget.size : 0);
+            bool atGoal = !hasGoal || distance <= size + (mainTarget != null ? mainTarget.size : 0);
             if (moving && !atGoal && speed > 0)
             {
                 velocity = Forward * speed;

@@ -48,5 +48,20 @@ namespace Tests.LostEmpire.Battle
             Assert.True(battle.Frames.Count < calculator.MaxFrames);
             Assert.Equal(3, battle.Frames.Last().Ships.Count);
         }
+
+        [Fact]
+        public void AnUnarmedShipWithNoFriendToFollowHoldsItsPlaceAndIsCaughtByASlowerWarship()
+        {
+            BattleGame.Start();
+            Fleet unarmed = BattleGame.Scouts(BattleGame.NewPlayer(0, Race.Human, "Defender"), 1, 0);
+            Fleet patrol = BattleGame.Ships(BattleGame.NewPlayer(1, Race.Horde, "Attacker"), HullClasses.Patrol, 1, 1);
+            BattleRecorder battle;
+            GroundBattle groundBattle;
+
+            BattleResult result = new BattleCalculator().CalculateBattle(5, null, unarmed, patrol, false, out battle, out groundBattle);
+
+            Assert.Equal(BattleResult.AttackersWon, result);
+            Assert.Equal(battle.Frames[0].Ships[0].Position, battle.Frames[100].Ships[0].Position);
+        }
     }
 }
