@@ -245,7 +245,8 @@ namespace Tests.LostEmpire.GamePlay
             Hover(hidden.ShowPosition);
             Fleet shown = game.Get(() => RunningGame.Field<Fleet>(panel, "fleet"));
             game.Do(() => Cheats.cheats[Cheat.ViewAllShips] = false);
-            Assert.True(shown.Owner == hidden.Owner && !game.Get(() => shown.Scanned[capital.Owner.Index]));
+            // A fleet the human has not scanned (fleets may stand close together there).
+            Assert.True(shown != null && shown.Owner != capital.Owner && !game.Get(() => shown.Scanned[capital.Owner.Index]));
             // Nothing selected again: a click on open space.
             game.Press(Keys.Home);
             ClickMap(OpenSpaceNear(capital));
