@@ -20,8 +20,6 @@ using LostEmpire.GameLogic.Science;
 using LostEmpire.NewForms.Tutorials;
 using LostEmpire.NewForms.CheatWindoww;
 using LostEmpire.NewForms.NewStarMap;
-using LostEmpire.NewForms.SystemPanelForm;
-using LostEmpire.NewStarmapStuff;
 using Microsoft.DirectX;
 using Xunit;
 using Keys = System.Windows.Forms.Keys;
@@ -29,7 +27,7 @@ using Keys = System.Windows.Forms.Keys;
 namespace Tests.LostEmpire.GamePlay
 {
     // The starmap's own windows: the in-game menu, diplomacy and contact, missions, news and stories,
-    // tutorials and help, cheats, the screenshot.
+    // tutorials and help, cheats.
     public partial class GameTests
     {
         T Window<T>(WindowTypes type) where T : global::LostEmpire.NewForms.Window
@@ -62,14 +60,15 @@ namespace Tests.LostEmpire.GamePlay
             game.Until(() => game.Framework.GameStateManager.GetCurrentState() is MainMenuState);
         }
 
-        /// <summary>Ends turns until the contact window brings a message of the kind asked for, open.</summary>
-        ContactWindow ContactWith<T>(int turns) where T : ContactMessage
+        /// <summary>Ends turns until the contact window brings an Immortal's mission offer, open.</summary>
+        ContactWindow MissionOffer()
         {
             ContactWindow contact = Window<ContactWindow>(WindowTypes.diploContact);
-            for (int i = 0; i < turns && !game.Get(() => RunningGame.Field<ContactMessage>(contact, "currentMessage") is T); i++)
+            System.Func<bool> offered = () => (RunningGame.Field<ContactMessage>(contact, "currentMessage") as MissionMessage)?.messageType == MissionMessageTypes.Present;
+            for (int i = 0; i < 30 && !game.Get(offered); i++)
                 EndTurn();
+            Assert.True(game.Get(offered));
             game.Until(() => contact.state == ContactWindow.State.Normal, 10);
-            Assert.IsType<T>(game.Get(() => RunningGame.Field<ContactMessage>(contact, "currentMessage")));
             return contact;
         }
 
@@ -79,7 +78,7 @@ namespace Tests.LostEmpire.GamePlay
             QuickGame();
             // Half the minerals kept in stock, as the empire screen's slider sets it: a reply shows only to an empire with minerals.
             game.Do(() => global::LostEmpire.modInitiate.CurrentPlayer.MineralDistribution = 0.5f);
-            ContactWindow contact = ContactWith<MissionMessage>(30);
+            ContactWindow contact = MissionOffer();
             MissionsWindow missions = Window<MissionsWindow>(WindowTypes.missions);
             Assert.False(game.Get(() => missions.Visible));
             game.Click(game.Get(() => contact.responses.Items[0]));
@@ -171,7 +170,7 @@ namespace Tests.LostEmpire.GamePlay
         public void ContactMessageSlidesAwayBehindItsTabAndBackAndIsIgnored()
         {
             QuickGame();
-            ContactWindow contact = ContactWith<MissionMessage>(30);
+            ContactWindow contact = MissionOffer();
             object missions = game.Get(() => RunningGame.Field<System.Collections.IDictionary>(modInitiate.MissionManager, "playerMissionManagers")[modInitiate.CurrentPlayer]);
             Assert.NotNull(game.Get(() => RunningGame.Field<object>(missions, "presentedMission")));
 
