@@ -29,6 +29,8 @@ namespace Tests.LostEmpire.GamePlay
             StartNewGameWindow window = MenuWindow<StartNewGameWindow>("startNewGameWindow");
             GalaxySelection selection = MenuWindow<GalaxySelection>("galaxySelectionWindow");
             game.Click(MenuWindow<FrontMenu>("frontMenu").StartNewGame);
+            // A name of this run's own: its saves are its own in the user's folder.
+            game.Do(() => RunningGame.Field<TextBox>(window, "txtName").Text = "Tester" + System.Diagnostics.Process.GetCurrentProcess().Id);
             game.Click(RunningGame.Field<Button>(window, "btnChooseGalaxy"));
             Assert.True(game.Get(() => selection.Visible));
             game.Click(RunningGame.Field<Button>(selection, "btnAccept"));
@@ -44,6 +46,7 @@ namespace Tests.LostEmpire.GamePlay
             Assert.True(game.Get(() => modInitiate.GameCreated));
             Assert.Equal(6, game.Get(() => modInitiate.ActivePlayers.Count));
             Assert.Equal(5, game.Get(() => modInitiate.ActivePlayers.Values.Count(p => p.Active == PlayerType.AI)));
+            Assert.True(game.Get(() => GameData.windowManager.getWindow(WindowTypes.scores).Visible));
             int turn = game.Get(() => modInitiate.TurnNo);
             Interface hud = (Interface)game.Get(() => GameData.windowManager.getWindow(WindowTypes.interfacescreen));
             game.Click(RunningGame.Field<Button>(hud, "btnTurn"));
@@ -92,6 +95,7 @@ namespace Tests.LostEmpire.GamePlay
             Starmap.ToString();
             Assert.Equal(new[] { Race.Human, Race.Horde }, game.Get(() => modInitiate.ActivePlayers.Values.Select(p => p.Race).ToArray()));
             Assert.True(game.Get(() => GameData.tutorialManager.TutorialMode));
+            Assert.True(game.Get(() => GameData.windowManager.getWindow(WindowTypes.tutorial).Visible));
         }
     }
 }
