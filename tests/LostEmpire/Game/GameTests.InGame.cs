@@ -224,9 +224,11 @@ namespace Tests.LostEmpire.GamePlay
         {
             PlanetarySystem capital = AtCapital();
             // A fleet of the human's selected: clicks on it (the first may pick its system).
-            Fleet own = FleetsAt(capital)[0];
-            for (int i = 0; i < 3 && !game.Get(() => SelectManager.MapSelectionType == SelectionType.Fleet && modInitiate.CurrentFleet == own); i++)
-                ClickMap(game.Get(() => own.ShowPosition));
+            Fleet first = FleetsAt(capital)[0];
+            for (int i = 0; i < 3 && !game.Get(() => SelectManager.MapSelectionType == SelectionType.Fleet && modInitiate.CurrentFleet != null); i++)
+                ClickMap(game.Get(() => first.ShowPosition));
+            Fleet own = game.Get(() => modInitiate.CurrentFleet);
+            Assert.Same(capital.Owner, own.Owner);
             Fleet hidden = game.Get(() => modInitiate.ActivePlayers.Values.First(p => p != capital.Owner && p.OwnedFleets.Values.Any(f => !f.IsEmpty && !f.Scanned[capital.Owner.Index])).OwnedFleets.Values.First(f => !f.IsEmpty && !f.Scanned[capital.Owner.Index]));
             game.Do(() => GameData.gameEventsManager.RaiseEvent(GameEvents.request_centerStarMap, new CenterStarMapData(hidden)));
             global::LostEmpire.NewForms.FleetPanelForm.FleetPanel panel = RunningGame.Field<global::LostEmpire.NewForms.FleetPanelForm.FleetPanel>(Starmap, "fleetPanel");
