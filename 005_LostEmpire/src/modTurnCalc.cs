@@ -8,6 +8,7 @@ using LostEmpire.GameLogic.Diplomacy;
 using LostEmpire.GameLogic.Immortals;
 using LostEmpire.GameLogic.MinorRaces;
 using LostEmpire.GameLogic.News;
+using LostEmpire.GameLogic.Stories;
 using LostEmpire.NewStarmapStuff.CollisionDetection;
 
 namespace LostEmpire
@@ -81,7 +82,8 @@ namespace LostEmpire
 
         /// <summary>
         /// Every fleet moves its turn's way. An explorer without a way left heads for the nearest
-        /// system its owner has not scanned; a colony fleet that has arrived settles the system.
+        /// system its owner has not scanned; a colony fleet that has arrived settles the system; an
+        /// empire's fleet that stands at an artifact finds its story.
         /// </summary>
         private static void MoveFleets()
         {
@@ -98,6 +100,7 @@ namespace LostEmpire
                         fleet.Order = FleetOrders.MoveTo;
                 }
                 fleet.Move();
+                FindArtifact(fleet);
                 if (fleet.Order == FleetOrders.Colonize && fleet.WayPoints.Count == 0)
                     SettleColony(fleet);
             }
@@ -105,6 +108,23 @@ namespace LostEmpire
             {
                 fleet.TurnUpdate();
             }
+        }
+
+        /// <summary>
+        /// The story of the artifact goes to the fleet's empire (its news, story and research
+        /// points); the system has no artifact left.
+        /// </summary>
+        private static void FindArtifact(Fleet fleet)
+        {
+            PlanetarySystem system = fleet.AtPlanetarySystem;
+            if (system == null || system.storyID < 0 || (fleet.Owner.Active != PlayerType.Human && fleet.Owner.Active != PlayerType.AI))
+                return;
+            PlayerStory story = new PlayerStory();
+            story.storyID = system.storyID;
+            story.systemID = system.Index;
+            story.type = (storyTypes)system.storyType;
+            system.storyID = -1;
+            fleet.Owner.playerStories.addPlayerStory(story, GameData.storyManager);
         }
 
         private static void SettleColony(Fleet fleet)

@@ -10,6 +10,7 @@ using LostEmpire.GameLogic.Immortals;
 using LostEmpire.GameLogic.MinorRaces;
 using LostEmpire.GameLogic.Missions;
 using LostEmpire.GameLogic.News;
+using LostEmpire.GameLogic.Stories;
 using LostEmpire.GameLogic.Tutorials;
 using LostEmpire.LoadSave;
 using LostEmpire.Network.LostEmpireCommands;
@@ -366,6 +367,7 @@ namespace LostEmpire.GameLogic
                 int id = TakeMinorRaceId(freeMinorIds, minorHome.Value, random);
                 CreateMinorRace(id, minorHome.Key);
             }
+            PlaceArtifacts(random);
 
             modInitiate.VictoryConditionManager = new VictoryConditionManager();
             modInitiate.VictoryConditionManager.SetVictoryConditions(Condition(victoryConditions, VictoryCondition.Transcendence),
@@ -382,6 +384,28 @@ namespace LostEmpire.GameLogic
             modInitiate.TurnNo = 0;
             modGam.InitNextTurnsVariablesFromSavedGame(localPlayer);
             modInitiate.GameCreated = true;
+        }
+
+        /// <summary>
+        /// Each artifact story of the story sheet, major and minor, lies in a random system nobody
+        /// holds, one to a system: the first empire's fleet there finds it (modTurnCalc).
+        /// </summary>
+        private static void PlaceArtifacts(Random random)
+        {
+            List<PlanetarySystem> free = new List<PlanetarySystem>(modInitiate.Stars).FindAll(delegate(PlanetarySystem star) { return star.Owner == null; });
+            foreach (storyTypes type in new storyTypes[] { storyTypes.majorArtifacts, storyTypes.minorArtifacst })
+            {
+                // The race counts for race stories only.
+                foreach (int id in GameData.storyManager.getStories(type, Race.Human).Keys)
+                {
+                    if (free.Count == 0)
+                        return;
+                    PlanetarySystem star = free[random.Next(free.Count)];
+                    free.Remove(star);
+                    star.storyID = id;
+                    star.storyType = (int)type;
+                }
+            }
         }
 
         private static bool Condition(Dictionary<VictoryCondition, bool> conditions, VictoryCondition condition)
