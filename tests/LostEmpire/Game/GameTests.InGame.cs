@@ -128,7 +128,7 @@ namespace Tests.LostEmpire.GamePlay
         }
     
         [Fact]
-        public void NewsOfAnInventionSlidesInOpensTheNewsWindowAndItsStories()
+        public void NewsOfAnInventionSlidesInOpensTheNewsWindowAndAFoundArtifactsItsStory()
         {
             QuickGame();
             // A research started, as the science window's research button starts it.
@@ -154,11 +154,40 @@ namespace Tests.LostEmpire.GamePlay
             Assert.True(Shown(WindowTypes.news));
             Assert.False(Shown(WindowTypes.science));
             Assert.Equal(invention.Body, game.Get(() => RunningGame.Field<Label>(news, "newsText").Text));
+            game.Click(RunningGame.Field<Button>(news, "exitButton"));
+            Assert.False(Shown(WindowTypes.news));
 
+            // A scout of the capital put beside the artifact nearest it (fleets crawl), then sent onto its system by a right click.
+            PlanetarySystem capital = AtCapital();
+            PlanetarySystem site = game.Get(() => modInitiate.Stars.Where(s => s.storyID > -1).OrderBy(s => (s.Position - capital.Position).Length()).First());
+            Fleet scout = FleetsAt(capital)[0];
+            game.Do(() =>
+            {
+                scout.Position = site.Position + new Vector3(modInitiate.FleetOrbitRange + 2, 0, 0);
+                scout.TurnRenderOptimaization();
+                GameData.gameEventsManager.RaiseEvent(GameEvents.request_centerStarMap, new CenterStarMapData(site));
+            });
+            game.Frames(2);
+            SelectFleet(scout);
+            ClickMap(game.Get(() => site.Position), System.Windows.Forms.MouseButtons.Right);
+            Assert.InRange(game.Get(() => (scout.WayPoints.Last.Value.Position - site.Position).Length()), 0, modInitiate.FleetOrbitRange);
+            for (int i = 0; i < 5 && game.Get(() => site.storyID) > -1; i++)
+                EndTurn();
+            Assert.Equal(-1, game.Get(() => site.storyID));
+
+            game.Click(RunningGame.Field<Button>(frame, "btnNews"));
+            ListBox list = RunningGame.Field<ListBox>(news, "newsList");
+            int row = game.Get(() => RunningGame.Field<System.Collections.Generic.List<NewsItem>>(news, "itemsInList").FindIndex(n => n.NewsType == NewsType.ArchelogicalSite || n.NewsType == NewsType.BigArchelogicalSite));
+            // The find's row picked, as a click on it does (it may lie below the rows shown).
+            game.Do(() => list.SelectedIndex = row);
+            Assert.Contains(game.Get(() => site.Name), game.Get(() => RunningGame.Field<Label>(news, "newsText").Text));
             game.Click(RunningGame.Field<Button>(news, "btnStory"));
             StoryWindow stories = Window<StoryWindow>(WindowTypes.storyWindow);
             Assert.True(Shown(WindowTypes.storyWindow));
             Assert.False(Shown(WindowTypes.news));
+            ListBox found = RunningGame.Field<ListBox>(stories, "lstStories");
+            string title = game.Get(() => ((global::LostEmpire.GameLogic.Stories.Story)found.Items.Single().Data).title);
+            Assert.Equal(title, game.Get(() => RunningGame.Field<Label>(stories, "lblStoryTitle").Text));
             game.Click(RunningGame.Field<Button>(stories, "btnNews"));
             Assert.True(Shown(WindowTypes.news));
             game.Click(RunningGame.Field<Button>(news, "exitButton"));
