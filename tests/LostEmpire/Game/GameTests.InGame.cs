@@ -128,6 +128,57 @@ namespace Tests.LostEmpire.GamePlay
         }
     
         [Fact]
+        public void DiplomatsWinInfluenceWithARivalThatBuysAnEmbassy()
+        {
+            QuickGame();
+            Player human = game.Get(() => modInitiate.CurrentPlayer);
+            Player rival = game.Get(() => modInitiate.ActivePlayers.Values.First(p => p != human));
+            Assert.Equal(game.Get(() => Leader.ConfigLeaders.StartLeaders), game.Get(() => human.Leaders.Count));
+            game.Do(() => { human.MineralDistribution = 0.5f; rival.Capital.Scanned[human.Index] = true; });
+            EndTurn();
+
+            // The empire's first leaders made diplomats in the leaders window, then sent to the rival in the diplomacy window.
+            var leaders = FromInterface<global::LostEmpire.NewForms.Leaders.LeadersWindow>(WindowTypes.leaders, "btnLeaders");
+            foreach (Gadget row in game.Get(() => RunningGame.Field<ListBox>(leaders, "leaderListBox").Items.ToList()))
+            {
+                DropDown post = (DropDown)row.Children[2];
+                game.Click(post);
+                game.Click(game.Get(() => post.Items.First(i => (LeaderPositions)i.Data == LeaderPositions.Diplomat)));
+            }
+            Close(leaders);
+            DiplomacyWindow diplomacy = Window<DiplomacyWindow>(WindowTypes.Diplomacy);
+            game.Click(RunningGame.Field<Button>(Window<Interface>(WindowTypes.interfacescreen), "btnDiplomacy"));
+            Assert.Same(rival, game.Get(() => RunningGame.Field<Player>(diplomacy, "currentOpponent")));
+            DropDown assign = RunningGame.Field<DropDown>(diplomacy, "ddAssignDiplomat");
+            while (game.Get(() => assign.Enabled))
+            {
+                game.Click(assign);
+                game.Click(game.Get(() => assign.Items[0]));
+            }
+            Assert.True(game.Get(() => human.Leaders.Values.All(l => l.Target == rival)));
+            int gain = game.Get(() => (int)human.Administration.InfluenceGain(rival));
+            Assert.Equal("+" + gain, game.Get(() => RunningGame.Field<Label>(diplomacy, "lblInfDipvalue").Text));
+            game.Click(RunningGame.Field<Button>(diplomacy, "close"));
+
+            // Each turn adds the diplomats' influence, until the embassy's cost is reached.
+            int cost = game.Get(() => (int)InfluenceActions.Actions[(int)InfluenceAction.Embassy].InfluenceCost);
+            int influence = game.Get(() => human.Diplomacy.Influence(rival));
+            EndTurn();
+            Assert.Equal(influence + gain, game.Get(() => human.Diplomacy.Influence(rival)));
+            for (int i = 0; i < 30 && game.Get(() => human.Diplomacy.Influence(rival)) < cost; i++)
+                EndTurn();
+            influence = game.Get(() => human.Diplomacy.Influence(rival));
+            game.Click(RunningGame.Field<Button>(Window<Interface>(WindowTypes.interfacescreen), "btnDiplomacy"));
+            InfluencePopup popup = RunningGame.Field<InfluencePopup>(diplomacy, "diploPopup");
+            game.Click(RunningGame.Field<Button>(diplomacy, "dipActionNeg1"));
+            game.Click(game.Get(() => popup.Buy));
+            Assert.Equal(influence - cost, game.Get(() => human.Diplomacy.Influence(rival)));
+            game.Click(RunningGame.Field<Button>(diplomacy, "close"));
+            EndTurn();
+            Assert.True(game.Get(() => human.Diplomacy.HasEmbasyWith(rival)));
+        }
+
+        [Fact]
         public void NewsOfAnInventionSlidesInOpensTheNewsWindowAndItsStories()
         {
             QuickGame();

@@ -528,8 +528,8 @@ namespace LostEmpire.GameLogic
         }
 
         /// <summary>
-        /// An empire: its capital, its first designs (scout, small and large colony ship) and its
-        /// first fleets (two scouts and a colony ship).
+        /// An empire: its capital, its first designs (scout, small and large colony ship), its
+        /// first fleets (two scouts and a colony ship) and its start leaders.
         /// </summary>
         private static void CreateEmpire(int index, EmpireSetup setup, PlanetarySystem home)
         {
@@ -573,6 +573,8 @@ namespace LostEmpire.GameLogic
             CreateStartFleet(player, home, FleetType.Explore, scout, 1);
             CreateStartFleet(player, home, FleetType.Explore, scout, 1);
             CreateStartFleet(player, home, FleetType.Colonize, smallColony, 1);
+            for (int i = 0; i < Leader.ConfigLeaders.StartLeaders; i++)
+                Leader.CreateLeader(index, false);
         }
 
         private static Fleet CreateStartFleet(Player owner, PlanetarySystem home, FleetType type, HullDesign design, int ships)

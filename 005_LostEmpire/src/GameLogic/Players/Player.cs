@@ -792,6 +792,10 @@ namespace LostEmpire.GameLogic
 
             Research(sciencePoints);
             scienceTurnBonus = 0;
+            // Diplomats and spies win the influence the diplomacy window shows, before they learn more.
+            foreach (Player other in modInitiate.ActivePlayers.Values)
+                if (other != this && KnowsPlayer(other))
+                    diplomacy.AddToInfluence(other, (int)administration.InfluenceGain(other));
             UpdateLeaders();
             UpdateItemsInTransit();
             UpdateContacts();
@@ -862,6 +866,14 @@ namespace LostEmpire.GameLogic
                 {
                     leader.Educate();
                 }
+            }
+            // An empire (the Immortals have none) may gain a leader, up to as many as it can keep.
+            if ((active == PlayerType.Human || active == PlayerType.AI) && leaders.Count < Math.Min(administration.MaxLeaders, Leader.ConfigLeaders.MaxLeaders)
+                && modInitiate.Random.NextDouble() < 0.16)
+            {
+                bool great = modInitiate.Random.NextDouble() < ChanceOfGreatLeader();
+                Leader leader = Leader.CreateLeader(index, great);
+                modNews.AddNews(index, great ? NewsType.LeaderNewGreat : NewsType.LeaderNew, new NewsVariable(NewsData.LeaderName, leader.Name), new NewsVariable(NewsData.LeaderAge, leader.Age.ToString()));
             }
         }
 
