@@ -219,6 +219,22 @@ namespace Tests.LostEmpire.Turn
         }
 
         [Fact]
+        public void ALeaderWhoDiedInTheHostsTurnLeavesTheEmpireOnTheClient()
+        {
+            NewQuickGame();
+            Player empire = modInitiate.players[0];
+            Leader leader = System.Linq.Enumerable.First(empire.Leaders.Values);
+            // The host's turn: the leader dies; the client has him until the host's game comes.
+            leader.Kill();
+            StoredGameDataNetworkHost turn = new StoredGameDataNetworkHost();
+            turn.readDataFromGame();
+            empire.Leaders.Add(leader.id, leader);
+            turn.restoreDataToGame();
+            Assert.DoesNotContain(leader.id, empire.Leaders.Keys);
+            Assert.Equal(Leader.ConfigLeaders.StartLeaders - 1, empire.Leaders.Count);
+        }
+
+        [Fact]
         public void SavedGameLoadsWithTheSameTurnPlayersAndFleets()
         {
             NewQuickGame();

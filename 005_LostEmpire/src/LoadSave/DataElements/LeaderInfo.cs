@@ -35,6 +35,10 @@ namespace LostEmpire.LoadSave.DataElements
         public void writeDataToGame()
         {
             modInitiate.AllLeaders = new GameLogic.Leader[this.NumLeaders];
+            // A network client's empires keep only the stored leaders (not one that died in the host's turn).
+            foreach (GameLogic.Player player in modInitiate.players)
+                if (player != null)
+                    player.Leaders.Clear();
 
             for (int i = 0; i < this.Leaders.Count; i++)
             {
