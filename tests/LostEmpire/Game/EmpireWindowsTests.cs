@@ -142,11 +142,10 @@ namespace Tests.LostEmpire.GamePlay
         public void LeadersWindowAppointsALeaderToAnotherPost()
         {
             AtCapital();
-            // A leader, as a story awards one.
-            game.Do(() => Leader.CreateLeader(modInitiate.CurrentPlayerID, false));
+            // One of the leaders the empire starts with (the list shows its first rows).
             var leaders = FromInterface<LeadersWindow>(WindowTypes.leaders, "btnLeaders");
             ListBox list = RunningGame.Field<ListBox>(leaders, "leaderListBox");
-            Gadget row = game.Get(() => list.Items.Last());
+            Gadget row = game.Get(() => list.Items.First());
             Leader leader = (Leader)row.Data;
             DropDown post = (DropDown)row.Children[2];
             LeaderPositions before = game.Get(() => leader.Position);

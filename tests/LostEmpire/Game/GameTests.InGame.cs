@@ -176,6 +176,7 @@ namespace Tests.LostEmpire.GamePlay
             game.Click(RunningGame.Field<Button>(diplomacy, "close"));
             EndTurn();
             Assert.True(game.Get(() => human.Diplomacy.HasEmbasyWith(rival)));
+            LeaveGame();
         }
 
         [Fact]
@@ -188,7 +189,8 @@ namespace Tests.LostEmpire.GamePlay
                 IScience science = modInitiate.CurrentPlayer.AllSciences.Values.First(sc => modInitiate.CurrentPlayer.IsScienceAvailable(sc));
                 science.Active = true;
             });
-            for (int i = 0; i < 30 && game.Get(() => modNews.CurrentNewsItems.Count) == 0; i++)
+            // Until a turn's newest news is an invention (a new leader's may come too).
+            for (int i = 0; i < 30 && game.Get(() => modNews.CurrentNewsItems.LastOrDefault()?.NewsType != NewsType.NewInvention); i++)
                 EndTurn();
             NewsItem invention = game.Get(() => modNews.CurrentNewsItems.Last());
             Assert.Equal(NewsType.NewInvention, invention.NewsType);
