@@ -16,7 +16,7 @@ namespace Tests.LostEmpire
     public class GameCollection { }
 
     // A small game made in code as modInitiate.ModInitiateLoad and a new game leave it: the science,
-    // hull class and government rows the rules read, one human empire and one colony.
+    // hull class, government and leader rows the rules read, one human empire and one colony.
     internal static class Game
     {
         static int nextId;
@@ -88,7 +88,12 @@ namespace Tests.LostEmpire
                 ("GalacticEmpire", r => r == "FoodProduction" ? "0.2" : "0.1"));
             return MakeSheet("DATA_ADMIN", Sciences<Sci_Leaders>("LeaderSciences", "Undefined"),
                 ("Governments", Enum.GetNames(typeof(Governments)), govColumns),
-                ("GovernmentModifiers", new[] { "FoodProduction", "ShipBuilCost" }, modColumns));
+                ("GovernmentModifiers", new[] { "FoodProduction", "ShipBuilCost" }, modColumns),
+                // No leaders: none to start with, none to keep.
+                ("Leaders", new[] { "all" }, Columns(("start leaders", r => "0"), ("max leaders", r => "0"))),
+                ("LeaderAssignments", Enum.GetNames(typeof(LeaderPositions)), Columns(("primary stat", r => "Connections"), ("secondary stat", r => "Connections"),
+                    ("name", r => r), ("description", r => r), ("bonus1", r => "-"), ("bonus2", r => "-"), ("bonus1 type", r => "Positive"), ("bonus2 type", r => "Positive"))),
+                ("LeaderStats", Enum.GetNames(typeof(Sci_Leaders)), Columns(("name", r => r))));
         }
 
         public static void New()
@@ -127,6 +132,7 @@ namespace Tests.LostEmpire
             modInitiate.Hullclasses = new ConfigArray<HullClassInfo, HullClassesIndexer, HullClasses>(hulls.Length);
             for (int i = 0; i < hulls.Length; i++) modInitiate.Hullclasses[i] = hulls[i];
             Government.InitializeGovernments(GameData.GameSheets["DATA_ADMIN"]);
+            Leader.ConfigLeaders = new CfgLeaders(GameData.GameSheets["DATA_ADMIN"], null);
             modInitiate.RaceDesc = new ConfigArray<RaceDescription, RaceIndexer, Race>(modInitiate.MaxTotalPlayers);
             modInitiate.RaceDesc[0] = RaceDescription.EmptyDescription;
 
