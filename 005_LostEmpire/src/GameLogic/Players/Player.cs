@@ -867,7 +867,8 @@ namespace LostEmpire.GameLogic
                     leader.Educate();
                 }
             }
-            // An empire (the Immortals have none) may gain a leader, up to as many as it can keep.
+            // An empire (the Immortals have none) may gain a leader, up to as many as it can keep, by the
+            // chance the leaders window shows (16%); great by ChanceOfGreatLeader.
             if ((active == PlayerType.Human || active == PlayerType.AI) && leaders.Count < Math.Min(administration.MaxLeaders, Leader.ConfigLeaders.MaxLeaders)
                 && modInitiate.Random.NextDouble() < 0.16)
             {
