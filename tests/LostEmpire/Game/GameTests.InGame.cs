@@ -91,17 +91,23 @@ namespace Tests.LostEmpire.GamePlay
             game.Until(() => missions.state == MissionsWindow.State.Hidden, 10);
         }
     
+        /// <summary>A quick game in which the human has met the first rival, after a turn.</summary>
+        Player MeetRival(out Player human)
+        {
+            QuickGame();
+            Player me = human = game.Get(() => modInitiate.CurrentPlayer);
+            Player rival = game.Get(() => modInitiate.ActivePlayers.Values.First(p => p != me));
+            // The human's scanners have found the rival's capital (its fleets crawl; a player meets a rival after many turns).
+            game.Do(() => { me.MineralDistribution = 0.5f; rival.Capital.Scanned[me.Index] = true; });
+            EndTurn();
+            Assert.True(game.Get(() => me.KnowsPlayer(rival)));
+            return rival;
+        }
+
         [Fact]
         public void DiplomacyPricesAnEmbassyInItsPopupAndDeclaresWarThroughTheContactWindow()
         {
-            QuickGame();
-            Player human = game.Get(() => modInitiate.CurrentPlayer);
-            Player rival = game.Get(() => modInitiate.ActivePlayers.Values.First(p => p != human));
-            // The human's scanners have found the rival's capital (its fleets crawl; a player meets a rival after many turns).
-            game.Do(() => { human.MineralDistribution = 0.5f; rival.Capital.Scanned[human.Index] = true; });
-            EndTurn();
-            Assert.True(game.Get(() => human.KnowsPlayer(rival)));
-
+            Player rival = MeetRival(out Player human);
             game.Click(RunningGame.Field<Button>(Window<Interface>(WindowTypes.interfacescreen), "btnDiplomacy"));
             DiplomacyWindow diplomacy = Window<DiplomacyWindow>(WindowTypes.Diplomacy);
             Assert.True(Shown(WindowTypes.Diplomacy));
@@ -127,6 +133,35 @@ namespace Tests.LostEmpire.GamePlay
             Assert.True(game.Get(() => human.IsAtWar(rival) && rival.IsAtWar(human)));
         }
     
+        [Fact]
+        public void PactProposedThroughTheContactWindowIsAnsweredByTheRivalAfterTheTurn()
+        {
+            Player rival = MeetRival(out Player human);
+            // An empire at war with no one weighs a non-aggression pact as a peace it needs not: it refuses.
+            Assert.False(game.Get(() => modInitiate.ActivePlayers.Values.Any(p => rival.IsAtWar(p))));
+            game.Press(Keys.F7);
+            game.Click(RunningGame.Field<Button>(Window<DiplomacyWindow>(WindowTypes.Diplomacy), "btnContact"));
+            ContactWindow contact = Window<ContactWindow>(WindowTypes.diploContact);
+            game.Until(() => contact.state == ContactWindow.State.Normal, 10);
+            Gadget ask = game.Get(() => contact.responses.Items.First(i => ((DiplomaticResponse)i.Data).responseType.Type == MessageTypes.AskPact
+                && ((DiplomaticResponse)i.Data).responseType.Pact == PactTypes.NonAggression));
+            game.Click(ask);
+            game.Click(RunningGame.Field<Button>(contact, "sendMessage"));
+            DiplomaticMessage proposal = game.Get(() => modInitiate.ContactMessages.OfType<DiplomaticMessage>().Single());
+            Assert.Equal(new[] { human, rival }, new[] { proposal.Sender, proposal.Reciever });
+            Assert.Equal(MessageTypes.AskPact, proposal.Type);
+
+            EndTurn();
+            // The rival's answer opens in the contact window.
+            game.Until(() => contact.state == ContactWindow.State.Normal, 10);
+            DiplomaticMessage answer = game.Get(() => RunningGame.Field<ContactMessage>(contact, "currentMessage") as DiplomaticMessage);
+            Assert.Same(proposal, answer.Parent);
+            Assert.Same(rival, answer.Sender);
+            Assert.Equal(rival.Name, game.Get(() => contact.intelName.Text));
+            Assert.Equal(MessageTypes.ReplyNo, answer.Type);
+            Assert.False(game.Get(() => human.Diplomacy.HasPactWith(rival, PactTypes.NonAggression)));
+        }
+
         [Fact]
         public void NewsOfAnInventionSlidesInOpensTheNewsWindowAndItsStories()
         {

@@ -125,6 +125,54 @@ namespace Tests.LostEmpire.GamePlay
         }
 
         [Fact]
+        public void FleetOrderedToInterceptARivalsFleetByARightClickFollowsItThroughTheTurn()
+        {
+            QuickGame();
+            PlanetarySystem capital = AtCapital();
+            Fleet fleet = FleetsAt(capital).First(f => game.Get(() => f.LargestShip.HullDesign.HullClass == HullClasses.Scout));
+            // Its scouts armed (the first energy weapon researched and fitted, as the designer fits it), and one more built into it.
+            game.Do(() =>
+            {
+                fleet.Owner.SciEnergyWeapons[Sci_EnergyWeapons.ParticleAutocannon].InitializeLevel(1);
+                fleet.LargestShip.HullDesign.EnergyWeapons[Sci_EnergyWeapons.ParticleAutocannon].NumberOfItemsInstalled = 1;
+                fleet.AddShip(new Ship(fleet.LargestShip.HullDesign, fleet.ownerID));
+            });
+            Assert.True(game.Get(() => fleet.HasShipToShipWeapons));
+            // Ours has come near the closest rival's fleets (many turns away, apart on the screen), and sees them.
+            Fleet near = game.Get(() => modInitiate.Fleets.Values.Where(f => f.Owner.Active == PlayerType.AI && !f.IsEmpty)
+                .OrderBy(f => (f.Position - capital.Position).Length()).First());
+            game.Do(() =>
+            {
+                fleet.Position = near.Position + new Vector3(100, 0, 0);
+                GameData.gameEventsManager.RaiseEvent(GameEvents.request_centerStarMap, new CenterStarMapData(fleet));
+            });
+            game.Until(() => (fleet.ShowPosition - fleet.Position).Length() < 1, 60);
+            game.Frames(40);
+            // The one a right click there picks (the one on top).
+            Fleet target = Under(near);
+            game.Do(() => target.Scanned[capital.Owner.Index] = true);
+            SelectFleet(fleet);
+            // The fleet panel's order list, then a right click on the rival's fleet.
+            DropDown orders = RunningGame.Field<DropDown>(RunningGame.Field<object>(Starmap, "fleetPanel"), "fleetOrder");
+            game.Click(orders);
+            game.Click(game.Get(() => orders.Items.First(i => (FleetOrders)i.Data == FleetOrders.Intercept)));
+            Assert.Equal(FleetOrders.Intercept, game.Get(() => fleet.Order));
+            ClickMap(game.Get(() => target.ShowPosition), MouseButtons.Right);
+            Assert.Same(target, game.Get(() => fleet.Target));
+            Assert.Equal(game.Get(() => target.Position), game.Get(() => fleet.WayPoints.Last.Value.Position));
+
+            // The rival's fleet sails off (its owner's order): at the end of the turn ours heads for where it will be.
+            Vector3 away = game.Get(() => target.Position + new Vector3(0, 0, 60));
+            Vector3 before = game.Get(() => fleet.Position);
+            game.Do(() => target.SetWayPoint(away, false, true));
+            EndTurn();
+            Assert.Equal(away, game.Get(() => fleet.WayPoints.Last.Value.Position));
+            Assert.Equal(game.Get(() => fleet.Speed), game.Get(() => (fleet.Position - before).Length()), 2);
+            Assert.True(game.Get(() => (away - fleet.Position).Length() < (away - before).Length()));
+            LeaveGame();
+        }
+
+        [Fact]
         public void FleetsMergeByARightClickAndSplitFromTheFleetOverview()
         {
             PlanetarySystem capital = AtCapital();
