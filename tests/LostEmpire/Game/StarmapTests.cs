@@ -138,12 +138,12 @@ namespace Tests.LostEmpire.GamePlay
                 fleet.AddShip(new Ship(fleet.LargestShip.HullDesign, fleet.ownerID));
             });
             Assert.True(game.Get(() => fleet.HasShipToShipWeapons));
-            // Ours has come near the closest rival's fleets (apart on the screen), and sees them.
+            // Ours has come more than a turn from the closest rival's fleets (apart on the screen), and sees them.
             Fleet near = game.Get(() => modInitiate.Fleets.Values.Where(f => f.Owner.Active == PlayerType.AI && !f.IsEmpty)
                 .OrderBy(f => (f.Position - capital.Position).Length()).First());
             game.Do(() =>
             {
-                fleet.Position = near.Position + new Vector3(100, 0, 0);
+                fleet.Position = near.Position + new Vector3(fleet.Speed + 100, 0, 0);
                 GameData.gameEventsManager.RaiseEvent(GameEvents.request_centerStarMap, new CenterStarMapData(fleet));
             });
             game.Until(() => (fleet.ShowPosition - fleet.Position).Length() < 1, 60);
@@ -162,7 +162,7 @@ namespace Tests.LostEmpire.GamePlay
             Assert.Equal(game.Get(() => target.Position), game.Get(() => fleet.WayPoints.Last.Value.Position));
 
             // The rival's fleet sails off (its owner's order): at the end of the turn ours heads for where it will be.
-            Vector3 away = game.Get(() => target.Position + new Vector3(0, 0, 3 * fleet.Speed));
+            Vector3 away = game.Get(() => target.Position + new Vector3(0, 0, 60));
             Vector3 before = game.Get(() => fleet.Position);
             game.Do(() => target.SetWayPoint(away, false, true));
             EndTurn();
