@@ -13,6 +13,7 @@ namespace LostEmpire
     {
         public static GraphicsSetting GFXSetting;
         public static SoundSetting AudioSetting;
+        public static NetworkSetting NetSetting;
 
         /// <summary>
         /// Graphics and sound are loaded separately, so a bad audio file does not reset the
@@ -63,6 +64,18 @@ namespace LostEmpire
                 {
                     AudioSetting = SoundSetting.Default;
                 }
+            }
+
+            // The lobby (master) server the game browser asks for games and an internet server
+            // registers with; without the file, the studio's.
+            NetSetting = NetworkSetting.Default;
+            try
+            {
+                using (FileStream stream = new FileStream(GameData.getApplicationDataFolder() + "NetworkSettings.ini", FileMode.Open))
+                    NetSetting = (NetworkSetting)new XmlSerializer(typeof(NetworkSetting)).Deserialize(stream);
+            }
+            catch (Exception)
+            {
             }
         }
 
@@ -202,6 +215,24 @@ namespace LostEmpire
                 result.BattleViewEffectsVolume = 1.0f;
                 result.BattleViewAmbientVolume = 1.0f;
                 result.InterfaceVolume = 1.0f;
+                return result;
+            }
+        }
+    }
+
+    [Serializable]
+    public class NetworkSetting
+    {
+        public string LobbyServerAdress;
+        public ushort LobbyServerPort;
+
+        public static NetworkSetting Default
+        {
+            get
+            {
+                var result = new NetworkSetting();
+                result.LobbyServerAdress = Network.NetworkManager.lobbyServerAdress;
+                result.LobbyServerPort = Network.NetworkManager.lobbyServerPort;
                 return result;
             }
         }

@@ -410,7 +410,7 @@ namespace LostEmpire.NewForms.GameBrowser
 			btnInternetGameBrowserConnect.Enabled = false;
 
 			LobbyBrowser lobbyBrowser = GameData.networkManager.lobbyBrowser;
-			lobbyBrowser.connectStartBrowser("masterserver.example", 3700);
+			lobbyBrowser.connectStartBrowser(GameSettings.NetSetting.LobbyServerAdress, GameSettings.NetSetting.LobbyServerPort);
 		}
 
 		///helperfunction for constructor

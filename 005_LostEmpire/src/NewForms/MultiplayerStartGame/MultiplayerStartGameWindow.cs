@@ -602,8 +602,8 @@ namespace LostEmpire.NewForms.MultiplayerStartGame
 						gameName,
 						serverPort,
 						(PolluxNet.Gamelevel.Turnbased.Server.ServerSetup)setup,
-						"mainlobby.example",
-						3700);
+						GameSettings.NetSetting.LobbyServerAdress,
+						GameSettings.NetSetting.LobbyServerPort);
 				}
 				else
 				{
