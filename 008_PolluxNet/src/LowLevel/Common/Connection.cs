@@ -123,7 +123,12 @@ namespace PolluxNet.LowLevel.Common
 
         public void CloseConnection()
         {
-            closeConnection = true;
+            // the sender, waiting for data, shuts the socket down once woken
+            lock (dataQueue)
+            {
+                closeConnection = true;
+                Monitor.PulseAll(dataQueue);
+            }
         }
 
         public void shutdown()
@@ -199,6 +204,11 @@ namespace PolluxNet.LowLevel.Common
                         {
                             if (!connected)
                                 return;
+                            if (closeConnection)
+                            {
+                                shutdown();
+                                return;
+                            }
                             Monitor.Wait(dataQueue);
                         }
 

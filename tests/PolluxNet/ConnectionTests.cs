@@ -1,0 +1,40 @@
+using System.Threading;
+using PolluxNet.HighLevel.Client;
+using PolluxNet.HighLevel.Server;
+using Xunit;
+
+namespace Tests.PolluxNet
+{
+    public class ConnectionTests
+    {
+        /// <summary>
+        /// A connection closed at either end with nothing left to send is ended: the other end learns it is lost.
+        /// </summary>
+        [Fact]
+        public void ClosingEitherEndIsSeenAtTheOther()
+        {
+            ushort port = Net.FreePort();
+            PolluxServer server = new PolluxServer(2, port);
+            AutoResetEvent connected = new AutoResetEvent(false), serverLost = new AutoResetEvent(false), clientLost = new AutoResetEvent(false);
+            uint id = 0;
+            server.ClientConnected += c => { id = c; connected.Set(); };
+            server.ClientConnectionLost += c => serverLost.Set();
+            server.startServer();
+            try
+            {
+                PolluxClient closed = new PolluxClient(), leaving = new PolluxClient();
+                closed.connectionLost += () => clientLost.Set();
+                closed.connect(Net.Host, port);
+                Assert.True(connected.WaitOne(Net.Wait));
+                server.closeClient(id);
+                Assert.True(clientLost.WaitOne(Net.Wait), "the server's close did not reach the client");
+
+                leaving.connect(Net.Host, port);
+                Assert.True(connected.WaitOne(Net.Wait));
+                leaving.disconnect();
+                Assert.True(serverLost.WaitOne(Net.Wait), "the client's close did not reach the server");
+            }
+            finally { server.stopServer(); }
+        }
+    }
+}
