@@ -106,7 +106,8 @@ namespace Tests.LostEmpire.Turn
         {
             var output = side.StandardOutput.ReadToEndAsync();
             var errors = side.StandardError.ReadToEndAsync();
-            // A side that has printed its world and then hangs in leaving (seen now and then under load) is ended.
+            // A side that has printed its world and then hangs in leaving (seen now and then under load: in Mono's
+            // Environment.Exit, after Peer's Main is done) is ended.
             bool hung = !side.WaitForExit(60000);
             if (hung)
                 side.Kill();
