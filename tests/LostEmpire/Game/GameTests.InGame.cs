@@ -165,12 +165,10 @@ namespace Tests.LostEmpire.GamePlay
         [Fact]
         public void DiplomatsWinInfluenceWithARivalThatBuysAnEmbassy()
         {
-            QuickGame();
-            Player human = game.Get(() => modInitiate.CurrentPlayer);
-            Player rival = game.Get(() => modInitiate.ActivePlayers.Values.First(p => p != human));
-            Assert.Equal(game.Get(() => Leader.ConfigLeaders.StartLeaders), game.Get(() => human.Leaders.Count));
-            game.Do(() => { human.MineralDistribution = 0.5f; rival.Capital.Scanned[human.Index] = true; });
-            EndTurn();
+            Player rival = MeetRival(out Player human);
+            // The start leaders (a new one may have come in the turn).
+            int start = game.Get(() => Leader.ConfigLeaders.StartLeaders);
+            Assert.InRange(game.Get(() => human.Leaders.Count), start, start + 1);
 
             // The empire's first leaders made diplomats in the leaders window, then sent to the rival in the diplomacy window.
             var leaders = FromInterface<global::LostEmpire.NewForms.Leaders.LeadersWindow>(WindowTypes.leaders, "btnLeaders");

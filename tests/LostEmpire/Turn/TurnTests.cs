@@ -8,6 +8,7 @@ using LostEmpire;
 using LostEmpire.Battleview;
 using LostEmpire.GameLogic;
 using LostEmpire.GameLogic.MinorRaces;
+using LostEmpire.GameLogic.News;
 using LostEmpire.LoadSave;
 using LostEmpire.Network;
 using LostEmpire.NewForms.CustomGame;
@@ -216,6 +217,24 @@ namespace Tests.LostEmpire.Turn
             Assert.Equal(Race.Horde, modInitiate.ActivePlayers[1].Race);
             modTurnCalc.TurnCalc();
             Assert.Equal(1, modInitiate.TurnNo);
+        }
+
+        [Fact]
+        public void AnEmpireGainsLeadersByChanceUpToAsManyAsItCanKeep()
+        {
+            NewQuickGame();
+            Player me = modInitiate.CurrentPlayer;
+            int keep = Math.Min(me.Administration.MaxLeaders, Leader.ConfigLeaders.MaxLeaders);
+            Assert.Equal(Leader.ConfigLeaders.StartLeaders, me.Leaders.Count);
+            for (int turn = 0; turn < 100 && me.Leaders.Count < keep; turn++)
+                me.TurnUpdate();
+            Assert.Equal(keep, me.Leaders.Count);
+            Assert.Contains(modInitiate.News, n => n.Player == me.Index && (n.NewsType == NewsType.LeaderNew || n.NewsType == NewsType.LeaderNewGreat));
+            for (int turn = 0; turn < 30; turn++)
+            {
+                me.TurnUpdate();
+                Assert.True(me.Leaders.Count <= keep);
+            }
         }
 
         [Fact]
