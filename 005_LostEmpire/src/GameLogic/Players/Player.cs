@@ -616,6 +616,11 @@ namespace LostEmpire.GameLogic
         }
 
         /// <summary>
+        /// The chance each turn that an empire below its leaders' maximum gains one.
+        /// </summary>
+        public const float ChanceOfNewLeader = 0.16f;
+
+        /// <summary>
         /// The chance that a new leader is a great one: the empire's leaders' skill in science
         /// (Personality) raises it.
         /// </summary>
@@ -867,10 +872,10 @@ namespace LostEmpire.GameLogic
                     leader.Educate();
                 }
             }
-            // An empire (the Immortals have none) may gain a leader, up to as many as it can keep, by the
-            // chance the leaders window shows (16%); great by ChanceOfGreatLeader.
+            // An empire (the Immortals have none) may gain a leader, up to as many as it can keep, by
+            // ChanceOfNewLeader; great by ChanceOfGreatLeader.
             if ((active == PlayerType.Human || active == PlayerType.AI) && leaders.Count < Math.Min(administration.MaxLeaders, Leader.ConfigLeaders.MaxLeaders)
-                && modInitiate.Random.NextDouble() < 0.16)
+                && modInitiate.Random.NextDouble() < ChanceOfNewLeader)
             {
                 bool great = modInitiate.Random.NextDouble() < ChanceOfGreatLeader();
                 Leader leader = Leader.CreateLeader(index, great);

@@ -278,7 +278,7 @@ namespace LostEmpire.NewForms.Leaders
             }
 
             SelectLeader(selectedLeader);
-            lblChanceOfNewLeaderValue.Text = "16%";
+            lblChanceOfNewLeaderValue.Text = Player.ChanceOfNewLeader.ToString("0.##%");
             // The "%" format multiplies by 100, so 0.125 is shown as "12.5%".
             lblChanceOfGreatLeaderValue.Text = player.ChanceOfGreatLeader().ToString("0.##%");
         }
