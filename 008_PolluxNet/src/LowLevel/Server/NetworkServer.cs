@@ -53,6 +53,8 @@ namespace PolluxNet.LowLevel.Server
             if (serverSocket != null && !serverRunning)
             {
                 serverRunning = true;
+                // listening before this returns: the host joins its own server right after starting it
+                serverSocket.Listen(2);
                 ThreadStart delStartAcceptLoop = new ThreadStart(acceptLoop);
                 Thread threadAcceptLoop = new Thread(delStartAcceptLoop);
                 threadAcceptLoop.IsBackground = true;
@@ -102,21 +104,6 @@ namespace PolluxNet.LowLevel.Server
         {
             serverRunning = true;
             //Accept connections
-            try
-            {
-                serverSocket.Listen(2);
-            }
-            catch (SocketException e)
-            {
-                ConnectionProblems(e);
-                return;
-            }
-            catch (ObjectDisposedException e)
-            {
-                ConnectionProblems(e);
-                return;
-            }
-
             try
             {
                 while (serverRunning)
