@@ -22,7 +22,7 @@ namespace Tests.LostEmpire
         static int nextId;
 
         // One sheet; each section is its name, its row names, and its columns with a value per row.
-        static Sheet MakeSheet(string name, params (string Section, IEnumerable<string> Rows, Dictionary<string, Func<string, string>> Columns)[] sections)
+        internal static Sheet MakeSheet(string name, params (string Section, IEnumerable<string> Rows, Dictionary<string, Func<string, string>> Columns)[] sections)
         {
             var ws = new Worksheet { Name = name };
             int row = 0;

@@ -25,11 +25,6 @@ namespace Tests.LostEmpire.GamePlay
     // The fleets, the ship designer, the battles and the scores, each from the starmap of a quick game.
     public partial class GameTests
     {
-        T Win<T>(WindowTypes type) where T : global::LostEmpire.NewForms.Window
-        {
-            return (T)game.Get(() => GameData.windowManager.getWindow(type));
-        }
-
         static T Gadget<T>(object window, string name) where T : Gadget
         {
             return RunningGame.Field<T>(window, name);
@@ -37,13 +32,13 @@ namespace Tests.LostEmpire.GamePlay
 
         Interface Hud
         {
-            get { return Win<Interface>(WindowTypes.interfacescreen); }
+            get { return Window<Interface>(WindowTypes.interfacescreen); }
         }
 
         /// <summary>The fleet overview (F4) with its first row, the player's first fleet by name, clicked.</summary>
         FleetOverviewWindow OverviewOnFirstFleet(out Fleet fleet)
         {
-            FleetOverviewWindow overview = Win<FleetOverviewWindow>(WindowTypes.fleetOverview);
+            FleetOverviewWindow overview = Window<FleetOverviewWindow>(WindowTypes.fleetOverview);
             game.Press(Keys.F4);
             ListBox rows = Gadget<ListBox>(overview, "lstFleetList");
             Assert.Equal(game.Get(() => modInitiate.CurrentPlayer.OwnedFleets.Values.Count(f => !f.IsEmpty)), game.Get(() => rows.Items.Count));
@@ -95,7 +90,7 @@ namespace Tests.LostEmpire.GamePlay
         {
             QuickGame();
             FleetOverviewWindow overview = OverviewOnFirstFleet(out Fleet fleet);
-            FleetOrganizationWindow organization = Win<FleetOrganizationWindow>(WindowTypes.fleetOrganization);
+            FleetOrganizationWindow organization = Window<FleetOrganizationWindow>(WindowTypes.fleetOrganization);
             game.Click(Gadget<Button>(overview, "btnFleetOrganization"));
             Assert.True(game.Get(() => organization.Visible && !overview.Visible));
             Assert.Equal(fleet.ShipCount, game.Get(() => Gadget<ListBox>(organization, "lstShips").Items.Count));
@@ -111,11 +106,11 @@ namespace Tests.LostEmpire.GamePlay
             Fleet fleet = game.Get(() => modInitiate.CurrentFleet);
             game.Do(() => fleet.AddShip(new Ship(fleet.LargestShip.HullDesign, fleet.ownerID)));
             FleetPanel panel = game.Get(() => RunningGame.Field<FleetPanel>(map, "fleetPanel"));
-            FleetOrganizationWindow organization = Win<FleetOrganizationWindow>(WindowTypes.fleetOrganization);
+            FleetOrganizationWindow organization = Window<FleetOrganizationWindow>(WindowTypes.fleetOrganization);
             game.Click(Gadget<Button>(panel, "fleetGoto"));
             Assert.True(game.Get(() => organization.Visible));
 
-            TransferShipsWindow transfer = Win<TransferShipsWindow>(WindowTypes.transferShips);
+            TransferShipsWindow transfer = Window<TransferShipsWindow>(WindowTypes.transferShips);
             game.Click(Gadget<Button>(organization, "btnSplitFleet"));
             Assert.True(game.Get(() => transfer.Visible && !organization.Visible));
             Assert.Same(fleet, game.Get(() => RunningGame.Field<Fleet>(transfer, "fleetA")));
@@ -147,8 +142,8 @@ namespace Tests.LostEmpire.GamePlay
                 player.SciEngines[Sci_Engines.FissionEngine].InitializeLevel(1);
                 player.SciHullEquip[Sci_HullEquipment.HullSize].InitializeLevel(modInitiate.Hullclasses[HullClasses.Scout].MaxHullSize);
             });
-            BuildWindow build = Win<BuildWindow>(WindowTypes.build);
-            DesignWindow designer = Win<DesignWindow>(WindowTypes.design);
+            BuildWindow build = Window<BuildWindow>(WindowTypes.build);
+            DesignWindow designer = Window<DesignWindow>(WindowTypes.design);
             game.Press(Keys.F5);
             game.Click(Gadget<Button>(build, "btnDesign"));
             Assert.True(game.Get(() => designer.Visible && !build.Visible));
@@ -185,7 +180,7 @@ namespace Tests.LostEmpire.GamePlay
             });
             EndTurn();
 
-            BattleWindow battles = Win<BattleWindow>(WindowTypes.battle);
+            BattleWindow battles = Window<BattleWindow>(WindowTypes.battle);
             game.Press(Keys.F8);
             Assert.True(game.Get(() => battles.Visible));
             ListBox list = Gadget<ListBox>(battles, "battlesList");
@@ -206,8 +201,8 @@ namespace Tests.LostEmpire.GamePlay
         public void ScoresRankTheEmpiresAndTheLastEmpireStandingWins()
         {
             QuickGame();
-            ScoreWindow scores = Win<ScoreWindow>(WindowTypes.scores);
-            ScorePanel panel = Win<ScorePanel>(WindowTypes.scoresPanel);
+            ScoreWindow scores = Window<ScoreWindow>(WindowTypes.scores);
+            ScorePanel panel = Window<ScorePanel>(WindowTypes.scoresPanel);
             Assert.True(game.Get(() => scores.Visible));
             var ranked = game.Get(() => modInitiate.VictoryConditionManager.GetSortedPlayerScores().ToList());
             Assert.Equal(6, ranked.Count);
@@ -225,7 +220,7 @@ namespace Tests.LostEmpire.GamePlay
                 foreach (Player rival in modInitiate.ActivePlayers.Values.Where(p => p != modInitiate.CurrentPlayer).ToList())
                     rival.KillPlayer();
             });
-            VictoryWindow victory = Win<VictoryWindow>(WindowTypes.victory);
+            VictoryWindow victory = Window<VictoryWindow>(WindowTypes.victory);
             EndTurn();
             game.Until(() => victory.Visible, 10);
             game.Click(Gadget<Button>(victory, "continueButton"));
@@ -242,7 +237,7 @@ namespace Tests.LostEmpire.GamePlay
                 foreach (Player other in modInitiate.ActivePlayers.Values.Where(p => p != rival).ToList())
                     other.KillPlayer();
             });
-            VictoryWindow defeat = Win<VictoryWindow>(WindowTypes.victory);
+            VictoryWindow defeat = Window<VictoryWindow>(WindowTypes.victory);
             EndTurn();
             game.Until(() => defeat.Visible, 10);
             Assert.False(game.Get(() => Gadget<Button>(defeat, "continueButton").Enabled));

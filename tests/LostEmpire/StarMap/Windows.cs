@@ -1,13 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using ExcelLoader;
 using GameUI;
 using LostEmpire;
 using Microsoft.DirectX.Direct3D;
 using Pollux.MDXEngine;
-using QiHe.CodeLib;
-using QiHe.Office.Excel;
 
 namespace Tests.LostEmpire.StarMap
 {
@@ -41,31 +40,11 @@ namespace Tests.LostEmpire.StarMap
             return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Configuration", "Interface", name);
         }
 
+        // Language sheets whose text is each key itself.
         static Sheet Lang(string name, params (string Section, string[] Keys)[] sections)
         {
-            var ws = new Worksheet { Name = name };
-            int row = 0;
-            void Put(int r, int c, string v)
-            {
-                ws.Cells[new Pair<int, int>(r, c)] = new Cell(v);
-                ws.MaxRowIndex = Math.Max(ws.MaxRowIndex, r);
-                ws.MaxColIndex = Math.Max(ws.MaxColIndex, c);
-            }
-            foreach (var section in sections)
-            {
-                Put(row, 0, section.Section);
-                Put(row, 1, "key");
-                Put(row, 2, GameData.Language);
-                row++;
-                foreach (string key in section.Keys)
-                {
-                    Put(row, 1, key);
-                    Put(row, 2, key);
-                    row++;
-                }
-                row++;
-            }
-            return new Sheet(ws);
+            return Game.MakeSheet(name, sections.Select(section => (section.Section, (IEnumerable<string>)section.Keys,
+                new Dictionary<string, Func<string, string>> { [GameData.Language] = key => key })).ToArray());
         }
 
         // After Game.New: the sheets, and the sound system as the start leaves it without sound files.
