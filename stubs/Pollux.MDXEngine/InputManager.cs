@@ -93,7 +93,9 @@ namespace Pollux.MDXEngine
         }
 
         /// <summary>
-        /// Takes in what happened since the last call, in order: a key or button that goes down
+        /// Takes in what happened since the last call, in order, up to the first key or button change
+        /// the other way than the ones before it, which waits for the next call (a click within one
+        /// frame is down in one call and up in the next): a key or button that goes down
         /// raises its Down event once, a released key its Up event; then every key and button still
         /// held raises its Pressed event. The framework passes the current state's broadcaster.
         /// </summary>
@@ -101,8 +103,18 @@ namespace Pollux.MDXEngine
         {
             mouseX = liveMouseX;
             mouseY = liveMouseY;
-            Change[] pending = changes.ToArray();
-            changes.Clear();
+            int count = 0;
+            for (bool? down = null; count < changes.Count; count++)
+            {
+                if (changes[count].Kind == ChangeKind.Wheel)
+                    continue;
+                bool isDown = changes[count].Kind == ChangeKind.KeyDown || changes[count].Kind == ChangeKind.ButtonDown;
+                if (down == !isDown)
+                    break;
+                down = isDown;
+            }
+            Change[] pending = changes.GetRange(0, count).ToArray();
+            changes.RemoveRange(0, count);
             foreach (Change change in pending)
             {
                 switch (change.Kind)

@@ -115,6 +115,23 @@ namespace Tests.LostEmpire.GamePlay
         }
 
         [Fact]
+        public void AClickPressedAndLetGoWithinOneFrameStillClicks()
+        {
+            MainMenuState menu = Menu;
+            FrontMenu front = MenuWindow<FrontMenu>("frontMenu");
+            game.Click(front.Credits, System.Windows.Forms.MouseButtons.None);
+            game.Do(() =>
+            {
+                var window = (RunningGame.GameWindow)game.Framework;
+                window.Mouse(System.Windows.Forms.MouseButtons.Left, window.InputManager.MouseX, window.InputManager.MouseY, true);
+                window.Mouse(System.Windows.Forms.MouseButtons.Left, window.InputManager.MouseX, window.InputManager.MouseY, false);
+            });
+            game.Frames(2);
+            Assert.True(game.Get(() => RunningGame.Field<bool>(menu, "creditsRolling")));
+            game.Press(Keys.Escape);
+        }
+
+        [Fact]
         public void ExitFromTheMenuEndsTheGame()
         {
             game.Click(MenuWindow<FrontMenu>("frontMenu").Exit);
