@@ -726,7 +726,7 @@ namespace LostEmpire.GameLogic
         /// <summary>
         /// Puts the fleet in the quad tree cell that holds its position.
         /// </summary>
-        private void UpdateCell()
+        internal void UpdateCell()
         {
             if (modInitiate.QuadTree == null || !modInitiate.Fleets.ContainsKey(index))
                 return;

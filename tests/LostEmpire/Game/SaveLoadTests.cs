@@ -2,7 +2,10 @@ using System.IO;
 using System.Linq;
 using GameUI;
 using LostEmpire;
+using LostEmpire.GameLogic.Contact;
+using LostEmpire.GameLogic.Missions;
 using LostEmpire.NewForms;
+using LostEmpire.NewForms.Contact;
 using LostEmpire.NewForms.Dialog;
 using LostEmpire.NewForms.InGameMenu;
 using LostEmpire.NewForms.InterfaceWindow;
@@ -49,6 +52,41 @@ namespace Tests.LostEmpire.GamePlay
             game.Until(() => modInitiate.TurnNo == turn + 1 && !RunningGame.Field<bool>(game.Framework.GameStateManager.GetCurrentState(), "calculatingTurn"), 120);
         }
 
+        /// <summary>Leaves the game for the main menu and loads a save from its load window.</summary>
+        void LoadFromTheMainMenu(string file)
+        {
+            LoadMenu saves = MenuWindow<LoadMenu>("loadMenu");
+            game.Click(MenuWindow<FrontMenu>("frontMenu").LoadGame);
+            Assert.True(game.Get(() => saves.Visible));
+            Pick(saves, file);
+            game.Click(RunningGame.Field<Button>(saves, "btnLoadGame"));
+            Starmap.ToString();
+        }
+
+        [Fact]
+        public void SavedGameWithAnImmortalsOfferLoadsInANewGameOfTheProcessAndPlaysOn()
+        {
+            QuickGame();
+            ContactWindow contact = MissionOffer();
+            int id = game.Get(() => RunningGame.Field<int>(RunningGame.Field<ContactMessage>(contact, "currentMessage"), "mission"));
+            string file = SaveFromTheInGameMenu();
+            LoadFromTheMainMenu(file);
+            // The offer is the saved one, found by its id, and the turn goes through.
+            Assert.Equal(QuestStatus.BeingPresented, game.Get(() => modInitiate.MissionManager.GetMission(id, modInitiate.CurrentPlayer).Status));
+            EndTurn();
+            File.Delete(file);
+        }
+
+        [Fact]
+        public void FleetOfALoadedGameIsSelectedByAClickOnTheMapBeforeAnyTurn()
+        {
+            QuickGame();
+            string file = SaveFromTheInGameMenu();
+            LoadFromTheMainMenu(file);
+            SelectFleet(FleetsAt(AtCapital())[0]);
+            File.Delete(file);
+        }
+
         [Fact]
         public void SavedGameLoadsFromTheInGameMenu()
         {
@@ -78,15 +116,10 @@ namespace Tests.LostEmpire.GamePlay
             string file = SaveFromTheInGameMenu();
             int turn = game.Get(() => modInitiate.TurnNo);
 
-            LoadMenu saves = MenuWindow<LoadMenu>("loadMenu");
-            game.Click(MenuWindow<FrontMenu>("frontMenu").LoadGame);
-            Assert.True(game.Get(() => saves.Visible));
-            Pick(saves, file);
-            game.Click(RunningGame.Field<Button>(saves, "btnLoadGame"));
-            Starmap.ToString();
+            LoadFromTheMainMenu(file);
             Assert.Equal(turn, game.Get(() => modInitiate.TurnNo));
 
-            saves = MenuWindow<LoadMenu>("loadMenu");
+            LoadMenu saves = MenuWindow<LoadMenu>("loadMenu");
             game.Click(MenuWindow<FrontMenu>("frontMenu").LoadGame);
             Pick(saves, file);
             game.Click(RunningGame.Field<Button>(saves, "btnDeleteGame"));

@@ -187,6 +187,7 @@ namespace LostEmpire.GameLogic
             modInitiate.ContactMessages = new List<ContactMessage>();
             modInitiate.AllLeaders = new Leader[1];
             modInitiate.MissionManager = null;
+            Mission.DestroyGameData();
             modInitiate.VictoryConditionManager = null;
             modInitiate.TurnNo = 0;
             modInitiate.CurrentPlayerID = 0;

@@ -61,6 +61,7 @@ namespace LostEmpire.LoadSave.DataElements
             {
                 Fleet f = new Fleet(fleets[i]);
                 modInitiate.Fleets.Add(f.Index, f);
+                f.UpdateCell();
             }
             foreach (FleetData data in this.fleets)
             {
