@@ -58,8 +58,8 @@ namespace Tests.LostEmpire.Turn
                     client = Run("Client", port, play, home);
                     string[] clientSaw = Finish(client), hostSaw = Finish(host);
 
-                    // The client's world is the host's: the same turn, empires and fleets (after the turn its scout has
-                    // moved where the client sent it).
+                    // The client's world is the host's: the same turn, empires and fleets, each in the map's picking tree (after
+                    // the turn its scout has moved where the client sent it).
                     Assert.Equal(play == "turn" ? "turn 1" : "turn 0", clientSaw[0]);
                     Assert.Equal(hostSaw, clientSaw.Where(line => !line.StartsWith("moved ")));
                     Assert.Equal(2, hostSaw[1].Split(',').Length);
@@ -226,7 +226,7 @@ namespace Tests.LostEmpire.Turn
             Console.WriteLine("turn " + modInitiate.TurnNo);
             Console.WriteLine("empires " + string.Join(",", modInitiate.ActivePlayers.Values.Select(p => p.Index + ":" + p.Name)));
             foreach (Fleet f in modInitiate.Fleets.Values.OrderBy(f => f.Index))
-                Console.WriteLine("fleet " + f.Index + " of " + f.ownerID + " at " + (int)f.Position.X + "," + (int)f.Position.Z + " x" + f.ShipCount);
+                Console.WriteLine("fleet " + f.Index + " of " + f.ownerID + " at " + (int)f.Position.X + "," + (int)f.Position.Z + " x" + f.ShipCount + (Field<object>(f, "cell") != null ? " on the map" : ""));
             if (order != null && modInitiate.Fleets[fleet.Index].Position != from)
                 Console.WriteLine("moved " + fleet.Index);
             foreach (Gadget line in chat.Items)

@@ -48,6 +48,7 @@ namespace LostEmpire.LoadSave.DataElements
                 {
                     data = new Fleet(f);
                     modInitiate.Fleets.Add(data.Index, data);
+                    data.UpdateCell();
                 }
             }
         }
