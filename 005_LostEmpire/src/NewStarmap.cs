@@ -921,7 +921,7 @@ namespace LostEmpire
             GameUI.MouseState mState;
             if (!calculatingTurn)
             {
-                mState = new GameUI.MouseState(input.IsMouseButtonDown(MouseButton.Left), input.IsMouseButtonDown(MouseButton.Middle), input.IsMouseButtonDown(MouseButton.Right), input.MouseX, input.MouseY, input.Wheel);
+                mState = new GameUI.MouseState(input.IsMouseButtonDown(MouseButton.Left), input.IsMouseButtonDown(MouseButton.Right), input.IsMouseButtonDown(MouseButton.Middle), input.MouseX, input.MouseY, input.Wheel);
                 gui.Update(mState, gameTime.ElapsedTime * 2);
                 if (!waitingForMultiPlayerChangeTurn)
                 {

@@ -40,7 +40,7 @@ namespace Tests.LostEmpire.GamePlay
         }
 
         [Fact]
-        public void SystemPanelShowsTheCapitalAndSetsItsPriorityAndArmy()
+        public void SystemPanelShowsTheCapitalAndSetsItsPriorityAndRaisesAndLowersItsArmy()
         {
             PlanetarySystem capital = AtCapital();
             SystemPanel panel = RunningGame.Field<SystemPanel>(Starmap, "systemPanel");
@@ -53,6 +53,8 @@ namespace Tests.LostEmpire.GamePlay
             game.Click(RunningGame.Field<Button>(panel, "btnBatalions"));
             Assert.Equal(army + 1, game.Get(() => capital.PlanetaryDefense.targetArmySize));
             Assert.EndsWith("/" + (army + 1), game.Get(() => RunningGame.Field<Label>(panel, "armiesCount").Text));
+            game.Click(RunningGame.Field<Button>(panel, "btnBatalions"), System.Windows.Forms.MouseButtons.Right);
+            Assert.Equal(army, game.Get(() => capital.PlanetaryDefense.targetArmySize));
         }
 
         [Fact]

@@ -671,7 +671,11 @@ namespace LostEmpire.Battleview.BattleEditor
             args[2] = ship.Role.ToString();
             args[3] = ship.HullDesign.Attackpower;
             args[4] = ship;
-            int index = fleetOverview.Rows.Add(args);
+            // The row gets its values before it joins the grid: Mono's Rows.Add(values) adds the row first and
+            // fills it after, raising CellValueChanged for a row without its ship yet.
+            DataGridViewRow row = new DataGridViewRow();
+            row.CreateCells(fleetOverview, args);
+            int index = fleetOverview.Rows.Add(row);
             fleetOverview.Rows[index].ReadOnly = false;
             fleetOverview.Rows[index].Cells[0].ReadOnly = true;
             // Only hull design and role cells are editable. Role edits are applied in
