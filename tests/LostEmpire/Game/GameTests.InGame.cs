@@ -209,6 +209,9 @@ namespace Tests.LostEmpire.GamePlay
             game.Click(RunningGame.Field<Button>(diplomacy, "close"));
             EndTurn();
             Assert.True(game.Get(() => human.Diplomacy.HasEmbasyWith(rival)));
+            game.Click(RunningGame.Field<Button>(Window<Interface>(WindowTypes.interfacescreen), "btnDiplomacy"));
+            Assert.EndsWith(" Established", game.Get(() => RunningGame.Field<Button>(diplomacy, "dipActionNeg1").Text));
+            game.Click(RunningGame.Field<Button>(diplomacy, "close"));
             LeaveGame();
         }
 
@@ -243,9 +246,9 @@ namespace Tests.LostEmpire.GamePlay
             game.Click(RunningGame.Field<Button>(news, "exitButton"));
             Assert.False(Shown(WindowTypes.news));
 
-            // A scout of the capital put beside the artifact nearest it, then sent onto its system by a right click.
+            // A scout of the capital put beside the major artifact nearest it, then sent onto its system by a right click.
             PlanetarySystem capital = AtCapital();
-            PlanetarySystem site = game.Get(() => modInitiate.Stars.Where(s => s.storyID > -1).OrderBy(s => (s.Position - capital.Position).Length()).First());
+            PlanetarySystem site = game.Get(() => modInitiate.Stars.Where(s => s.storyID > -1 && s.storyType == (int)global::LostEmpire.GameLogic.Stories.storyTypes.majorArtifacts).OrderBy(s => (s.Position - capital.Position).Length()).First());
             Fleet scout = FleetsAt(capital)[0];
             game.Do(() =>
             {
@@ -264,8 +267,10 @@ namespace Tests.LostEmpire.GamePlay
             game.Click(RunningGame.Field<Button>(frame, "btnNews"));
             ListBox list = RunningGame.Field<ListBox>(news, "newsList");
             int row = game.Get(() => RunningGame.Field<System.Collections.Generic.List<NewsItem>>(news, "itemsInList").FindIndex(n => n.NewsType == NewsType.ArchelogicalSite || n.NewsType == NewsType.BigArchelogicalSite));
-            // The find's row picked, as a click on it does (it may lie below the rows shown).
-            game.Do(() => list.SelectedIndex = row);
+            // The find's row picked by a click on it (its story points unlock a race story, whose news comes first).
+            Gadget find = game.Get(() => list.Items[row]);
+            game.Click(find);
+            Assert.Same(find, game.Get(() => list.SelectedItem));
             Assert.Contains(game.Get(() => site.Name), game.Get(() => RunningGame.Field<Label>(news, "newsText").Text));
             game.Click(RunningGame.Field<Button>(news, "btnStory"));
             StoryWindow stories = Window<StoryWindow>(WindowTypes.storyWindow);
@@ -313,6 +318,9 @@ namespace Tests.LostEmpire.GamePlay
             Assert.NotEqual("", first);
             game.Click(RunningGame.Field<Button>(tutorial, "btnNext"));
             Assert.NotEqual(first, game.Get(() => text.Text));
+            // The second step points at the bars at the top: its panel moves below them and stays on the screen.
+            Panel panel = RunningGame.Field<Panel>(tutorial, "panel");
+            Assert.True(game.Get(() => panel.Y >= 0 && panel.Y + panel.Height <= 1000));
             game.Click(RunningGame.Field<Button>(tutorial, "btnQuit"));
             Assert.False(Shown(WindowTypes.tutorial));
 

@@ -62,20 +62,31 @@ namespace Tests.LostEmpire.GamePlay
             GalaxySelection selection = MenuWindow<GalaxySelection>("galaxySelectionWindow");
             game.Click(MenuWindow<FrontMenu>("frontMenu").CustomGame);
             game.Click(RunningGame.Field<Button>(window, "btnChooseGalaxy"));
+            // The galaxies sorted by name, and the first, the crowded one (nine opponents), chosen by a click on its row.
+            game.Click(RunningGame.Field<Button>(selection, "buttonName"));
+            ListBox galaxies = RunningGame.Field<ListBox>(selection, "listBox");
+            Gadget crowded = game.Get(() => galaxies.Items[0]);
+            game.Click(crowded);
+            Assert.Same(crowded, game.Get(() => galaxies.SelectedItem));
             game.Click(RunningGame.Field<Button>(selection, "btnAccept"));
             Assert.True(game.Get(() => window.Visible));
-            // Domination off; the first opponent hard, the second slot closed.
+            // Domination off; the first opponent hard, the second slot closed, the last four (closed at first) easy,
+            // set with the list scrolled to its end as a player scrolls to them.
             game.Click(RunningGame.Field<CheckBox>(window, "chkVictoryCondition1"));
-            int opponents = game.Get(() =>
+            ListBox players = RunningGame.Field<ListBox>(window, "lstPlayers");
+            game.Do(() => players.Scroll = 1);
+            game.Frames(2);
+            game.Do(() =>
             {
-                ListBox players = RunningGame.Field<ListBox>(window, "lstPlayers");
                 Pick(players.Items[0], PlayerStartupInfo.PlayerType.AIHard);
                 Pick(players.Items[1], PlayerStartupInfo.PlayerType.Closed);
-                return players.Items.Count(i => i.Visible) - 1;
+                for (int i = 5; i < 9; i++)
+                    Pick(players.Items[i], PlayerStartupInfo.PlayerType.AIEasy);
             });
             game.Click(RunningGame.Field<Button>(window, "btnStartNewGame"));
             Starmap.ToString();
-            Assert.Equal(opponents, game.Get(() => modInitiate.ActivePlayers.Values.Count(p => p.Active == PlayerType.AI)));
+            Assert.Equal(8, game.Get(() => modInitiate.ActivePlayers.Values.Count(p => p.Active == PlayerType.AI)));
+            Assert.Equal(4, game.Get(() => modInitiate.ActivePlayers.Values.Count(p => p.Active == PlayerType.AI && p.Difficulty == Difficulties.Easy)));
             Assert.Equal(Difficulties.Hard, game.Get(() => modInitiate.players[1].Difficulty));
             Assert.False(game.Get(() => modInitiate.VictoryConditionManager.GetVictoryConditions()[VictoryCondition.Domination]));
             Assert.True(game.Get(() => modInitiate.VictoryConditionManager.GetVictoryConditions()[VictoryCondition.Elimination]));

@@ -32,14 +32,13 @@ namespace Tests.LostEmpire.GamePlay
             return file;
         }
 
-        /// <summary>Picks a save in a load menu's list, as a click on its row does.</summary>
+        /// <summary>Picks a save in a load menu's list by a click on its row.</summary>
         void Pick(LoadMenu saves, string file)
         {
-            game.Do(() =>
-            {
-                ListBox list = RunningGame.Field<ListBox>(saves, "lbSaveGames");
-                list.SelectedIndex = list.Items.FindIndex(i => (string)i.Data == file);
-            });
+            ListBox list = RunningGame.Field<ListBox>(saves, "lbSaveGames");
+            Gadget row = game.Get(() => list.Items.First(i => (string)i.Data == file));
+            game.Click(row);
+            Assert.Same(row, game.Get(() => list.SelectedItem));
         }
 
         void EndTurn()

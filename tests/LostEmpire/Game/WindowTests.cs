@@ -55,9 +55,15 @@ namespace Tests.LostEmpire.GamePlay
             BuildWindow build = (BuildWindow)InGame(WindowTypes.build);
             Assert.True(game.Get(() => build.Visible));
             int queued = game.Get(() => capital.BuildQueue.Count());
-            game.Do(() => RunningGame.Field<ListBox>(build, "lBoxDesigns").SelectedIndex = 0);
+            // The colony ships' second design chosen by a click on its row.
+            game.Click(RunningGame.Field<Button>(build, "btnShipClass" + (int)HullClasses.Colonyship));
+            ListBox designs = RunningGame.Field<ListBox>(build, "lBoxDesigns");
+            Gadget second = game.Get(() => designs.Items[1]);
+            game.Click(second);
+            Assert.Same(second, game.Get(() => designs.SelectedItem));
             game.Click(RunningGame.Field<Button>(build, "btnOrder"));
             Assert.Equal(queued + 1, game.Get(() => capital.BuildQueue.Count()));
+            Assert.Same(second.Data, game.Get(() => capital.BuildQueue.Last().HullDesign));
             // The ship designer opens from the build window.
             game.Click(RunningGame.Field<Button>(build, "btnDesign"));
             Window design = InGame(WindowTypes.design);
