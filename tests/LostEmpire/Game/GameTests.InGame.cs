@@ -267,8 +267,10 @@ namespace Tests.LostEmpire.GamePlay
             game.Click(RunningGame.Field<Button>(frame, "btnNews"));
             ListBox list = RunningGame.Field<ListBox>(news, "newsList");
             int row = game.Get(() => RunningGame.Field<System.Collections.Generic.List<NewsItem>>(news, "itemsInList").FindIndex(n => n.NewsType == NewsType.ArchelogicalSite || n.NewsType == NewsType.BigArchelogicalSite));
-            // The find's row picked by a click on it (its story points unlock a race story, whose news comes first).
+            // The find's row picked by a click on it (its story points unlock a race story, whose news comes first),
+            // the list scrolled as far down as the row lies.
             Gadget find = game.Get(() => list.Items[row]);
+            game.Do(() => list.Scroll = row / System.Math.Max(1f, list.Items.Count - 1));
             game.Click(find);
             Assert.Same(find, game.Get(() => list.SelectedItem));
             Assert.Contains(game.Get(() => site.Name), game.Get(() => RunningGame.Field<Label>(news, "newsText").Text));
