@@ -144,6 +144,8 @@ namespace Tests.LostEmpire.GamePlay
             game.Do(() =>
             {
                 fleet.Position = near.Position + new Vector3(fleet.Speed + 100, 0, 0);
+                // What it sees there, as the turn's scan has it (a system beside it is picked by a first click).
+                global::LostEmpire.modTurnCalc.DoFleetandStarScanning();
                 GameData.gameEventsManager.RaiseEvent(GameEvents.request_centerStarMap, new CenterStarMapData(fleet));
             });
             game.Until(() => (fleet.ShowPosition - fleet.Position).Length() < 1, 60);
