@@ -38,16 +38,18 @@ namespace ParticleSystem
 				// Options and behavior are read one after the other from the same stream, so the
 				// file must hold both in that order.
 				XmlSerializer serializer = new XmlSerializer(typeof(ParticleOptions));
-				FileStream fs = new FileStream(filename, FileMode.Open);
+				using (FileStream fs = new FileStream(filename, FileMode.Open))
+				{
+					template.Options = (ParticleOptions)serializer.Deserialize(fs);
+					serializer = new XmlSerializer(typeof(ParticleBehavior));
 
-				template.Options = (ParticleOptions)serializer.Deserialize(fs);
-				serializer = new XmlSerializer(typeof(ParticleBehavior));
-
-				template.Behavior = (ParticleBehavior)serializer.Deserialize(fs);
+					template.Behavior = (ParticleBehavior)serializer.Deserialize(fs);
+				}
 			}
 			catch(Exception e)
 			{
 				Console.WriteLine(e.Message);
+				return null;
 			}
 
 			return template;
