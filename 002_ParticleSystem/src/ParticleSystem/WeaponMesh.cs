@@ -22,6 +22,7 @@ namespace ParticleSystem
 		EffectHandle effectLightAmbient;
 		EffectHandle effectMaterialDiffuse;
 		Device device;
+		VertexDeclaration vertexDeclaration;
 
 		public string MeshFile
 		{
@@ -98,6 +99,11 @@ namespace ParticleSystem
 			{
 				mesh.Dispose();
 				texture.Dispose();
+				if (vertexDeclaration != null)
+				{
+					vertexDeclaration.Dispose();
+					vertexDeclaration = null;
+				}
 				try
 				{
 					effect.Dispose();
@@ -139,8 +145,10 @@ namespace ParticleSystem
 			device.Indices = mesh.IndexBuffer;
 			device.RenderState.AlphaBlendEnable = false;
 			device.RenderState.ZBufferWriteEnable = true;
-			// A new vertex declaration is created on every render call.
-			device.VertexDeclaration = new VertexDeclaration(device, mesh.Declaration);
+			// The vertex declaration is created once and reused on later render calls.
+			if (vertexDeclaration == null)
+				vertexDeclaration = new VertexDeclaration(device, mesh.Declaration);
+			device.VertexDeclaration = vertexDeclaration;
 			device.SetStreamSource(0, mesh.VertexBuffer, 0);
 		}
 	}
