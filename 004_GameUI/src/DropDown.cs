@@ -79,6 +79,7 @@ namespace GameUI
 		void Init(string font, float fontSize, int itemsShowed, float dropdownSize)
 		{
 			listSize = dropdownSize;
+			this.itemsShowed = itemsShowed;
 			
 			InitListBox(font, fontSize, itemsShowed);
 			// This handler is added again further down, so a single LostFocus raises it twice; a
@@ -527,9 +528,9 @@ namespace GameUI
 
 			foreach (Gadget child in children)
 			{
-                // The list and the shown item are rebuilt by the constructor and CloneProperties,
+                // The list, the button and the shown item are rebuilt by the constructor and CloneProperties,
                 // so only extra children are cloned.
-                if (child != listBox && child != showedItem)
+                if (child != listBox && child != showedItem && child != button)
                 {
                     child.Clone(dd);
                 }
