@@ -904,6 +904,9 @@ namespace GameUI
             file.WriteStartAttribute("wordWrap");
             file.WriteString(wordWrap.ToString(CultureInfo.InvariantCulture));
             file.WriteEndAttribute();
+            file.WriteStartAttribute("textWrap");
+            file.WriteString(wrap.ToString(CultureInfo.InvariantCulture));
+            file.WriteEndAttribute();
             SaveChildren(file, null);
             file.WriteEndElement();
         }
@@ -959,6 +962,17 @@ namespace GameUI
                 else
                 {
                     WordWrap = true;
+                }
+            }
+            if (file.MoveToAttribute("textWrap"))
+            {
+                if (file.ReadContentAsString().ToLower() == "false")
+                {
+                    TextWrap = false;
+                }
+                else
+                {
+                    TextWrap = true;
                 }
             }
         }
