@@ -308,7 +308,7 @@ namespace GameUI
                     if (useThisTexture != maxBarElement.Texture)
                     {
                         useThisTexture = maxBarElement.Texture;
-                        gui.AddDrawCall(index, maxBarElement.Texture);
+                        gui.AddDrawCall(i, maxBarElement.Texture);
                     }
 
                     // Uses the element's own texture rectangle, so the whole bar image is
@@ -354,7 +354,7 @@ namespace GameUI
                     if (useThisTexture != levelBarElement.Texture)
                     {
                         useThisTexture = levelBarElement.Texture;
-                        gui.AddDrawCall(index,levelBarElement.Texture);
+                        gui.AddDrawCall(i,levelBarElement.Texture);
                     }
 
                     vertices[i].U = levelBarElement.x;
