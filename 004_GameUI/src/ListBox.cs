@@ -328,6 +328,7 @@ namespace GameUI
                 g.Remove();
             }
             items.Clear();
+            shiftFromIndex = 0;
 
             panel.UpdateChildren();
             panel.ScrollY = 0;
@@ -395,7 +396,34 @@ namespace GameUI
         public void RemoveItem(Gadget gadget)
         {
             gadget.Click -= new Event(UpdateFromItem);
+            int removedIndex = items.IndexOf(gadget);
             items.Remove(gadget);
+            if (gadget == selectedItem)
+            {
+                selectedItem = null;
+            }
+            if (gadget == lastSelectedItem)
+            {
+                lastSelectedItem = null;
+            }
+            selectedIndex = selectedItem != null ? items.LastIndexOf(selectedItem) : -1;
+            if (multiSelect)
+            {
+                selectedItems.Remove(gadget);
+                selectedIndicies.Clear();
+                foreach (Gadget g in selectedItems)
+                {
+                    selectedIndicies.Add(items.LastIndexOf(g));
+                }
+            }
+            if (removedIndex >= 0 && removedIndex < shiftFromIndex)
+            {
+                shiftFromIndex--;
+            }
+            if (shiftFromIndex >= items.Count)
+            {
+                shiftFromIndex = Math.Max(items.Count - 1, 0);
+            }
             gadget.Remove();
             if (autoUpdateItems)
             {
