@@ -192,6 +192,8 @@ namespace GameUI
         {
             base.CloneProperties(source);
             ProgressBar prg = (ProgressBar)source;
+            this.MinProgress = prg.MinProgress;
+            this.MaxProgress = prg.MaxProgress;
             this.Progress = prg.Progress;
         }
 
