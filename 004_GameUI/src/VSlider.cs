@@ -384,6 +384,9 @@ namespace GameUI
 			// The knob height is copied before Value, so the knob is placed using the copied
 			// height.
 			KnobHeight = sourceSlider.KnobHeight;
+			MinValue = sourceSlider.MinValue;
+			MaxValue = sourceSlider.MaxValue;
+			Step = sourceSlider.Step;
 			Value = sourceSlider.Value;
 		}
 		internal override Gadget Clone(Gadget parent)
