@@ -588,7 +588,7 @@ namespace LostEmpire.AI
             {
                 return FirstContact(me, odm);
             }
-            if (odm.Type == GameLogic.Diplomacy.MessageTypes.ReplyOk)
+            if (odm.Type == GameLogic.Diplomacy.MessageTypes.ReplyOk || odm.Type == GameLogic.Diplomacy.MessageTypes.Greeting)
             {
                 return null;
             }
@@ -800,11 +800,11 @@ namespace LostEmpire.AI
                 // Otherwise the method falls through and returns null, so no reply is sent.
                 if (me.Diplomacy.GetPact(odm.Sender, GameLogic.Diplomacy.PactTypes.Alliance).TurnsLeft < 1)
                 {
-                    if (me.GetStanding(odm.Sender) > 20 && strength < -0.2f && strength > 0.2)
+                    if (me.GetStanding(odm.Sender) > 20 && strength > -0.2f && strength < 0.2)
                     {
                         return odm.Reply(GameLogic.Diplomacy.MessageTypes.ReplyYes);
                     }
-                    else if (me.GetStanding(odm.Sender) > 15 && strength < -0.1f && strength > 0.1)
+                    else if (me.GetStanding(odm.Sender) > 15 && strength > -0.1f && strength < 0.1)
                     {
                         int amm = GetSuitableCostAmount(me, odm.Sender);
                         return odm.Reply(GameLogic.Diplomacy.MessageTypes.ReplyNewPropersition, amm);
@@ -916,11 +916,11 @@ namespace LostEmpire.AI
                 DiplomaticMessage original = DiploMessageHandler.FindOriginalGoal(odm);
                 if (original.Pact == GameLogic.Diplomacy.PactTypes.Alliance)
                 {
-                    if (me.GetStanding(odm.Sender) > 20 && strength < -0.2f && strength > 0.2 && odm.ResourcesInvolved <= me.MineralStock)
+                    if (me.GetStanding(odm.Sender) > 20 && strength > -0.2f && strength < 0.2 && odm.ResourcesInvolved <= me.MineralStock)
                     {
                         return odm.Reply(GameLogic.Diplomacy.MessageTypes.ReplyYes);
                     }
-                    else if (me.GetStanding(odm.Sender) > 15 && strength < -0.1f && strength > 0.1)
+                    else if (me.GetStanding(odm.Sender) > 15 && strength > -0.1f && strength < 0.1)
                     {
                         int amm = GetSuitableReplyAmount(me, odm);
                         return odm.Reply(GameLogic.Diplomacy.MessageTypes.ReplyNewPropersition,amm);
