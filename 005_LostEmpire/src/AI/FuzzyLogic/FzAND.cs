@@ -89,9 +89,15 @@ namespace LostEmpire.AI.FuzzyLogic
 
 		public IFuzzyTerm Clone()
 		{
-			// Passes this as the one term, so the copy wraps this operator with a copy of it, not
-			// a fresh list of its terms.
-			return new FzAND((IFuzzyTerm)this);
+			// The copy holds a fresh list with a copy of each of this operator's terms.
+			List<IFuzzyTerm> terms = new List<IFuzzyTerm>();
+			foreach (IFuzzyTerm t in m_Terms)
+			{
+				terms.Add(t.Clone());
+			}
+			FzAND copy = new FzAND(this, this);
+			copy.m_Terms = terms;
+			return copy;
 		}
 
 		#region ORwithDOM
