@@ -89,9 +89,14 @@ namespace LostEmpire.AI.FuzzyLogic
 
 		public IFuzzyTerm Clone()
 		{
-			// Passes this as the one term, so the copy wraps this operator with a copy of it, not
-			// a fresh list of its terms.
-			return new FzOR((IFuzzyTerm)this);
+			// The copy holds a fresh list with a copy of each of this operator's terms.
+			FzOR copy = (FzOR)MemberwiseClone();
+			copy.m_Terms = new List<IFuzzyTerm>();
+			foreach (IFuzzyTerm t in m_Terms)
+			{
+				copy.m_Terms.Add(t.Clone());
+			}
+			return copy;
 		}
 
 		#region ORwithDOM
