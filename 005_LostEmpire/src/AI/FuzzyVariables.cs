@@ -201,7 +201,7 @@ namespace LostEmpire.AI
 
 
              // There is no tiny starting value here. If no player has any colonized system, or no
-             // player has any population, the division is 0/0 and gives NaN.
+             // player has any population, that ratio is taken as 0.
              playSYS = player.ColonizedSystems.Count;
 
             foreach (PlanetarySystem system in player.ColonizedSystems.Values)
@@ -213,8 +213,8 @@ namespace LostEmpire.AI
             pop = Math.Max(playPop, pop);
             // Example: 3 systems against a best of 12 gives 0.25; 8 systems gives about 0.67,
             // which is partly Average and partly Many.
-            playSYS /= play;
-            playPop /= pop;
+            playSYS = play > 0 ? playSYS / play : 0;
+            playPop = pop > 0 ? playPop / pop : 0;
 
 
             AI.FuzzyLogic.FuzzyModule fzm = new AI.FuzzyLogic.FuzzyModule();
@@ -330,9 +330,9 @@ namespace LostEmpire.AI
             }
             producemineral = Math.Max(producemoney, producemineral);
             mone = Math.Max(minerals, mone);
-            // With zero production across the whole group, these divisions are 0/0 and give NaN.
-            minerals /= mone;
-            producemoney /= producemineral;
+            // With zero production across the whole group, these ratios are taken as 0.
+            minerals = mone > 0 ? minerals / mone : 0;
+            producemoney = producemineral > 0 ? producemoney / producemineral : 0;
 
 
             AI.FuzzyLogic.FuzzyModule fzm = new AI.FuzzyLogic.FuzzyModule();
@@ -451,9 +451,9 @@ namespace LostEmpire.AI
             fleet = Math.Max(fleet1, fleet);
 
             // Example: a construction capacity of 50 against a best of 200 gives 0.25. Zero totals
-            // across the group give NaN, as in the other ratings.
-            mili1 /= mili;
-            fleet1 /= fleet;
+            // across the group give a ratio of 0.
+            mili1 = mili > 0 ? mili1 / mili : 0;
+            fleet1 = fleet > 0 ? fleet1 / fleet : 0;
 
 
 
