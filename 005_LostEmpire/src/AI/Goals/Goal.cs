@@ -44,8 +44,8 @@ namespace LostEmpire.AI.Goals
         /// </summary>
         public Goal(int targetType, int target, float priority, TacticalAI.Commands type, int budget)
         {
-            // targetType is not copied into the field here, so it keeps its default of 0 whatever
-            // was passed.
+            // targetType is copied into the field as it was passed.
+            this.targetType = targetType;
             if (targetType == 0)
                 this.target = modInitiate.Stars[target];
             else if (targetType == -1)
