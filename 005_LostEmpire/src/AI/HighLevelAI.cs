@@ -239,13 +239,12 @@ namespace LostEmpire.AI
 
 			// Downing the amount of minerals to use for improvements, if demand is lower than whats being used
 			else if (mins < player.MineralsUsedForImprovements)
-				while (mins < player.MineralsUsedForImprovements && player.MineralDistribution < 2.0f)
+				while (mins < player.MineralsUsedForImprovements)
 				{
 					player.MineralDistribution -= 0.1f;   // reduce the chance to get more minerals for improvements
 					tmp = player.TotalMineralProduction * player.StrategicSM.CurrentState.MineralsImprovements;
 					mins = (int)tmp;
-					// Lower bound for the mineral distribution while reducing; the loop also stops
-					// if the value reaches 2.0.
+					// Lower bound for the mineral distribution while reducing.
 					if (player.MineralDistribution < 0.6f)
 						break;
 				}
@@ -357,7 +356,9 @@ namespace LostEmpire.AI
 		/// <summary>
 		/// Picks one random reachable science from each research group and queues it when the turn
 		/// count is high enough against its level. Every reachable science in a group is first
-		/// deactivated and removed from research.
+		/// deactivated and removed from research, except in the second pass over planetary defence
+		/// while at war, and soil enrichment or prospecting while food or mineral production is
+		/// negative.
 		/// </summary>
 		private static void ResearchSpesific(Player me)
 		{
@@ -576,7 +577,7 @@ namespace LostEmpire.AI
 				if (me.GetAreaLevel(science.Data.ScienceArea) >= science.Data.AreaLevel)
 				{
 					planetSciences.Add(science);
-					if (science.Active == true)
+					if (science.Active == true && AtWar == 0)
 					{
 						science.Active = false;
 						me.SciencesBeeingResearched.Remove(science);
@@ -598,7 +599,9 @@ namespace LostEmpire.AI
 				if (me.GetAreaLevel(science.Data.ScienceArea) >= science.Data.AreaLevel)
 				{
 					planetSciences.Add(science);
-					if (science.Active == true)
+					if (science.Active == true &&
+						!(science == me.SciSystems[Sci_Systems.SoilEnrichment] && me.TotalFoodProduction < 0) &&
+						!(science == me.SciSystems[Sci_Systems.Prospecting] && me.TotalMineralProduction < 0))
 					{
 						science.Active = false;
 						me.SciencesBeeingResearched.Remove(science);
