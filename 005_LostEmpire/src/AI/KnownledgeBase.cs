@@ -84,16 +84,15 @@ namespace LostEmpire.AI
                     {
                         if (f.Scanned[owner.Index])
                         {
-                            // enemiesNearSystem is never reset in this loop, so once any scanned
-                            // enemy fleet threatens any system, every later system, the capital
-                            // included, counts as threatened.
+                            // enemiesNearSystem is never reset in this loop; the capital is
+                            // flagged only when a scanned enemy fleet threatens it directly.
                             foreach (PlanetarySystem ps in owner.ColonizedSystems.Values)
                             {
                                 // Only fleets of players the owner is at war with and that the
                                 // owner has scanned can raise the alert.
                                 if (f.IsPointInEnemyTerritory(ps.Position, owner))
                                     enemiesNearSystem = true;
-                                if (enemiesNearSystem)
+                                if (f.IsPointInEnemyTerritory(ps.Position, owner))
                                     if (ps == modInitiate.Stars[owner.Capital.Index])
                                     {
                                         homeAttacked = true;
