@@ -175,6 +175,7 @@ namespace LostEmpire.AI.Pathfinder
                 }
 
                 // next node from queueue (not yet visited)
+                bool found = false;
                 while (queue.Count > 0)
                 {
                     nextCur = graph.Planets[queue.Dequeue().Value.Planet];
@@ -182,12 +183,12 @@ namespace LostEmpire.AI.Pathfinder
                     {
                         cur = nextCur;
                         closed.Add(cur, cur);
+                        found = true;
                         break;
                     }
                 }
-                // Dequeuing the last entry also reaches this point, even when a new current node
-                // was just chosen.
-                if (queue.Count == 0)
+                // This point is reached only when no unvisited node was left to choose.
+                if (!found)
                 {
                     if (nodemporary != null)
                     {
