@@ -65,8 +65,8 @@ namespace LostEmpire.AI
                         if (design.BuildCost > maxMinerals && (design.BuildCost < player.MineralStock || modInitiate.TurnNo > 20 ))
                         break;
                         planets =  GetPlanetsWithBuildQue(player, g);
-                        // Every planet whose queue passes the test gets a scout, so one goal can
-                        // order several scouts in a single pass and go past MaxScoutShips.
+                        // The first planet whose queue passes the test gets a scout, so one goal
+                        // orders at most one scout.
                         while (planets.Count>0)
                         {
                             ps = (PlanetarySystem) planets.Remove();
@@ -82,7 +82,7 @@ namespace LostEmpire.AI
                                 // the rest of the build cost is charged to the upgrade budget.
                                 maxMinerals -= sdai.baseScoutCost;
                                 mineralsForUpgrades -= (design.BuildCost - sdai.baseScoutCost);
-                                
+                                break;
                             }
                         }
                         
@@ -406,9 +406,9 @@ namespace LostEmpire.AI
                 if (advCannon) possibleList.Add(HullClasses.Battleship);
             }
             
-            // The upper bound of Random.Next is exclusive, so the last class in the list is never
-            // picked unless Patrol is the only entry.
-            return possibleList[modInitiate.Random.Next(0,possibleList.Count-1)];
+            // The upper bound of Random.Next is exclusive, so every class in the list can be
+            // picked.
+            return possibleList[modInitiate.Random.Next(0,possibleList.Count)];
         }
         
         public static WeaponTypes GetPreferedWeaponType(Player player, FleetType type)
