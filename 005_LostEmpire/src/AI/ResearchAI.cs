@@ -134,7 +134,7 @@ namespace LostEmpire.AI
 						if (!player.SciencesBeeingResearched.Contains(science))
 							science.Active = false;
 
-						if (player.GetAreaLevel(science.Data.ScienceArea) < science.Data.AreaLevel)
+						if (player.GetAreaLevel(science.Data.ScienceArea) >= science.Data.AreaLevel)
 						{
 							//check which scis could be researched if area levels higher
 							if (player.GetAreaLevel(science.Data.ScienceArea) >= science.Data.AreaLevel)
@@ -150,8 +150,8 @@ namespace LostEmpire.AI
 								minLevel = science.Level;
 								indexMinLevel = i;
 							}
-							i++;
 						}
+						i++;
 					}
 
 					if (sciToResearchMultiProf.Count == 1)
