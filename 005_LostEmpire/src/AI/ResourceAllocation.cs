@@ -39,15 +39,15 @@ namespace LostEmpire.AI
 			// production; this first top entry gives the recall priority.
 			BinaryHeap heap = player.StrategicSM.CurrentState.GetPriorityHeap();
 			Priority strategyPriority = (Priority)heap.Remove();
-            // Never lowered inside the loop, so any candidate nearer than 99999 replaces the
-            // earlier pick and the last near fleet wins rather than the closest.
+            // Lowered to the distance of each picked fleet, so a later candidate replaces the
+            // earlier pick only when it is closer.
             float mindist = 99999.0f;
-            // These three flags mark whether the first fleet of a join goal has been picked as the
-            // gathering point. They are shared across all goals this turn, and JoinAttackFleets
-            // and JoinAllWarFleets share atDAvailable.
+            // These flags mark whether the first fleet of a join goal has been picked as the
+            // gathering point. They are shared across all goals this turn.
             bool dfdAvailable = true;
             bool atDAvailable = true;
             bool inAvailable = true;
+            bool awDAvailable = true;
             // Kept across goals, so after a goal with no match it still holds the fleet picked for
             // an earlier goal.
             Fleet fleet = null;
@@ -248,9 +248,9 @@ namespace LostEmpire.AI
 
                             failed = false;
 
-                            if (atDAvailable)
+                            if (awDAvailable)
                             {
-                                atDAvailable = false;
+                                awDAvailable = false;
                                 flt.AICommand = null;
                                 goal.Target = flt;
                                 break;
@@ -261,7 +261,7 @@ namespace LostEmpire.AI
                                 flt.AICommand = null;
                             }
 
-                            if (!atDAvailable)
+                            if (!awDAvailable)
                             {
                                 Vector3 v2 = goal.Target.Position - flt.Position;
 
@@ -301,6 +301,7 @@ namespace LostEmpire.AI
 
                             if (cmd == null || length < mindist)
                             {
+                                mindist = length;
                                 cmd = new Command(goal.Type, flt.Index, goal);
 
                                 fleet = flt;
@@ -345,6 +346,7 @@ namespace LostEmpire.AI
 
                             if (cmd == null || len < mindist)
                             {
+                                mindist = len;
                                 cmd = new Command(goal.Type, flt.Index, goal);
 
                                 fleet = flt;
