@@ -526,7 +526,7 @@ namespace LostEmpire.AI
 
                         if (maxMinerals > weaponCost)
                         {
-                            maxMinerals -= weaponCost;
+                            maxMinerals -= weaponCost * weaponCount;
                         }
                         else
                         {
@@ -576,6 +576,7 @@ namespace LostEmpire.AI
             else
             {
                 ship.HullEquipment[Sci_HullEquipment.HullSize].NumberOfItemsInstalled += (int) Math.Floor(count);
+                maxMinerals -= (int) Math.Floor(count) * cost;
             }
 
             hullSize = ship.HullEquipment[Sci_HullEquipment.HullSize].NumberOfItemsInstalled;
@@ -631,7 +632,7 @@ namespace LostEmpire.AI
             }
             else
             {
-                ship.HullEquipment[Sci_HullEquipment.ReactiveArmor].NumberOfItemsInstalled += count;
+                ship.Shields[preferedShieldType].NumberOfItemsInstalled = shieldCount;
             }
             return ship;
         }
