@@ -12,12 +12,12 @@ namespace LostEmpire.AI.StateMachine.States
         private int ownerID = -1;
         /// <summary>
         /// The credit shares are 1/3 for science and 2/3 for upkeep, adding up to 1. The mineral
-        /// values add up to 2.8 because mineralsShipUpgrades is 2.
+        /// values also add up to 1.
         /// </summary>
         private float creditsScience = 0.33333333f;
         private float creditsUpkeep = 0.66666667f;
         private float mineralsShipConstruction = 0.5f;
-        private float mineralsShipUpgrades = 2f;
+        private float mineralsShipUpgrades = 0.2f;
         private float mineralsImprovements = 0.2f;
         private float mineralsDiplomacy = 0.1f;
 
