@@ -228,6 +228,13 @@ namespace LostEmpire.AI
                                     fleet.Order = FleetOrders.MoveTo;
                                     fleet.AICommand = null;
                                 }
+                                else if (target.IsColonized && target.Owner != fleet.Owner)
+                                {
+                                    fleet.RemoveWaypoints();
+                                    fleet.Order = FleetOrders.MoveTo;
+                                    fleet.SetWayPoint(planet.Position, true, true);
+                                    fleet.AICommand = new Command(Commands.Move, fleet.Index, new Goal(planet, 0.0f, Commands.Move));
+                                }
                             }
                             break;
 
