@@ -258,10 +258,9 @@ namespace LostEmpire.Battleview
                     {
                         foreach (BattleShip bShip in attackingShips)
                         {
-                            // The short-circuit OR skips UpdatePlanetaryWeapons for later ships
-                            // once one has returned true. Reorder the operands if every ship must
-                            // fire each frame.
-                            planetaryWeaponsFound = planetaryWeaponsFound || bShip.UpdatePlanetaryWeapons(bShip.Friends, bShip.Enemies, bombardSystem);
+                            // UpdatePlanetaryWeapons is evaluated first, so every ship is updated
+                            // each frame even after one has returned true.
+                            planetaryWeaponsFound = bShip.UpdatePlanetaryWeapons(bShip.Friends, bShip.Enemies, bombardSystem) || planetaryWeaponsFound;
                         }
                     }
                 }
