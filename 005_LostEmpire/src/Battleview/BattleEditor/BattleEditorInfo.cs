@@ -195,6 +195,11 @@ namespace LostEmpire.Battleview.BattleEditor
                         {
                             case "player":
                                 //go to next hull player
+                                if (playerCount >= players.Count)
+                                {
+                                    reader.Close();
+                                    return true;
+                                }
                                 curPlayer = players[playerCount];
                                 // Existing designs and ships are cleared before loading, so the
                                 // file replaces the setup rather than adding to it.
@@ -203,10 +208,6 @@ namespace LostEmpire.Battleview.BattleEditor
                                 if (reader.MoveToAttribute("race"))
                                     curPlayer.Race = (Race)Enum.Parse(typeof(Race), reader.ReadContentAsString());
                                 playerCount++;
-                                // playerCount was already incremented, so this is only true after
-                                // indexing past the list, never for an exact fit.
-                                if (playerCount > players.Count)
-                                    return true;
                                 break;                            
                             case "hulldesign":
                                 if (reader.MoveToAttribute("class"))
@@ -257,6 +258,7 @@ namespace LostEmpire.Battleview.BattleEditor
                                 if (reader.MoveToAttribute("science"))
                                 {
                                     string science = reader.ReadContentAsString();
+                                    curScience = null;
                                     foreach (ISciGroup grp in curPlayer.AllSciGroups)
                                     {
                                         foreach (IScience sci in grp)
@@ -268,7 +270,7 @@ namespace LostEmpire.Battleview.BattleEditor
                                             }
                                         }
                                     }
-                                    if (reader.MoveToAttribute("level"))
+                                    if (curScience != null && reader.MoveToAttribute("level"))
                                     {
                                         curScience.InitializeLevel(reader.ReadContentAsInt());
                                     }
