@@ -237,6 +237,8 @@ namespace LostEmpire.Battleview.BattleEditor
 
         public void UpdateScienceList()
         {
+            // Clearing the list raises no SelectedIndexChanged, so the selection is dropped here.
+            selectedScience = null;
             sciencesList.Items.Clear();
             foreach (ISciGroup sciGroup in selectedPlayer.AllSciGroups)
             {
@@ -311,8 +313,8 @@ namespace LostEmpire.Battleview.BattleEditor
             if (selectedHullDesign != null)
             {
                 selectedPlayer.HullDesigns.RemoveHullDesign(selectedHullDesign);
-                UpdateHullClassList(selectedPlayer);
                 UpdateHullDesign(null);
+                UpdateHullClassList(selectedPlayer);
             }
         }
 
@@ -557,6 +559,7 @@ namespace LostEmpire.Battleview.BattleEditor
         {
             // Positions follow the same group and science order as UpdateScienceList, so the
             // counter maps the list index back to an IScience.
+            selectedScience = null;
             int i = 0;
             foreach (ISciGroup sciGroup in selectedPlayer.AllSciGroups)
             {
@@ -724,7 +727,12 @@ namespace LostEmpire.Battleview.BattleEditor
                 // The copy gets the source ship's HullDesign, owner index and role.
                 Ship newShip = new Ship(selectedShip.HullDesign, selectedShip.Owner.Index);
                 newShip.Role = selectedShip.Role;
-                selectedPlayer.RandomOwnedFleet().AddShip(newShip);
+                Fleet lastFleet = null;
+                foreach (Fleet fleet in selectedPlayer.OwnedFleets.Values)
+                {
+                    lastFleet = fleet;
+                }
+                lastFleet.AddShip(newShip);
                 selectedShip = newShip;
                 UpdateFleet(selectedPlayer);
                 UpdateFleetOverview(selectedPlayer);
@@ -751,7 +759,12 @@ namespace LostEmpire.Battleview.BattleEditor
         {
             if (selectedShip != null)
             {
-                selectedPlayer.RandomOwnedFleet().RemoveShip(selectedShip);
+                Fleet lastFleet = null;
+                foreach (Fleet fleet in selectedPlayer.OwnedFleets.Values)
+                {
+                    lastFleet = fleet;
+                }
+                lastFleet.RemoveShip(selectedShip);
                 UpdateFleet(selectedPlayer);
                 UpdateFleetOverview(selectedPlayer);
             }
