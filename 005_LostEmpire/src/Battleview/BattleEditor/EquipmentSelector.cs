@@ -54,6 +54,18 @@ namespace LostEmpire.Battleview.BattleEditor
             equipmentGroup.SelectedIndexChanged += new EventHandler(equipmentGroup_SelectedIndexChanged);
 
             cancel.Click += new EventHandler(cancel_Click);
+
+            this.FormClosing += new FormClosingEventHandler(EquipmentSelector_FormClosing);
+        }
+
+        private void EquipmentSelector_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            // Closing from the window box hides the form so ChooseEquipment can show it again.
+            if (e.CloseReason == CloseReason.UserClosing)
+            {
+                e.Cancel = true;
+                this.Hide();
+            }
         }
 
         void cancel_Click(object sender, EventArgs e)
