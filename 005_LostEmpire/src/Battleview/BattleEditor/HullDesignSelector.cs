@@ -85,6 +85,7 @@ namespace LostEmpire.Battleview.BattleEditor
         {
             InitializeComponent();
             cancel.Click += new EventHandler(cancel_Click);
+            this.FormClosing += new FormClosingEventHandler(HullDesignSelector_FormClosing);
             hullDesignList.SelectedIndexChanged += new EventHandler(hullDesignList_SelectedIndexChanged);
         }
 
@@ -105,6 +106,16 @@ namespace LostEmpire.Battleview.BattleEditor
         {
             // Hiding rather than closing keeps the form reusable by SelectHullDesign.
             this.Hide();
+        }
+
+        void HullDesignSelector_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            // A close by the user only hides the form, so SelectHullDesign can show it again.
+            if (e.CloseReason == CloseReason.UserClosing)
+            {
+                e.Cancel = true;
+                this.Hide();
+            }
         }
 
         public void SelectHullDesign(Player player)
