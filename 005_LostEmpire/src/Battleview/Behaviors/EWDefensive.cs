@@ -62,7 +62,7 @@ namespace LostEmpire.Battleview.Behaviors
 
 			if (friends.Count > 0)
 			{
-				return friends[0];
+				return ((object)friends[0] != (object)agent) ? friends[0] : ((friends.Count > 1) ? friends[1] : null);
 			}
 			else
 			{
