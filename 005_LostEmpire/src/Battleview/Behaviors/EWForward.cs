@@ -68,9 +68,12 @@ namespace LostEmpire.Battleview.Behaviors
             // escort without a target.
             friends.Sort(SortTargets);
 
-            if (friends.Count > 0)
+            foreach (BattleShip friend in friends)
             {
-                return friends[0];
+                if (friend != agent)
+                {
+                    return friend;
+                }
             }
 
             return null;
