@@ -46,17 +46,21 @@ namespace LostEmpire.Battleview.Behaviors
                         // infinite or NaN priority.
                         enemy.Priority /= agent.DistanceToShip(enemy); // distance to ship
                         // Prevent using all weapons to destroy the same ship
-                        enemy.Priority -= GetWeaponTargetPriority(enemy, weapon, 2);
+                        foreach (Weapon w in agent.Weapons)
+                            if (w.Target == enemy)
+                                enemy.Priority -= 2;
                     }
 
                     enemies.Sort(SortTargets);
-                    // Every enemy not yet targeted overwrites the weapon's target, so the last
-                    // qualifying enemy in sorted order, the one with the lowest priority, is what
-                    // remains.
+                    // The first enemy not yet targeted in sorted order, the one with the highest
+                    // priority, becomes the weapon's target.
                     for (int i = 0; i < enemies.Count; i++)
                     {
                         if (!IsAlreadyTargetet(agent, enemies[i]))
+                        {
                             weapon.Target = enemies[i];
+                            break;
+                        }
                     }
                 }
                 id++;
@@ -70,14 +74,11 @@ namespace LostEmpire.Battleview.Behaviors
         }
 
         /// <summary>
-        /// Never returns 0, so equal priorities are not treated as equal. List.Sort may then throw
-        /// for an inconsistent comparer.
+        /// Sorts by descending priority; equal priorities compare as equal.
         /// </summary>
         protected int SortTargets(BattleShip target1, BattleShip target2)
         {
-            if (target1.Priority > target2.Priority)
-                return -1;
-            return 1;
+            return target2.Priority.CompareTo(target1.Priority);
         }
 
         protected float GetTargetShieldPriority(Weapon weapon, BattleShip target)
