@@ -250,7 +250,7 @@ namespace LostEmpire.Battleview
         /// </summary>
         public void Render(Matrix world)
         {
-            if (verts != null)
+            if (verts != null && primCount > 0)
             {
                 effect.SetValue(viewProjection, camera.ViewProjection);
                 effect.SetValue(viewInverse, camera.ViewInverse);
