@@ -113,9 +113,10 @@ namespace LostEmpire.Battleview
                 device.SetStreamSource(0, vBuffer, 0);
                 effect.Begin(FX.None);
                 effect.BeginPass(0);
-                // The effect's End call does not follow the pass here.
+                // The effect's End call follows the pass here.
                 device.DrawIndexedPrimitives(PrimitiveType.TriangleList, 0, 0, 4, 0, 2);
                 effect.EndPass();
+                effect.End();
                 // Cull mode is restored to CounterClockwise afterwards, unlike SunMesh, which
                 // leaves it at None.
                 device.RenderState.CullMode = Cull.CounterClockwise;
