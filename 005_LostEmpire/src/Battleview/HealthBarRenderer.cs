@@ -112,7 +112,7 @@ namespace LostEmpire.Battleview
 
         public void Render()
         {
-            if (this.verts != null)
+            if (this.verts != null && this.verts.Length > 0)
             {
                 this.effect.SetValue(this.viewHandle, this.camera.View);
                 this.effect.SetValue(this.projectionHandle, this.camera.Projection);
@@ -270,7 +270,7 @@ namespace LostEmpire.Battleview
             if (this.vBuffer != null)
             {
                 // Discard replaces the whole buffer each frame. An empty array still leaves verts
-                // non-null, so Render then draws zero primitives.
+                // non-null, so Render also checks for a zero length before drawing.
                 this.vBuffer.SetData(verts, 0, LockFlags.Discard);
             }
         }
