@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Xml;
 
 namespace LostEmpire.Battleview
@@ -81,10 +82,9 @@ namespace LostEmpire.Battleview
             file.WriteStartElement("HullClassProperty");
             
             file.WriteStartAttribute("scale");
-            // Written with the current culture, and Load parses it with Convert.ToSingle under the
-            // current culture too, so a file saved with a comma decimal separator only reads back
-            // correctly on a machine with the same culture.
-            file.WriteString(scale.ToString());
+            // Written with the invariant culture. Load parses it the same way, and falls back to
+            // the current culture for values that do not parse that way.
+            file.WriteString(scale.ToString(CultureInfo.InvariantCulture));
             file.WriteEndAttribute();
 
             file.WriteStartAttribute("engineSound");
@@ -144,7 +144,11 @@ namespace LostEmpire.Battleview
 
             if (file.MoveToAttribute("scale"))
             {
-                scale = Convert.ToSingle(file.ReadContentAsString());
+                string scaleText = file.ReadContentAsString();
+                if (!float.TryParse(scaleText, NumberStyles.Float, CultureInfo.InvariantCulture, out scale))
+                {
+                    scale = Convert.ToSingle(scaleText);
+                }
             }
 
             HullClassProperties hullClassProperty = new HullClassProperties(scale);
