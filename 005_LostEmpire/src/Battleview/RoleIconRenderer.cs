@@ -84,7 +84,7 @@ namespace LostEmpire.Battleview
         public void Render()
         {
             // verts stays null until Update has run, so nothing is drawn before the first Update.
-            if (verts != null)
+            if (verts != null && verts.Length > 0)
             {
                 effect.SetValue(viewHandle, camera.View);
                 effect.SetValue(projectionHandle, camera.Projection);
