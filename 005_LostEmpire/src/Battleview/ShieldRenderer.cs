@@ -48,6 +48,8 @@ namespace LostEmpire.Battleview
         float scroll;
 
         Device device;
+        VertexDeclaration vertexDeclaration;
+        Mesh declarationMesh;
 
         public string EffectFile
         {
@@ -130,6 +132,12 @@ namespace LostEmpire.Battleview
                     effect.Dispose();
                 }
                 catch (Exception) { }
+                if (vertexDeclaration != null)
+                {
+                    vertexDeclaration.Dispose();
+                    vertexDeclaration = null;
+                }
+                declarationMesh = null;
             }
             else
             {
@@ -235,8 +243,15 @@ namespace LostEmpire.Battleview
 
             //send the mesh's index and vertex buffer to the device
             device.Indices = mesh.IndexBuffer;
-            // A new vertex declaration is created for every mesh drawn.
-            device.VertexDeclaration = new VertexDeclaration(device, mesh.Declaration);
+            // The vertex declaration is rebuilt only when a different mesh is drawn.
+            if (vertexDeclaration == null || declarationMesh != mesh)
+            {
+                if (vertexDeclaration != null)
+                    vertexDeclaration.Dispose();
+                vertexDeclaration = new VertexDeclaration(device, mesh.Declaration);
+                declarationMesh = mesh;
+            }
+            device.VertexDeclaration = vertexDeclaration;
             device.SetStreamSource(0, mesh.VertexBuffer, 0);
         }
 
