@@ -227,6 +227,7 @@ namespace LostEmpire.Battleview
 			modInitiate.BattleCalculator.CalculateBattle(null, tempFleet, new GameLogic.Fleet(0), false, out battle, out tempGB);
 			// battle is assigned here, and Update reads battle.Frames every frame.
 			displayedShip.CalculateAllMatrices(battle);
+			RefreshShip();
 			boostRenderer = new BoostRenderer(freeLookCamera, "Content\\Battleview\\Other\\Boost.png");
 		}
 
@@ -628,7 +629,7 @@ namespace LostEmpire.Battleview
 		/// </summary>
 		private void RefreshShip()
 		{
-			if (particleSystem != null && displayedShip != null)
+			if (particleSystem != null && displayedShip != null && battle != null)
 			{
 				displayedShip.CreateEmitters(particleSystem);
 				displayedShip.CalculateAllMatrices(battle);
@@ -822,9 +823,9 @@ namespace LostEmpire.Battleview
 		private void weaponNew_Click(object sender, System.EventArgs e)
 		{
 			weaponProperties.AddEffect();
-			// The mesh is set on whichever weapon is selected when the new one is added. The new
-			// weapon is selected only afterwards, as the last entry.
-			WeaponEffect weapon = GetCurrentWeapon();
+			// The mesh is set on the new weapon, the last entry. It is then selected in the
+			// rebuilt list.
+			WeaponEffect weapon = weaponProperties.GetWeaponEffect(weaponProperties.Effects.Count - 1);
 			if (weapon != null)
 				weapon.Mesh = weaponMeshManager.Effects[0];
 			UpdateWeaponControls();
