@@ -387,9 +387,9 @@ namespace LostEmpire.Battleview
 								_newBuffer[_c++] = _v[i].X + _n[i].X * _extrude;
 								_newBuffer[_c++] = _v[i].Y + _n[i].Y * _extrude;
 								_newBuffer[_c++] = _v[i].Z + _n[i].Z * _extrude;
-								_newBuffer[_c++] = _v[i].X;
-								_newBuffer[_c++] = _v[i].Y;
-								_newBuffer[_c++] = _v[i].Z;
+								_newBuffer[_c++] = _n[i].X;
+								_newBuffer[_c++] = _n[i].Y;
+								_newBuffer[_c++] = _n[i].Z;
 								_newBuffer[_c++] = _u[i];
 								_newBuffer[_c++] = _w[i];
 							}
