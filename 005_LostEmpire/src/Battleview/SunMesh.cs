@@ -84,8 +84,8 @@ namespace LostEmpire.Battleview
 
         /// <summary>
         /// With loadAllContent false, only the Pool.Default vertex buffer is recreated and the
-        /// effect is reset, as after a lost device. The vertices stay empty until Position, Size,
-        /// Rotation or Color is set again.
+        /// effect is reset, as after a lost device. The vertices are refilled from the current
+        /// Position, Size, Rotation and Color.
         /// </summary>
         public void LoadGraphicsContent(Device device, bool loadAllContent)
         {
@@ -93,6 +93,7 @@ namespace LostEmpire.Battleview
             // The vertex buffer sits in the default pool, so it is recreated on every load,
             // whether full or reset.
             vBuffer = new VertexBuffer(typeof(SunVertex), 4, device, Usage.WriteOnly, SunVertex.Format, Pool.Default);
+            BuildMesh();
 
             if (loadAllContent)
             {
