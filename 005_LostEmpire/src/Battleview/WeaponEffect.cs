@@ -295,7 +295,7 @@ namespace LostEmpire.Battleview
                     case XmlNodeType.Element:
                         // Element names are compared in lower case, so their case does not matter
                         // in the file.
-                        switch (file.Name.ToLower())
+                        switch (file.Name.ToLowerInvariant())
                         {
                             case "emitterslot":
                                 switch (readNow)
