@@ -44,7 +44,7 @@ class CursorHandler
     {
         IntPtr cursorPointer;
         // Unknown or unloaded cursor types leave the current cursor unchanged.
-        if (cursors.TryGetValue(type, out cursorPointer))
+        if (cursors.TryGetValue(type, out cursorPointer) && cursorPointer != IntPtr.Zero)
         {
             form.Cursor = new Cursor(cursorPointer);
         }
