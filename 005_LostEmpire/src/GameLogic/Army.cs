@@ -60,9 +60,8 @@ namespace LostEmpire.GameLogic
 
         public void CalcArmySizeFromStrength(float strength)
         {
-            // Reverses the ArmyStrength formula, but divides by the Compositeplastics effect where
-            // ArmyStrength multiplies by NanoWeaponry and omits the factor of 100.
-            this.armySize = (int)(strength / this.Owner.Administration.LeaderBonus(LeaderPositions.General) / this.Owner.Government.GovernmentModifier(GovernmentModifiers.CombatMorale) / this.Owner.SciPlanetaryDefense[Sci_PlanetaryDefense.Compositeplastics].Effect.Effectiveness / Owner.CombatMorale / PlanetaryDefense.DefenseBonus[(int)this.protectionBonus]);
+            // Reverses the ArmyStrength formula.
+            this.armySize = (int)(strength / 100 / this.Owner.Administration.LeaderBonus(LeaderPositions.General) / this.Owner.Government.GovernmentModifier(GovernmentModifiers.CombatMorale) / this.Owner.SciPlanetaryDefense[Sci_PlanetaryDefense.NanoWeaponry].Effect.Effectiveness / Owner.CombatMorale / PlanetaryDefense.DefenseBonus[(int)this.protectionBonus]);
         }
 
 
