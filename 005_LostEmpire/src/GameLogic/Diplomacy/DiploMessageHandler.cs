@@ -85,7 +85,7 @@ namespace LostEmpire.GameLogic.Diplomacy
                 // An accepted pact or peace request is paid by the empire that asked for it.
                 orgMsg.Sender.MineralStock -= original.ResourcesInvolved;
             }
-            else if (original.Type == MessageTypes.ReplyYes && orgMsg.IsType(MessageTypes.ThreathenEndPact, MessageTypes.ThreathenWar))
+            else if (original.Type == MessageTypes.ReplyYes && orgMsg.Type == MessageTypes.ThreathenEndPact)
             {
                 //Sender attempts to threathen and the reciever promise to pay.
                 if (original.Sender == orgMsg.Reciever)
@@ -95,9 +95,9 @@ namespace LostEmpire.GameLogic.Diplomacy
             }
 
 
-            // Every response type reaches the switch below, including Empty and ReplyOk, so each
-            // type that can arrive needs a case there or the default throws.
-            if (response.responseType.Type != MessageTypes.Empty || response.responseType.Type != MessageTypes.ReplyOk)
+            // Empty ends the exchange and skips the switch below. Every other type that can arrive,
+            // ReplyOk included, needs a case there or the default throws.
+            if (response.responseType.Type != MessageTypes.Empty)
             {
                 DiplomaticMessage reply;
                 switch (response.responseType.Type)
@@ -176,7 +176,7 @@ namespace LostEmpire.GameLogic.Diplomacy
                         return;
                     }
                     else if (r.responseType.Type == MessageTypes.FirstContact ||
-                        r.responseType.Type == MessageTypes.ReplyOk)
+                        r.responseType.Type == MessageTypes.ReplyOk || r.responseType.Type == MessageTypes.ReplyThanks)
                         return; // Nothing to do anymore.
 
                 }
