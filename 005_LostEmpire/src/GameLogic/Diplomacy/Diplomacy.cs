@@ -706,7 +706,7 @@ namespace LostEmpire.GameLogic.Diplomacy
             for (int i = 0; i < this.scienceInformation.Length; i++)
             {
                 this.scienceInformation[i] = new ConfigArray<bool, SciAreaIndexer, Sci_Areas>(Enum.GetValues(typeof(Sci_Areas)).Length);
-                for (int j = 0; j < modInitiate.maxPlayers; j++ )
+                for (int j = 0; j < this.scienceInformation[i].Length; j++ )
                 {
                     this.scienceInformation[i][j] = data.scienceInformation[i].data[j];
                 }
@@ -733,7 +733,7 @@ namespace LostEmpire.GameLogic.Diplomacy
             }
             for (int i = 0; i < this.scienceInformation.Length; i++)
             {
-                for (int j = 0; j < modInitiate.maxPlayers; j++)
+                for (int j = 0; j < this.scienceInformation[i].Length; j++)
                 {
                     this.scienceInformation[i][j] = data.scienceInformation[i].data[j];
                 }
