@@ -346,7 +346,7 @@ namespace LostEmpire.GameLogic.Diplomacy
 					{
 						negotiation.user.MineralStock -= mineralCost;
 
-						negotiation.user.Diplomacy.AddToInfluence(negotiation.target, influenceCost);
+						negotiation.user.Diplomacy.AddToInfluence(negotiation.target, -influenceCost);
 						break;
 					}
 				case InfluenceAction.AquireSystem:
@@ -376,8 +376,8 @@ namespace LostEmpire.GameLogic.Diplomacy
 					}
 				case InfluenceAction.Lobbying:
 					{
-						// The good event is recorded in the target's history entry for itself.
-						target.Diplomacy.DiplomaticHistory[target].AddGoodEvent(HistoryEvent.Lobbyied, 20);
+						// The good event is recorded in the target's history entry for the user.
+						target.Diplomacy.DiplomaticHistory[user].AddGoodEvent(HistoryEvent.Lobbyied, 20);
 						break;
 					}
 				case InfluenceAction.ScienceInformation:
