@@ -39,8 +39,8 @@ namespace LostEmpire.GameLogic
         public void AddHullDesign(HullDesign design)
         {
             hullDesigns[(int)design.HullClass].Add(design);
-            // A design's index is its position in its class list at the time it is added. Removing
-            // a design later does not renumber the designs after it.
+            // A design's index is its position in its class list. Removing a design renumbers the
+            // designs after it.
             design.Index = hullDesigns[(int)design.HullClass].Count - 1;
             GameEventsManager.Instance.RaiseEvent(GameEvents.hullDesign_designAdded, design);
         }
@@ -52,6 +52,8 @@ namespace LostEmpire.GameLogic
             if (!design.inUse())
             {
                 hullDesigns[(int)design.HullClass].Remove(design);
+                for (int i = 0; i < hullDesigns[(int)design.HullClass].Count; i++)
+                    hullDesigns[(int)design.HullClass][i].Index = i;
                 GameEventsManager.Instance.RaiseEvent(GameEvents.hullDesign_designRemoved, design);
             }
         }
