@@ -283,6 +283,7 @@ namespace LostEmpire.GameLogic.HullDesigner
         /// </summary>
         public void setHullDesign(HullDesign design)
         {
+            this.design = design;
             foreach (List<Slot> slots in hullSlots.Values)
             {
                 foreach (Slot slot in slots)
@@ -296,12 +297,12 @@ namespace LostEmpire.GameLogic.HullDesigner
 
 
         /// <summary>
-        /// Reads the first engine slot, so the hull needs at least one. The amount passed on is
+        /// Reads the first engine slot when the hull has one. The amount passed on is
         /// absolute: with 2 installed and amountToAdd 3, setEquipment receives 5.
         /// </summary>
         public AddEquipAnswers AddEquipment(GameLogic.Science.SciEquipment equipment, int amountToAdd)
         {
-            if (equipment.ScienceArea == Sci_Areas.Engines && !hullSlots[HullPlaceType.Engine][0].Empty)
+            if (equipment.ScienceArea == Sci_Areas.Engines && hullSlots[HullPlaceType.Engine].Count > 0 && !hullSlots[HullPlaceType.Engine][0].Empty)
             {
                 return AddEquipAnswers.allreadyHasEngine;
             }
