@@ -144,12 +144,15 @@ namespace LostEmpire.GameLogic.HullDesigner
                     }
                 }
                 // The private setter ignores IDs missing from AllEquipment, so this returns there,
-                // but the next line then indexes that missing ID.
+                // and the next line skips that missing ID too.
                 Value = amount;
-                design.AllEquipment[equipmentID].NumberOfItemsInstalled = Value;
+                if (design.AllEquipment.ContainsKey(equipmentID))
+                {
+                    design.AllEquipment[equipmentID].NumberOfItemsInstalled = Value;
+                }
                 return AddEquipAnswers.ok;
             }
-            // Out-of-range amounts are clamped to 0 or maxValue and skip the hull-size rules.
+            // Out-of-range amounts are clamped to 0 or maxValue; the maximum still goes through the hull-size rules.
             if (amount < 0)
             {
                 Value = 0;
@@ -157,8 +160,8 @@ namespace LostEmpire.GameLogic.HullDesigner
             }
             if (amount >= maxValue)
             {
-                Value = maxValue;
-                return AddEquipAnswers.okCappedToMax;
+                AddEquipAnswers answer = SetEquipmentAmount(equipmentID, maxValue);
+                return answer == AddEquipAnswers.ok ? AddEquipAnswers.okCappedToMax : answer;
             }
             return AddEquipAnswers.error;
         }
