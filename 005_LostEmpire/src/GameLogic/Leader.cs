@@ -111,9 +111,11 @@ namespace LostEmpire.GameLogic
         public Leader(int id, int ownerID, bool isGreatLeader)
             : this(id, ownerID)
             {
-            // Replaces the normal affinities chosen by the chained constructor, but the stats were
-            // already rolled with those earlier affinities.
+            // Replaces the normal affinities chosen by the chained constructor, so the stats are
+            // rolled again with the new affinities.
             SetAffinities(isGreatLeader);
+            for (int i = 0; i < stats.Length; i++)
+                stats[i] = modInitiate.Random.Next((int)(5 * affinities[i]), (int)(10 * affinities[i]));
             }
 
         //Create from data
@@ -267,9 +269,9 @@ namespace LostEmpire.GameLogic
             for (int i = 0; i < 5; i++)
                 if (possibleTraining[i])
                     {
-                    // chanceSum / chances[i] is at least 1 for every eligible stat, so each one
-                    // gains at least a full point of progress per call, and low rolls give more.
-                    partialStats[i] += trainingRate * chanceSum / chances[i];
+                    // chances[i] / chanceSum is each eligible stat's share of the roll, so the
+                    // shares add up to one point of progress per call, and high rolls give more.
+                    partialStats[i] += trainingRate * chances[i] / chanceSum;
                     // IncreaseStat raises a stat by at most one per call, so extra progress
                     // carries over to later calls.
                     IncreaseStat((Sci_Leaders)i);
