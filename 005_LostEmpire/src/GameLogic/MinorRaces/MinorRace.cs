@@ -466,8 +466,8 @@ namespace LostEmpire.GameLogic.MinorRaces
 			Description = section["description", id.ToString()];
 			Greeting = section["greeting", id.ToString()];
 			Race = (Race)Enum.Parse(typeof(Race), section["race", id.ToString()]);
-			// Reads sciarea without an id, so every race gets the same science area.
-			SciArea = (Sci_Areas)int.Parse(section["sciarea"]);
+			// Reads sciarea for this id, so every race gets its own science area.
+			SciArea = (Sci_Areas)int.Parse(section["sciarea", id.ToString()]);
 		}
 
 		public int PL { get { return (int)PowerLevel.PowerLevel; } }
