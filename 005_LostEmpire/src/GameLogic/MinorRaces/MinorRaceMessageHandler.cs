@@ -207,6 +207,19 @@ namespace LostEmpire.GameLogic.MinorRaces
 						break;
 					}
 
+				case MinorMessage.GiveSystem:
+					{
+						foreach (PlanetarySystem system in player.OwnedSystems.Values)
+						{
+							if (system.Inhabitants == (int)race.Race)
+							{
+								system.Owner = race;
+								break;
+							}
+						}
+						break;
+					}
+
 				case MinorMessage.DemandSupplies:
 				case MinorMessage.DemandTribute:
 				case MinorMessage.GiftScience:
@@ -323,6 +336,9 @@ namespace LostEmpire.GameLogic.MinorRaces
 						}
 						else
 							return new MinorRaceMessage(MinorMessage.ReplyBadRelations, message);
+
+					case MinorMessage.GiveSystem:
+						return new MinorRaceMessage(message, MinorMessage.ReplyThanks);
 
 					case MinorMessage.AskResources:
 						if (race.GetStanding(player) >= 50)
