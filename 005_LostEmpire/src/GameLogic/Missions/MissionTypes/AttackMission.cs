@@ -238,7 +238,10 @@ namespace LostEmpire.GameLogic.Missions.MissionTypes
                 systemsToAttack.Add(system);
             }
 
-            systemToAttack = systemsToAttack[modInitiate.Random.Next(0, systemsToAttack.Count)];
+            if (systemsToAttack.Count > 0)
+            {
+                systemToAttack = systemsToAttack[modInitiate.Random.Next(0, systemsToAttack.Count)];
+            }
 
             return systemToAttack;
         }
