@@ -172,13 +172,13 @@ namespace LostEmpire.GameLogic.Missions.MissionTypes
                 return null;
             }
             //Find best Player to make treaty with
-            int actStanding = Int32.MinValue;
+            int actStanding = minimumStanding - 1;
             Player targetPlayer = null;
             foreach (Player player in possiblePlayers)
             {
                 int standing = owner.Diplomacy.GetStanding(player);
-                // A strict comparison keeps the earlier player on ties. With standings 10, 25, 25
-                // the first player at 25 is chosen.
+                // A strict comparison keeps the earlier player on ties. With standings 50, 65, 65
+                // the first player at 65 is chosen.
                 if (standing > actStanding)
                 {
                     actStanding = standing;
@@ -252,7 +252,8 @@ namespace LostEmpire.GameLogic.Missions.MissionTypes
                 return false;
             }
             // This uses the same candidate filter as FindTargetPlayer, so an applicable mission
-            // has at least one possible target when it is checked.
+            // has at least one candidate when it is checked; FindTargetPlayer still refuses one
+            // below the minimum standing.
             if (FindPossiblePlayers().Count > 0)
             {
                 return true;
