@@ -174,7 +174,8 @@ namespace LostEmpire.GameLogic.Missions
 						break;
 				}
 				//Set objective to completed
-				this.objectives[i].completed = true;
+				if (i < this.objectives.Count)
+					this.objectives[i].completed = true;
 
 				i++;
 			}
