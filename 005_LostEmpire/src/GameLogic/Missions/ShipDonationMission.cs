@@ -174,8 +174,16 @@ namespace LostEmpire.GameLogic.Missions
                     SciEquipment selectedEquipment;
                     Int32 selectedEquipmentIndex;
                     FindValidEquipmentReqForShipClass(area, shipTemplate.EquipmentReqs[area], shipTemplate.ShipClass, out selectedEquipment, out selectedEquipmentIndex);
-                    equipmentRequirementsScience[area] = selectedEquipment;
-                    equipmentRequirementsEnumIndex[area] = selectedEquipmentIndex;
+                    if (selectedEquipment != null)
+                    {
+                        equipmentRequirementsScience[area] = selectedEquipment;
+                        equipmentRequirementsEnumIndex[area] = selectedEquipmentIndex;
+                    }
+                    else
+                    {
+                        // No equipment of this area fits the hull class, so the area gets no entries.
+                        equipmentRequirementsAmount.Remove(area);
+                    }
                 }
             }
 
