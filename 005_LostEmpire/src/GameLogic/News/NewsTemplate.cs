@@ -45,9 +45,18 @@ namespace LostEmpire.GameLogic.News
 
 		public NewsItem CreateNewsItem(int player, int turnno, int x, int y, Dictionary<NewsData, string> newsVariables)
 		{
-			// Unlike the other overload, this indexes directly, so a missing caption variable, or
-			// NewsData.None with no entry, throws KeyNotFoundException.
-			return new NewsItem(newsType, player, turnno, caption, newsVariables[captionVariable], BuildNewsBody(newsVariables), image, x, y);
+			string captionvalue;
+			// As in the other overload, with no caption variable the value is "-"; a missing value
+			// gives "Missing" instead of failing.
+			if (captionVariable != NewsData.None)
+			{
+				if (!newsVariables.TryGetValue(captionVariable, out captionvalue))
+					captionvalue = "Missing";
+			}
+			else
+				captionvalue = "-";
+
+			return new NewsItem(newsType, player, turnno, caption, captionvalue, BuildNewsBody(newsVariables), image, x, y);
 		}
 
 		string BuildNewsBody(Dictionary<NewsData, string> newsVariables)
