@@ -858,7 +858,7 @@ namespace LostEmpire.GameLogic
 			{
 				int trade = this.TradePorts;
 				if (this.Mines > 400)
-					trade += (int)((this.Mines - 400) * (1 - Owner.Government.GovernmentModifier(GovernmentModifiers.DevelopedWorldModifier) - 1));
+					trade += (int)((this.Mines - 400) * (Owner.Government.GovernmentModifier(GovernmentModifiers.DevelopedWorldModifier) - 1));
 				return trade;
 			}
 		}
@@ -1003,10 +1003,10 @@ namespace LostEmpire.GameLogic
 			// total. Both are then clamped to at least 1, so a large amount never empties the
 			// system.
 			float ProportionOfBasePop = (float)BasePopulation / (float)TotalPopulation;
+			float ProportionOfPop = (float)Population / (float)TotalPopulation;
 			BasePopulation -= (int)(amount * ProportionOfBasePop);
 			BasePopulation = Math.Max(1, BasePopulation);
 
-			float ProportionOfPop = (float)Population / (float)TotalPopulation;
 			Population -= (int)(amount * ProportionOfPop);
 			Population = Math.Max(1, Population);
 		}
@@ -1374,9 +1374,9 @@ namespace LostEmpire.GameLogic
 		{
 			get
 			{
-				// Upkeep and corruption losses, trade loss included, are subtracted after
-				// corruption has already scaled the income, so corruption is counted twice here.
-				return (int)((MineralProduction + TradeIncome) * Owner.CorruptionModInSystem(this) - MineralExpenses);
+				// Upkeep is subtracted after corruption has scaled the income, so the corruption
+				// loss, trade loss included, is taken out once by that scaling.
+				return (int)((MineralProduction + TradeIncome) * Owner.CorruptionModInSystem(this) - MineralsUsedForUpkeep);
 			}
 		}
 
