@@ -116,9 +116,9 @@ namespace LostEmpire.GameLogic.Science
             // "1,5", parse as 1.5 under the invariant culture.
             this.damage = float.Parse(sheet["damage", science].Replace(',', '.'), CultureInfo.InvariantCulture);
             this.damageInc = float.Parse(sheet["damage inc.", science].Replace(',', '.'), CultureInfo.InvariantCulture);
-            // No comma replacement here, so a reload value written as "1,5" would not parse as
-            // 1.5.
-            this.reload = float.Parse(sheet["reload", science], CultureInfo.InvariantCulture);
+            // The same comma replacement applies here, so a reload value written as "1,5" parses
+            // as 1.5.
+            this.reload = float.Parse(sheet["reload", science].Replace(',', '.'), CultureInfo.InvariantCulture);
             this.range = float.Parse(sheet["range", science].Replace(',', '.'), CultureInfo.InvariantCulture);
         }
 
@@ -152,8 +152,8 @@ namespace LostEmpire.GameLogic.Science
             base.Initialize(sheet, science, scienceArea);
             this.speed = int.Parse(sheet["speed", science]);
             this.speedInc = int.Parse(sheet["speed inc.", science]);
-            // The range cell is parsed without comma replacement, unlike the weapon's range.
-            this.rangeMod = float.Parse(sheet["range", science], CultureInfo.InvariantCulture);
+            // The range cell is parsed with comma replacement, like the weapon's range.
+            this.rangeMod = float.Parse(sheet["range", science].Replace(',', '.'), CultureInfo.InvariantCulture);
             // Case-insensitive parse, so "small" and "Small" both work if they are EngineSize
             // names.
             this.size = (EngineSize)  Enum.Parse(typeof(EngineSize), sheet["size", science], true);
@@ -225,10 +225,10 @@ namespace LostEmpire.GameLogic.Science
             base.Initialize(sheet, science, scienceArea);
             this.shieldStrength = int.Parse(sheet["shield strength", science]);
             this.shieldStrengthInc = int.Parse(sheet["shield inc.", science]);
-            // Both damage reduction cells are parsed without comma replacement and must use a dot
-            // decimal.
-            this.damageReduction = float.Parse(sheet["damage reduction", science], CultureInfo.InvariantCulture);
-            this.damageRedictionInc = float.Parse(sheet["damage reduction inc.", science], CultureInfo.InvariantCulture);
+            // Both damage reduction cells are parsed with comma replacement and may use a comma or
+            // a dot decimal.
+            this.damageReduction = float.Parse(sheet["damage reduction", science].Replace(',', '.'), CultureInfo.InvariantCulture);
+            this.damageRedictionInc = float.Parse(sheet["damage reduction inc.", science].Replace(',', '.'), CultureInfo.InvariantCulture);
         }
 
         /// <summary>
@@ -297,7 +297,7 @@ namespace LostEmpire.GameLogic.Science
         {
             base.Initialize(sheet, science, scienceArea);
             this.maxTargets = int.Parse(sheet["targets", science]);
-            this.range = float.Parse(sheet["range", science], CultureInfo.InvariantCulture);
+            this.range = float.Parse(sheet["range", science].Replace(',', '.'), CultureInfo.InvariantCulture);
             // Target and effect types are parsed case-insensitively from their columns.
             this.targetType = (Sci_ElectronicsTargetType) Enum.Parse(typeof(Sci_ElectronicsTargetType), sheet["targetType", science], true);
             this.effectType = (Sci_ElectronicsEffectType) Enum.Parse(typeof(Sci_ElectronicsEffectType), sheet["effectType", science], true);
@@ -350,8 +350,8 @@ namespace LostEmpire.GameLogic.Science
             // cell throws.
             this.damage = int.Parse(sheet["damage", science]);
             this.damageInc = int.Parse(sheet["damage inc.", science]);
-            this.reload = float.Parse(sheet["reload", science], CultureInfo.InvariantCulture);
-            this.civilianDamage = float.Parse(sheet["civilian dmg", science], CultureInfo.InvariantCulture);
+            this.reload = float.Parse(sheet["reload", science].Replace(',', '.'), CultureInfo.InvariantCulture);
+            this.civilianDamage = float.Parse(sheet["civilian dmg", science].Replace(',', '.'), CultureInfo.InvariantCulture);
         }
 
         /// <summary>
