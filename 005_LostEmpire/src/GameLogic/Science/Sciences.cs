@@ -502,6 +502,7 @@ namespace LostEmpire.GameLogic.Science
                 sciences[i].Active = data[i].Active;
                 sciences[i].InitializeLevel(data[i].Level);
                 sciences[i].Progress = data[i].Progress;
+                sciences[i].Locked = data[i].Locked;
             }
         }
 
@@ -581,8 +582,9 @@ namespace LostEmpire.GameLogic.Science
 
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
         {
-            // The non-generic path does not reset, so a second enumeration through it continues
-            // from where the last one stopped.
+            // The non-generic path also resets, so each new enumeration through it starts from
+            // the first science.
+            this.Reset();
             return this;
         }
         #endregion
