@@ -218,6 +218,7 @@ namespace LostEmpire.GameLogic
                         }
                         else //if it is not a transport ship
                         {
+                            constructionPoints -= consPointsNeeded;
                             // The finished ship joins its destination fleet only when that fleet
                             // is at this system; otherwise it is placed in a new fleet positioned
                             // at the system.
@@ -338,7 +339,7 @@ namespace LostEmpire.GameLogic
             GameEventsManager.Instance.RaiseEvent(GameEvents.buildQueue_CancelOrder, this);
         }
         /// <summary>
-        /// Cancels all battleship orders
+        /// Cancels all orders of the given hull class
         /// </summary>
         /// <param name="hullClass">The hull class.</param>
         public void CancelOrders(HullClasses hullClass)
@@ -348,8 +349,8 @@ namespace LostEmpire.GameLogic
             LinkedList<BuildQueueItem> itemsToRemove = new LinkedList<BuildQueueItem>();
             foreach (var item in this.queuedItems)
             {
-                // Matches only Battleship items, whatever hullClass is passed in.
-                if (item.HullDesign.HullClass == HullClasses.Battleship)
+                // Matches items of the hullClass passed in.
+                if (item.HullDesign.HullClass == hullClass)
                 {
                     itemsToRemove.AddLast(item);
                 }
@@ -385,9 +386,7 @@ namespace LostEmpire.GameLogic
                 if (item.DestinationFleet == fleet)
                 {
                     itemsInTransitToFleet.AddFirst(item);
-                    // Ships in transit get their build cost refunded to the owner's mineral stock,
-                    // although they stay in the transit list.
-                    Owner.MineralStock += item.HullDesign.BuildCost;
+                    // Ships in transit stay in the transit list and keep their build cost spent.
                 }
             }
 
