@@ -139,10 +139,12 @@ namespace LostEmpire.LoadSave.DataElements
             }
             Player immortal = new Immortal(immortals[0], modInitiate.Sciences);
             modInitiate.players[immortal.Index] = immortal;
+            (immortal as Immortal).CreateShipDesigns(true);
             if (immortals[1] != null)
             {
                 immortal = new Immortal(immortals[1], modInitiate.Sciences);
                 modInitiate.players[immortal.Index] = immortal;
+                (immortal as Immortal).CreateShipDesigns(true);
             }
             foreach (DiplomacticRelation_Data relation in diplomaticRelations)
             {
