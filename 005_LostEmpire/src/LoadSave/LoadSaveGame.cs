@@ -13,15 +13,19 @@ namespace LostEmpire.LoadSave
 
         public static void Save(String fileName, Boolean autosave)
         {
+            // Save(Stream, ...) is given ownership of the file stream and closes it through
+            // the zip stream. A save that fails leaves no truncated file behind, and the error
+            // goes on to the caller.
+            Stream mainStream = File.Create(fileName);
             try
             {
-                // Save(Stream, ...) is given ownership of the file stream and closes it through
-                // the zip stream.
-                Stream mainStream = File.Create(fileName);
                 Save(mainStream, true, autosave);
             }
             catch (Exception)
             {
+                mainStream.Close();
+                File.Delete(fileName);
+                throw;
             }
         }
         public static void Save(Stream mainStream, Boolean closeStream, Boolean autosave)
@@ -52,6 +56,7 @@ namespace LostEmpire.LoadSave
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
