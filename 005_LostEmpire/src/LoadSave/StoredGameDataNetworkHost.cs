@@ -126,8 +126,9 @@ namespace LostEmpire.LoadSave
         }
         /// <summary>
         /// Rebuilds each battle from its stored seed with the client's own calculator, so both
-        /// sides get the same result. A system index outside the Stars array, or an unknown fleet
-        /// ID, is passed on as null.
+        /// sides get the same result. A system index outside the Stars array, or an unknown
+        /// defending fleet ID, is passed on as null; a battle with an unknown attacking fleet ID is
+        /// skipped.
         /// </summary>
         private void restoreBattles()
         {
@@ -147,6 +148,12 @@ namespace LostEmpire.LoadSave
                 if (modInitiate.Fleets.ContainsKey(data.attackingFleetID))
                 {
                     attackingFleet = modInitiate.Fleets[data.attackingFleetID];
+                }
+                // A battle whose attacking fleet the client does not know (e.g. a fleet created
+                // this turn) cannot be replayed: it is skipped and the restore goes on.
+                if (attackingFleet == null)
+                {
+                    continue;
                 }
                 LostEmpire.Battleview.BattleRecorder battleData; LostEmpire.Battleview.GroundBattle groundBattleData;
                 // The bombardment flag reads attackingFleet.Order, so this line needs an attacking
