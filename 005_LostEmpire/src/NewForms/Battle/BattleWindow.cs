@@ -445,6 +445,7 @@ namespace LostEmpire.NewForms.Battle
             // The list is rebuilt from scratch each time the window is shown, so it always
             // reflects modInitiate.Battles at that moment and never keeps stale entries.
             battlesList.ClearItems();
+            BattleRecorder newestKnownBattle = null;
 
             // Walks the battles from the last entry to the first, so the most recently recorded
             // battle is listed at the top.
@@ -461,14 +462,16 @@ namespace LostEmpire.NewForms.Battle
                     // The record is stored on the list item because battlesList_Changed reads the
                     // selected battle back from Data instead of mapping the list index.
                     ship.Data = battle;
+                    if (newestKnownBattle == null)
+                        newestKnownBattle = battle;
                     ship.SetStateColors(new GameUI.Color(28, 32, 66), new GameUI.Color(53, 91, 120), new GameUI.Color(53, 91, 120), new GameUI.Color(0, 0, 0));
 
                     ship.Color = new GameUI.Color(28, 32, 66);
                 }
             }
-            if (modInitiate.Battles.Count > 0)
+            if (newestKnownBattle != null)
             {
-                this.SelectedBattle = modInitiate.Battles[0];
+                this.SelectedBattle = newestKnownBattle;
                 battlesList.SelectedIndex = 0;
             }
             else
@@ -508,7 +511,7 @@ namespace LostEmpire.NewForms.Battle
             {
                 if (modInitiate.GroundBattles.Count > 0)
                 {
-                    this.SelectedGroundBattle = modInitiate.GroundBattles[0];
+                    this.SelectedGroundBattle = modInitiate.GroundBattles[modInitiate.GroundBattles.Count - 1];
                     groundBattlesList.SelectedIndex = 0;
                 }
                 else
