@@ -192,7 +192,7 @@ namespace LostEmpire.NewForms.Build
 			private PlanetarySystem findFleetBackupPlanet;
 			/// <summary>
 			/// True once the player has picked the "create new fleet" entry. It is reset every time
-			/// the window is shown.
+			/// the window is shown and when a fleet is found on the map.
 			/// </summary>
 			private bool hasChosenNewFleet;
 			
@@ -680,9 +680,9 @@ namespace LostEmpire.NewForms.Build
 			{
 				if (system == null)
 				{
-					// A null argument picks the first list entry. The list must not be empty, or
-					// indexing item 0 throws.
-					selectedSystem = ddBuildingSite.Items[0].Data as PlanetarySystem;
+					// A null argument picks the first list entry, or no site when the list is
+					// empty (no colonised systems).
+					selectedSystem = ddBuildingSite.Items.Count > 0 ? ddBuildingSite.Items[0].Data as PlanetarySystem : null;
 				}
 				else
 				{
@@ -1275,7 +1275,10 @@ namespace LostEmpire.NewForms.Build
 					if (ddBuildingSite.Items.Count > 0)
 						selectBuildSite(ddBuildingSite.Items[0].Data as PlanetarySystem);
 					else
-						selectBuildSite(null);
+					{
+						selectedSystem = null;
+						ShowSelectedBuilSite();
+					}
 				}
 
 				updateHullClassRanges();
@@ -1386,6 +1389,7 @@ namespace LostEmpire.NewForms.Build
 				}
 				updateBuildingSiteList();
 				selectDestinationFleet(fleet);
+				hasChosenNewFleet = false;
 				updateDestinationFleetList(player.OwnedFleets);
 
 			}
