@@ -155,9 +155,9 @@ namespace LostEmpire.NewForms.CustomGame
             foreach (string s in galaxies)
             {
                 GenerationParameters param = GenerationParameters.LoadFromXML(s);
-                // Parameters are taken only when the file allows more than five players. Otherwise
-                // the previously held parameters are used for generation.
-                if (param.playerParameters[0].numberOfPlayers > 5)
+                // Parameters are taken when the file allows more than five players or none are held
+                // yet. Otherwise the previously held parameters are used for generation.
+                if (param.playerParameters[0].numberOfPlayers > 5 || currentGalaxyParameters == null)
                 {
                     currentGalaxyParameters = param;
                 }
