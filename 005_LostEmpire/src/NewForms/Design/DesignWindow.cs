@@ -1534,6 +1534,7 @@ namespace LostEmpire.NewForms.Design
                 equipment.NumberOfItemsInstalled = 0;
             }
             updateEquipDesign();
+            EditorDesignEdited = true;
         }
 
         private void btnNewDesign_ScrapDesignCallBack(DialogWindow.dialogAnswer answer)
@@ -1572,7 +1573,7 @@ namespace LostEmpire.NewForms.Design
             {
                 player.HullDesigns.RemoveHullDesign(chosenHullDesign);
                 cancelEditDesignScrapReminder();
-                updateDesignList();
+                SelectHullClass(chosenHullClass);
             }
         }
 
