@@ -148,38 +148,41 @@ namespace LostEmpire.NewForms.Dialog
         //eventhandling for ok-button
         void btnOK_Click(GameUI.Gadget source, float x, float y)
         {
-            // The dialog is hidden before the callback runs, and the callback is cleared
-            // afterwards, so each answer reaches the caller at most once.
+            // The dialog is hidden and the callback is cleared before it runs, so each answer
+            // reaches the caller at most once.
             this.Visible = false;
-            if (callBackAnswer != null)
-            {
-                callBackAnswer(dialogAnswer.ok);
-            }
+            dialogAnswerCallBack callback = callBackAnswer;
             // Dropping the reference means a later click without a new showDialogWindow call
             // reports nothing.
             this.callBackAnswer = null;
+            if (callback != null)
+            {
+                callback(dialogAnswer.ok);
+            }
         }
 
         //eventhandling for yes-button
         void btnYes_Click(GameUI.Gadget source, float x, float y)
         {
             this.Visible = false;
-            if (callBackAnswer != null)
-            {
-                callBackAnswer(dialogAnswer.yes);
-            }
+            dialogAnswerCallBack callback = callBackAnswer;
             this.callBackAnswer = null;
+            if (callback != null)
+            {
+                callback(dialogAnswer.yes);
+            }
         }
 
         //eventhandling for no-button
         void btnNo_Click(GameUI.Gadget source, float x, float y)
         {
             this.Visible = false;
-            if (callBackAnswer != null)
-            {
-                callBackAnswer(dialogAnswer.no);
-            }
+            dialogAnswerCallBack callback = callBackAnswer;
             this.callBackAnswer = null;
+            if (callback != null)
+            {
+                callback(dialogAnswer.no);
+            }
         }
         #endregion
 
