@@ -275,7 +275,10 @@ namespace LostEmpire.NewForms.FleetPanelForm
             if (ReferenceEquals(lastSelectedFleet, fleet) && fleet != null && !fleet.IsEmpty && etaVal == fleet.ETA && speedVal == fleet.Speed && strengthVal == fleet.FleetStrength && hitpointsVal == fleet.FleetHealth())
             {
                 if (troopStrengthVal == (fleet.army != null ? fleet.army.Size : 0))
+                {
+                    Visible = true;
                     return;
+                }
             }
             this.fleet = fleet;
             // A null fleet or one with no ships hides the panel instead of showing stale data.
