@@ -68,8 +68,8 @@ namespace LostEmpire.NewForms.InGameMenu
             btnExitGame.Released += new GameUI.Gadget.Event(btnExitGame_Released);
 
             //center window
-            frame.X = gui.ScreenWidth / 2 - frame.X / 2;
-            frame.Y = gui.ScreenHeight / 2 - frame.Y / 2;
+            frame.X = gui.ScreenWidth / 2 - frame.Width / 2;
+            frame.Y = gui.ScreenHeight / 2 - frame.Height / 2;
 
         }
 
