@@ -262,7 +262,7 @@ namespace LostEmpire.NewForms.Leaders
             UpdateListBox();
 
             // The previous selection is kept across showings when possible. If that leader is no
-            // longer in the rebuilt list, IndexOf gives -1 and the list shows no selection.
+            // longer in the rebuilt list, the first leader is selected instead.
             if (selectedLeader == null && leadersList.Count > 0)
             {
                 selectedLeader = leadersList[0];
@@ -274,7 +274,13 @@ namespace LostEmpire.NewForms.Leaders
             }
             else
             {
-                leaderListBox.SelectedIndex = leadersList.IndexOf(selectedLeader);
+                int selectedIndex = leadersList.IndexOf(selectedLeader);
+                if (selectedIndex < 0)
+                {
+                    selectedIndex = 0;
+                    selectedLeader = leadersList[0];
+                }
+                leaderListBox.SelectedIndex = selectedIndex;
             }
 
             SelectLeader(selectedLeader);
@@ -446,11 +452,13 @@ namespace LostEmpire.NewForms.Leaders
         /// <summary>
         /// Hovering a post in a drop-down previews that post's bonuses (gadget_Enter). Leaving the
         /// entry shows the leader's actual post again. Both handlers describe the list box's
-        /// selected leader, not the leader of the row being hovered. Both also read SelectedItem
-        /// without checking for null.
+        /// selected leader, not the leader of the row being hovered. Both do nothing when no row
+        /// is selected.
         /// </summary>
         private void gadget_Exit(Gadget source, float x, float y)
         {
+            if (leaderListBox.SelectedItem == null)
+                return;
             Leader leaderToDescribe = leaderListBox.SelectedItem.Data as Leader;
 
             DisplayLeaderInfo(leaderToDescribe);
@@ -458,6 +466,8 @@ namespace LostEmpire.NewForms.Leaders
 
         private void gadget_Enter(Gadget source, float x, float y)
         {
+            if (leaderListBox.SelectedItem == null)
+                return;
             Leader leaderToDescribe = leaderListBox.SelectedItem.Data as Leader;
             // Each drop-down entry's Data holds its LeaderPositions value, set in
             // CreateLeaderItem.
@@ -643,10 +653,14 @@ namespace LostEmpire.NewForms.Leaders
                     {
                         spyDiplomatFocus.SelectedIndex = 0;
                     }
+                    else if (!KnownOpponents.Exists(p => (object)p == (object)leader.Target))
+                    {
+                        // The stored target is no longer in KnownOpponents, for example when that
+                        // player has left ActivePlayers, so no entry is selected.
+                        spyDiplomatFocus.SelectedIndex = -1;
+                    }
                     else
                     {
-                        // This throws if the stored target is no longer in KnownOpponents, for
-                        // example when that player has left ActivePlayers.
                         spyDiplomatFocus.SelectedIndex = FindLeaderFocusIndex(leader.Target);
                     }
                 }
