@@ -183,9 +183,9 @@ namespace LostEmpire.NewForms.Scores
             // The manager's dictionary must contain all three keys, or the indexer throws.
             if(victoryConditions[VictoryCondition.Domination])
             {
-                // The text comes from the slot index, not from the condition. If Domination is
-                // disabled, slot 0 shows the Domination caption with the Research percentage.
-                victoryConditionLabels[index].Text = victoryConditionLabelsText[index];
+                // The text comes from the condition, while the slot comes from the index. If
+                // Domination is disabled, slot 0 shows the next enabled condition's caption.
+                victoryConditionLabels[index].Text = victoryConditionLabelsText[0];
                 // The fraction is scaled to a percentage and truncated, not rounded. For example,
                 // 0.456 shows as "45%".
                 victoryConditionPercent[index].Text = "" + (int)(score.dominationPercent * 100) + "%";
@@ -195,7 +195,7 @@ namespace LostEmpire.NewForms.Scores
             }
             if (victoryConditions[VictoryCondition.Research])
             {
-                victoryConditionLabels[index].Text = victoryConditionLabelsText[index];
+                victoryConditionLabels[index].Text = victoryConditionLabelsText[1];
                 victoryConditionPercent[index].Text = "" + (int)(score.scientificPercent * 100) + "%";
                 victoryConditionLabels[index].Visible = true;
                 victoryConditionPercent[index].Visible = true;
@@ -203,7 +203,7 @@ namespace LostEmpire.NewForms.Scores
             }
             if (victoryConditions[VictoryCondition.Economy])
             {
-                victoryConditionLabels[index].Text = victoryConditionLabelsText[index];
+                victoryConditionLabels[index].Text = victoryConditionLabelsText[2];
                 victoryConditionPercent[index].Text = "" + (int)(score.econimicPercent * 100) + "%";
                 victoryConditionLabels[index].Visible = true;
                 victoryConditionPercent[index].Visible = true;
