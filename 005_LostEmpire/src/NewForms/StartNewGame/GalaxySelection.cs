@@ -737,9 +737,8 @@ namespace LostEmpire.NewForms.StartNewGame
             // This assumes at least one preset allows numberOfPlayers humans. Setting the index
             // triggers listBox_Changed, which regenerates currentGalaxy.
             listBox.SelectedIndex = 0;
-            // Generates yet another map from the selected parameters just for display, separate
-            // from currentGalaxy, which is used for the bounding box.
-            this.galaxyDisplayRoom.ShowGalaxy(this.generator.Generate(this.currentGenerationParameters, true), false);
+            // Shows currentGalaxy, the same map that is used for the bounding box and accepted.
+            this.galaxyDisplayRoom.ShowGalaxy(this.currentGalaxy, false);
             this.imageGalaxy.SetDesign(this.galaxyDisplayRoom.RenderedTexture);
             this.CalcGalaxyBoundingBox(this.currentGalaxy);
         }
