@@ -367,9 +367,8 @@ namespace LostEmpire.NewForms.StartNewGame
                 // races[i] is valid here because exactly one race was added to the list just
                 // above, keeping races and names index-aligned.
                 names.Add(modInitiate.RaceDesc[races[i]].Name);
-                // Every computer opponent is created at Normal; the dropdown value is not read
-                // here.
-                difficulties.Add(Difficulties.Normal);
+                // Every computer opponent is created at the difficulty selected in the dropdown.
+                difficulties.Add((Difficulties)this.ddDifficulty.SelectedItem.Data);
 
                 colors.Add(GameLogic.GameCreation.GetDefaultRaceColour((Race)(i + c)));
             }
