@@ -418,8 +418,9 @@ namespace LostEmpire.NewForms.TransferWindow
         private int transferCount = 0;
         /// <summary>
         /// IsNumeric returns true for an empty string, so the length check is needed before
-        /// int.Parse. ForceNumeric strips any non-digit characters and falls back to "1" when
-        /// nothing is left, so the text that gets parsed is never empty.
+        /// parsing. ForceNumeric strips any non-digit characters and falls back to "1" when
+        /// nothing is left, so the text that gets parsed is never empty. A text that still does not
+        /// parse (too large, or non-ASCII numerals) keeps the previous count.
         /// </summary>
         private void tbAssignCount_Changed(Gadget source, float x, float y)
         {
@@ -427,7 +428,8 @@ namespace LostEmpire.NewForms.TransferWindow
             {
                 tbAssignCount.Text = ForceNumeric(tbAssignCount.Text);
             }
-            transferCount = int.Parse(tbAssignCount.Text);
+            int parsedCount;
+            if (int.TryParse(tbAssignCount.Text, out parsedCount)) transferCount = parsedCount;
         }
 
         /// <summary>
