@@ -130,6 +130,7 @@ namespace LostEmpire.NewForms.Victory
             economicText = sectionc[GameData.Language, "economy"];
             continueButton.Text = sectionc[GameData.Language, "continue_button"];
             endGameButton.Text = sectionc[GameData.Language, "endgame_button"];
+            continueButton.Enabled = true;
         }
 
         protected void InitializeVictoryText(GameVictoryType victoryType)
@@ -340,8 +341,8 @@ namespace LostEmpire.NewForms.Victory
             ShowStatistic();
             modBattleVars.dxResources.VideoPlayer.Stop();
             modBattleVars.dxResources.PlayFile(@"Pictures\Video\Loser.mpg", VideoOptions.SingleRun);
-            // After elimination or loss of the capital, continuing is blocked. Nothing shown here
-            // enables the button again, so it stays disabled for later showings of this window.
+            // After elimination or loss of the capital, continuing is blocked. InitializeText
+            // enables the button again for later showings of this window.
             if(defeatType==GameDefeatType.Elimination || defeatType == GameDefeatType.CapitalDefeat)
             {
                 this.continueButton.Enabled = false;
