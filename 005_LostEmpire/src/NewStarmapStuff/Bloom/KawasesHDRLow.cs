@@ -191,6 +191,13 @@ namespace LostEmpire.NewStarmapStuff.Bloom
         /// </summary>
         public void OnResetDevice(Device device, SurfaceDescription backBufferDescription)
         {
+            if (this.renderTexture1 == null)
+            {
+                this.renderTexture1 = new Texture(device, backBufferDescription.Width, backBufferDescription.Height, 1, Usage.RenderTarget, Format.A8R8G8B8, Pool.Default);
+                this.renderTexture2 = new Texture(device, backBufferDescription.Width/4, backBufferDescription.Height/4, 1, Usage.RenderTarget, Format.A8R8G8B8, Pool.Default);
+                this.renderTexture3 = new Texture(device, backBufferDescription.Width/4, backBufferDescription.Height/4, 1, Usage.RenderTarget, Format.A8R8G8B8, Pool.Default);
+                this.backBDescription = backBufferDescription;
+            }
             this.surface1 = this.renderTexture1.GetSurfaceLevel(0);
             this.surface2 = this.renderTexture2.GetSurfaceLevel(0);
             this.surface3 = this.renderTexture3.GetSurfaceLevel(0);
@@ -215,7 +222,8 @@ namespace LostEmpire.NewStarmapStuff.Bloom
 
         }
         /// <summary>
-        /// The vertex buffer is released and rebuilt by OnResetDevice.
+        /// The vertex buffer, the surfaces and the render textures are released here and rebuilt
+        /// by OnResetDevice.
         /// </summary>
         public void OnLostDevice()
         {
@@ -226,7 +234,27 @@ namespace LostEmpire.NewStarmapStuff.Bloom
             };
             if (this.KawaseFilter != null)
             {
-                this.KawaseFilter = null;
+                this.KawaseFilter.OnLostDevice();
+            };
+            if (this.surface1 != null)
+            {
+                this.surface1.Dispose();
+                this.surface2.Dispose();
+                this.surface3.Dispose();
+                this.backBuffer.Dispose();
+                this.surface1 = null;
+                this.surface2 = null;
+                this.surface3 = null;
+                this.backBuffer = null;
+            };
+            if (this.renderTexture1 != null)
+            {
+                this.renderTexture1.Dispose();
+                this.renderTexture2.Dispose();
+                this.renderTexture3.Dispose();
+                this.renderTexture1 = null;
+                this.renderTexture2 = null;
+                this.renderTexture3 = null;
             };
 
         }
