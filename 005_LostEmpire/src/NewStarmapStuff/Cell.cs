@@ -42,8 +42,8 @@ namespace LostEmpire.NewStarmapStuff
         }
 
         /// <summary>
-        /// When a cell has children, only the children are searched, so volumes kept at this level
-        /// after failing to fit a child are not found here.
+        /// When a cell has children, the children are searched first, then volumes kept at this
+        /// level after failing to fit a child.
         /// </summary>
         public bool IsVolumeContained(IVolume volume)
         {
@@ -55,7 +55,7 @@ namespace LostEmpire.NewStarmapStuff
                         return true;
                 }
 
-                return false;
+                return this.volumes.Contains(volume);
             }
 
             return this.volumes.Contains(volume);
