@@ -83,6 +83,7 @@ namespace LostEmpire.NewStarmapStuff
         /// </summary>
         public void Render(Device device, bool renderSkyBox)
         {
+            Surface oldDepthStencil = device.DepthStencilSurface;
             device.DepthStencilSurface = depthStencil;
             Surface oldTarget = device.GetRenderTarget(0);
             device.SetRenderTarget(0, renderSurface);
@@ -95,6 +96,10 @@ namespace LostEmpire.NewStarmapStuff
             stardustRenderer.Render(device, false);
             nebulaRenderer.Render(device, true);
             device.SetRenderTarget(0, oldTarget);
+            device.DepthStencilSurface = oldDepthStencil;
+            // The device may have had no depth buffer bound (the main menu unbinds it).
+            if (oldDepthStencil != null)
+                oldDepthStencil.Dispose();
             // GetRenderTarget hands back a reference that is released here once the target is
             // restored.
             oldTarget.Dispose();
