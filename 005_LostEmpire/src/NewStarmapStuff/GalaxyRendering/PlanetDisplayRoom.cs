@@ -125,9 +125,10 @@ namespace LostEmpire.NewStarmapStuff.GalaxyRendering
                 // Released only after the device holds them again.
                 orgRenderTarg.Dispose();
                 orgZBuffer.Dispose();
-                // Copies the drawn image into the surface of finalTexture, which is what
+                // Without bloom, copies the drawn image into the surface of finalTexture, which is what
                 // RenderedTexture exposes.
-                device.StretchRectangle(renderSurface, new System.Drawing.Rectangle(0, 0, width, height), finalSurface, new System.Drawing.Rectangle(0, 0, width, height), TextureFilter.None);
+                if (!GameSettings.GFXSetting.Bloom)
+                    device.StretchRectangle(renderSurface, new System.Drawing.Rectangle(0, 0, width, height), finalSurface, new System.Drawing.Rectangle(0, 0, width, height), TextureFilter.None);
             }
 
         }
