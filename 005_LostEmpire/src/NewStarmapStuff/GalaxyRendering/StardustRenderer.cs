@@ -140,9 +140,9 @@ namespace LostEmpire.NewStarmapStuff.GalaxyRendering
             effect.Begin(0);
             effect.BeginPass(0);
 
-            // Each quad has 4 vertices and 2 triangles, so quad count is Length / 4 and triangle
-            // count is Length / 2.
-            device.DrawIndexedPrimitives(PrimitiveType.TriangleList, 0, 0, vertices.Length / 4, 0, vertices.Length / 2);
+            // Each quad has 4 vertices and 2 triangles, so the vertex count is Length and the
+            // triangle count is Length / 2.
+            device.DrawIndexedPrimitives(PrimitiveType.TriangleList, 0, 0, vertices.Length, 0, vertices.Length / 2);
 
             effect.EndPass();
             effect.End();
@@ -233,9 +233,8 @@ namespace LostEmpire.NewStarmapStuff.GalaxyRendering
                     y = center.Y + (1.0f - (float)(modInitiate.Random.NextDouble() * 2)) * height;
                     z = center.Z + (1.0f - (float)(modInitiate.Random.NextDouble() * 2)) * radius;
 
-                    // This tests distance from the world origin, not from center, so a nonzero
-                    // center changes which samples pass.
-                    distance = x * x + z * z;
+                    // This tests distance from center in the XZ plane.
+                    distance = (x - center.X) * (x - center.X) + (z - center.Z) * (z - center.Z);
                 }
                 while (distance > radius * radius); //Only use stars within the radius
 
@@ -387,7 +386,7 @@ namespace LostEmpire.NewStarmapStuff.GalaxyRendering
             short[] indices = new short[amount * 6];
 
             short offset = 0;
-            for (short i = 0; i < indices.Length; i += 6)
+            for (int i = 0; i < indices.Length; i += 6)
             {
                 indices[i] = offset;
                 indices[i + 1] = (short)(offset + 1);
