@@ -50,6 +50,11 @@ namespace LostEmpire.NewStarmapStuff.GalaxyRendering
             this.systems = systems;
             this.stars = systems.Length;
             this.sunColors = InitializeSunColors();
+            if (this.device != null && this.iBuffer != null && this.stars > 0)
+            {
+                this.iBuffer.Dispose();
+                this.BuildIndicies(this.device);
+            }
             this.BuildVertives(this.device);
         }
 
@@ -120,8 +125,8 @@ namespace LostEmpire.NewStarmapStuff.GalaxyRendering
                 this.vDecl = new VertexDeclaration(device, StarVertex.Elements);
                 this.sunTexture = modBattleVars.dxResources.GetTexture(ResourceGroup.SystemView, "sun.dds");
                 this.starTexture = modBattleVars.dxResources.GetTexture(ResourceGroup.Starmap, "starBig.dds");
-                // The index buffer is sized from stars at this point, so it only covers systems
-                // passed to BuildStars before this load.
+                // The index buffer is sized from stars at this point; BuildStars rebuilds it for a
+                // later system count.
                 this.BuildIndicies(device);
                 this.BuildVertives(device);
             }
