@@ -229,7 +229,7 @@ namespace LostEmpire.NewStarmapStuff.GalaxyRendering
 			private Vector2 texCoords1;
 			private Vector2 texCoords2;
 			public const Microsoft.DirectX.Direct3D.VertexFormats Format =
-			Microsoft.DirectX.Direct3D.VertexFormats.Position | Microsoft.DirectX.Direct3D.VertexFormats.Texture1;
+			Microsoft.DirectX.Direct3D.VertexFormats.Position | Microsoft.DirectX.Direct3D.VertexFormats.Texture2;
 			/// <summary>
 			/// Three position floats plus two pairs of texture coordinates: 7 floats, 28 bytes.
 			/// </summary>
