@@ -111,7 +111,7 @@ namespace LostEmpire.NewStarmapStuff.Icons {
             iconOrbit = iconTextCoords.IconInfos["icon_orbit"];
             artifact = iconTextCoords.IconInfos["artifact"];
 
-            // Slots 6, 7 and 37-39 stay null, so reading them gives a null entry.
+            // Slots 6, 7, 38 and 39 stay null, so reading them gives a null entry.
             raceStatBar = new RaceStatBarInfo[shieldCoords.Length];
             raceStatBar[0] = new RaceStatBarInfo(0, 0, -2);
             raceStatBar[1] = new RaceStatBarInfo(6, 3, -1);
@@ -119,7 +119,7 @@ namespace LostEmpire.NewStarmapStuff.Icons {
             raceStatBar[3] = new RaceStatBarInfo(6, 3, -1);
             raceStatBar[4] = new RaceStatBarInfo(2, 1, -4);
             raceStatBar[5] = new RaceStatBarInfo(0, 0, -3);
-            for (int i = 10; i < 37; i++)
+            for (int i = 10; i < 38; i++)
             {
                 raceStatBar[i] =  new RaceStatBarInfo(0, 0, -3);
             }
