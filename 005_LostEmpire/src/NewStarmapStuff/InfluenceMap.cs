@@ -13,7 +13,7 @@ namespace LostEmpire.NewStarmapStuff
 {
     /// <summary>
     /// Spreads each owned star's and fleet's influence or danger to units within range, working
-    /// from a heap keyed on strength, and keeps the processed records for callers.
+    /// from a heap keyed on strength or danger, and keeps the processed records for callers.
     /// </summary>
     class InfluenceMap
     {
@@ -232,9 +232,8 @@ namespace LostEmpire.NewStarmapStuff
                         {
                             LocationRecord[] openArr = new LocationRecord[openList.Count];
                             openList.CopyTo(openArr, 0);
-                            // Array.BinarySearch needs openArr sorted by LocationRecord's
-                            // ordering, and a miss gives a negative index.
-                            int index = Array.BinarySearch<LocationRecord>(openArr, neighbor);
+                            // The stored record is found by equality in the copied array.
+                            int index = Array.IndexOf<LocationRecord>(openArr, neighbor);
                             neighborrec = openArr[index];
                             if (neighborrec.CList == LocationRecord.Category.CLOSED)
                             {
@@ -285,7 +284,12 @@ namespace LostEmpire.NewStarmapStuff
         {
             if (map == null)
                 return;
-            BinaryHeap openList = map;
+            BinaryHeap openList = new BinaryHeap();
+            while (map.Count > 0)
+            {
+                LocationRecord setupRec = (LocationRecord)map.Remove();
+                openList.Insert(setupRec.Danger, setupRec);
+            }
             dangerList = new BinaryHeap();
             while (openList.Count > 0)
             {
@@ -314,7 +318,7 @@ namespace LostEmpire.NewStarmapStuff
                         {
                             LocationRecord[] openArr = new LocationRecord[openList.Count];
                             openList.CopyTo(openArr, 0);
-                            int index = Array.BinarySearch<LocationRecord>(openArr, neighbor);
+                            int index = Array.IndexOf<LocationRecord>(openArr, neighbor);
                             neighborrec = openArr[index];
                             if (neighborrec.CList == LocationRecord.Category.CLOSED)
                             {
@@ -347,8 +351,8 @@ namespace LostEmpire.NewStarmapStuff
         }
 
         /// <summary>
-        /// A struct, so the copy from Remove or BinarySearch is separate from the one in the heap.
-        /// Changing it does not change the queued record.
+        /// A struct, so the copy from Remove or from the copied open array is separate from the
+        /// one in the heap. Changing it does not change the queued record.
         /// </summary>
         public struct LocationRecord
         {
