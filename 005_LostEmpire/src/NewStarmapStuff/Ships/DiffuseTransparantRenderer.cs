@@ -84,7 +84,7 @@ namespace LostEmpire.NewStarmapStuff.Ships
                 // Blending is switched off again at the end of each ship, so the next ship's
                 // opaque pass is drawn unblended.
                 device.RenderState.AlphaBlendEnable = true;
-                device.RenderState.AlphaBlendOperation = BlendOperation.Subtract;
+                device.RenderState.AlphaBlendOperation = BlendOperation.Add;
                 this.shipEffect.Begin(FX.None);
                 this.shipEffect.BeginPass(0);
                 // Drawing subset 1 once with each cull mode renders back faces first, then front
