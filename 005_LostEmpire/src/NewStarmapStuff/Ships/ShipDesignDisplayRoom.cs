@@ -154,7 +154,7 @@ namespace LostEmpire.NewStarmapStuff.Ships
                         bloom.LoadGraphicsContent(device, true);
                     }
                     // Bloom writes its result straight into finalSurface. The StretchRectangle
-                    // below then copies the unbloomed scene over it.
+                    // below is skipped in that case.
                     bloom.SetOutputSurface(finalSurface);
                     device.SetRenderTarget(0, renderSurface);
                 }
@@ -183,7 +183,10 @@ namespace LostEmpire.NewStarmapStuff.Ships
                 // Copies into the texture exposed by RenderedTexture. A plain render target is
                 // used because it may be multisampled and so cannot be sampled directly. Source
                 // and destination sizes match, so the filter does not matter.
-                device.StretchRectangle(renderSurface, new System.Drawing.Rectangle(0, 0, width, height), finalSurface, new System.Drawing.Rectangle(0, 0, width, height), TextureFilter.None);
+                if (!GameSettings.GFXSetting.Bloom)
+                {
+                    device.StretchRectangle(renderSurface, new System.Drawing.Rectangle(0, 0, width, height), finalSurface, new System.Drawing.Rectangle(0, 0, width, height), TextureFilter.None);
+                }
             }
         }
 
