@@ -208,7 +208,8 @@ namespace LostEmpire.NewStarmapStuff.Ships
 
             // Copies the possibly multisampled scene into the single-sample texture that callers
             // read. Without bloom this is the only thing that fills finalTexture.
-            device.StretchRectangle(renderSurface, new Rectangle(0, 0, width, height), finalSurface, new Rectangle(0, 0, width, height), TextureFilter.None);
+            if (bloom == null)
+                device.StretchRectangle(renderSurface, new Rectangle(0, 0, width, height), finalSurface, new Rectangle(0, 0, width, height), TextureFilter.None);
         }
 
         /// <summary>
