@@ -347,6 +347,7 @@ namespace LostEmpire.NewStarmapStuff
         {
             set
             {
+                size = value;
                 scale = Matrix.Scaling(value, value, value);
             }
         }
