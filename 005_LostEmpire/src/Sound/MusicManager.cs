@@ -147,8 +147,8 @@ namespace LostEmpire.Sound {
                 return;
             } //if
 
+            currentMusicMetadata = starMapMusicMetaData;
             if(GameSettings.AudioSetting.MusicOn) {
-                currentMusicMetadata = starMapMusicMetaData;
                 // compatibleBlocks must be built before a block can be spawned, because the spawn
                 // reads it.
                 UpdateCompatibleBlocks();
@@ -177,6 +177,8 @@ namespace LostEmpire.Sound {
                         singleCue.Play();
                     } //if 
                 } // if
+                musicEnabled = true;
+            } else if(musicType == MusicType.starmap) {
                 musicEnabled = true;
             } else if(musicType == MusicType.battleView) {
                 battleViewAmbientEnabled = true;
@@ -322,9 +324,8 @@ namespace LostEmpire.Sound {
                 } //for
             } //foreach
 
-            // singleCue is read without a null check, so a title cue must have been created before
-            // this runs.
-            if(singleCue.IsStopping || singleCue.IsPlaying) {
+            // singleCue is only read once a title cue has been created.
+            if(singleCue != null && (singleCue.IsStopping || singleCue.IsPlaying)) {
                 attributes.MusicBlockAttributes.Add(MusicBlockAttribute.Rhythm);
             } // if
 
