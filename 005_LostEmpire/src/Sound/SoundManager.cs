@@ -109,7 +109,7 @@ namespace LostEmpire.Sound
                         while (newSounds.NewElement())
                         {
                             Sound newSound = newSounds.Dequeue();
-                            sounds.AddLast(newSound);
+                            lock (sounds) { sounds.AddLast(newSound); }
                         }
                         newSounds.UnLock();
                     }
@@ -119,6 +119,8 @@ namespace LostEmpire.Sound
                     // The next node is taken before a removal, so the loop can go on after the
                     // current node is unlinked. A true result from update() means the sound is
                     // finished.
+                    lock (sounds)
+                    {
                     LinkedListNode<I3DSound> currentSound = sounds.First;                    
                     while (currentSound != null)
                     {
@@ -132,6 +134,7 @@ namespace LostEmpire.Sound
                         {
                             currentSound = currentSound.Next;
                         }
+                    }
                     }
                 }
 
@@ -176,9 +179,9 @@ namespace LostEmpire.Sound
 
         public void Add3DSound(I3DSound sound)
         {
-            // This adds to the list without the queue lock, while the update thread walks and
-            // changes the same list.
-            sounds.AddLast(sound);
+            // This adds to the list under the list lock, which the update thread also holds while
+            // it walks and changes the same list.
+            lock (sounds) { sounds.AddLast(sound); }
         }
 
         public void SetGlobalVariable(string name, float value)
