@@ -72,7 +72,7 @@ namespace Oblato.GalaxyGeneration
                 remindex++;
 
                 // This is a plain distance, not a square: 2 * 2000 = 4000 units from a cloud's
-                // nearest corner.
+                // bounding box.
                 float targetSystemDist_SQ = 2f * MinRadius;
                 float minDistance = float.MaxValue;
                 bool rejected = false;
@@ -88,8 +88,8 @@ namespace Oblato.GalaxyGeneration
 
                     // otherwise, compute distance from center to nebula area
                     Vector2 TL;
-                    // Only bounding-box corners are measured, not edges, so a center level with a
-                    // side is measured to a corner.
+                    // The nearest corner is picked first; a center level with a side is then
+                    // measured straight to that side.
                     if (center.Position.X < nebula.BoundingArea.Left)
                     {
                         // left
@@ -118,6 +118,10 @@ namespace Oblato.GalaxyGeneration
                             // bottom-right corner
                         }
                     }
+                    if (center.Position.X >= nebula.BoundingArea.Left && center.Position.X <= nebula.BoundingArea.Right)
+                        TL.X = center.Position.X;
+                    if (center.Position.Y >= nebula.BoundingArea.Top && center.Position.Y <= nebula.BoundingArea.Bottom)
+                        TL.Y = center.Position.Y;
                     // determine distance
                     float dist = (center.Position - TL).Length();
                     if (dist < minDistance)
@@ -135,7 +139,7 @@ namespace Oblato.GalaxyGeneration
                 if (!rejected)
                 {
                     // With no cloud yet, minDistance stays float.MaxValue, so the radius is
-                    // maximumRadius. Otherwise half the nearest corner distance is divided by sqrt
+                    // maximumRadius. Otherwise half the nearest box distance is divided by sqrt
                     // 2; for example, 8000 gives 8000 * 0.5 / 1.414, about 2828.
                     nebulae.Add(new NebulaGeography(center.Position, Math.Min(maximumRadius, minDistance * 0.5f / (float)Math.Sqrt(2.0)), random));
                 }
