@@ -76,8 +76,8 @@ namespace Oblato.GalaxyGeneration
                 foreach (QuadTreeNode node in this.children)
                 {
                     // A child is visited if pos lies inside it, or if on each axis pos is within
-                    // radius of one of the child's edges or inside this node's span.
-                    if ((((pos.X <= node.bottomRight.X) && (pos.X >= node.topLeft.X)) && ((pos.Y <= node.bottomRight.Y) && (pos.Y >= node.topRight.Y))) || ((((Math.Abs((float) (pos.X - node.topLeft.X)) < radius) || (Math.Abs((float) (pos.X - node.bottomRight.X)) < radius)) || ((pos.X <= this.bottomRight.X) && (pos.X >= this.topLeft.X))) && (((Math.Abs((float) (pos.Y - node.topLeft.Y)) < radius) || (Math.Abs((float) (pos.Y - node.bottomRight.Y)) < radius)) || ((pos.Y <= this.bottomRight.Y) && (pos.Y >= this.topLeft.Y)))))
+                    // radius of one of the child's edges or inside the child's span.
+                    if ((((pos.X <= node.bottomRight.X) && (pos.X >= node.topLeft.X)) && ((pos.Y <= node.bottomRight.Y) && (pos.Y >= node.topRight.Y))) || ((((Math.Abs((float) (pos.X - node.topLeft.X)) < radius) || (Math.Abs((float) (pos.X - node.bottomRight.X)) < radius)) || ((pos.X <= node.bottomRight.X) && (pos.X >= node.topLeft.X))) && (((Math.Abs((float) (pos.Y - node.topLeft.Y)) < radius) || (Math.Abs((float) (pos.Y - node.bottomRight.Y)) < radius)) || ((pos.Y <= node.bottomRight.Y) && (pos.Y >= node.topLeft.Y)))))
                     {
                         node.FindNodes(pos, radius, list);
                     }
