@@ -110,12 +110,12 @@ namespace LostEmpire.GameLogic.Stories.Serializers.PlayerStoriesContainer
 		/// <summary>
 		/// Only exact PlayerStory instances are written. A derived type throws here.
 		/// </summary>
-		void Write3_PlayerStory(string n, string ns, PlayerStory o, bool needType)
+		void Write3_PlayerStory(string n, string ns, LostEmpire.GameLogic.Stories.PlayerStory o, bool needType)
 		{
 			if (!needType) 
 			{
 				System.Type t = o.GetType();
-			    if (t != typeof(PlayerStory)) 
+			    if (t != typeof(LostEmpire.GameLogic.Stories.PlayerStory)) 
 				{
 					throw CreateUnknownTypeException(o);
 				}
