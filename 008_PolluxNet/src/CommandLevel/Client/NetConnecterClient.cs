@@ -80,24 +80,24 @@ namespace PolluxNet.CommandLevel.Client
             {
                 currentState = ClientNetStates.connecting;
 
-                ThreadStart start = new ThreadStart(threadCommandHandlerLoop);
-
-                thread = new Thread(start);
-                thread.IsBackground = true;
-                thread.Name = "NetConnecterClient";
-                thread.Start();
-
-
                 this.connectInfo = connectInfo;
                 try
                 {
                     client.connect(connectInfo.host, connectInfo.port);
+
+                    ThreadStart start = new ThreadStart(threadCommandHandlerLoop);
+
+                    thread = new Thread(start);
+                    thread.IsBackground = true;
+                    thread.Name = "NetConnecterClient";
+                    thread.Start();
+
                     sendConnectCommand();
                 }
                 catch (ConnectFailedException)
                 {
                     currentState = ClientNetStates.stopped;
-                    connectionFailed(ConnectAnswer.servernotfound);
+                    connectionFailed?.Invoke(ConnectAnswer.servernotfound);
                 }
             }
 
@@ -313,29 +313,33 @@ namespace PolluxNet.CommandLevel.Client
         {
             Close();
             currentState = ClientNetStates.stopped;
-            connectionFailed(answer);
+            connectionFailed?.Invoke(answer);
         }
 
         private void NotifyConnectionLost()
         {
-            currentState = ClientNetStates.stopped;
-            connectionLost();
+            lock (dataQueue)
+            {
+                stopRun = true;
+                Monitor.Pulse(dataQueue);
+            }
+            connectionLost?.Invoke();
         }
 
         private void NotifyIllegalDataReceived()
         {
-            connectionIllegalDataReceived();
+            connectionIllegalDataReceived?.Invoke();
         }
 
         private void NotifyCommandReceived(NetCommand command)
         {
-            commandReceived(command);
+            commandReceived?.Invoke(command);
         }
 
         private void NotifyConnectionReady()
         {
             currentState = ClientNetStates.running;
-            connectionOpen();
+            connectionOpen?.Invoke();
         }
         #endregion
 
