@@ -47,6 +47,8 @@ namespace PolluxNet.CommandLevel.Server
                     {
                         timer = new Timer(connectTimeoutMiliSeconds);
                         timer.Elapsed += timer_Elapsed;
+                        timer.AutoReset = false;
+                        timer.Start();
                     }
                     this.currentstate = value;
                 }
@@ -58,8 +60,13 @@ namespace PolluxNet.CommandLevel.Server
 
         void timer_Elapsed(object sender, ElapsedEventArgs e)
         {
-            //don't need a lock, because then udpdate is called from CurrentState seter
-            this.CurrentState = ClientNetStates.stopped;
+            //only a client that is still connecting has timed out
+            lock (this)
+            {
+                if (this.currentstate != ClientNetStates.connecting)
+                    return;
+                this.currentstate = ClientNetStates.stopped;
+            }
             if(timeOutCallBack!=null)
             {
                 timeOutCallBack(this.clientID);
