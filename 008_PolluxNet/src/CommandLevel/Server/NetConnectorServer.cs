@@ -381,6 +381,16 @@ namespace PolluxNet.CommandLevel.Server
             {
                 if (con.version == softwareID.version)
                 {
+                    int runningClients;
+                    lock (connectedClients)
+                    {
+                        runningClients = connectedClients.Values.Count(c => c.CurrentState == ClientNetStates.running);
+                    }
+                    if (runningClients >= connectInfo.allowedConnections)
+                    {
+                        connectCommandReceivedInFullState(con, clientID);
+                        return;
+                    }
                     commandAnswer = new CommandConnectionAnswer(ConnectAnswer.connectOK);
                     ClientInfo clientInfo = getClientInfo(clientID);
                     clientInfo.CurrentState = ClientNetStates.running;
@@ -466,6 +476,10 @@ namespace PolluxNet.CommandLevel.Server
             ClientInfo clientInfo = getClientInfo(clientID);
             if (clientInfo != null)
             {
+                lock (connectedClients)
+                {
+                    connectedClients.Remove(clientID);
+                }
                 notifyClientDisconnected(clientID);
             }
         }
