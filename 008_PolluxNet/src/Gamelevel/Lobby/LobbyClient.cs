@@ -49,7 +49,7 @@ namespace PolluxNet.Gamelevel.Lobby
         public bool running()
         {
 
-            return client.CurrentState != GameClient.state.connected;
+            return client.CurrentState == GameClient.state.connected;
         }
 
         public void start(string ip, ushort port)
