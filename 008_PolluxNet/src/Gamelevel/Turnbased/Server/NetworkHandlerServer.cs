@@ -88,6 +88,16 @@ namespace PolluxNet.Gamelevel.Turnbased.Server
         /// </summary>
         public void startServer(ServerStartupInfo startupInfo, bool dedicated, System.Version objVersion, string assemblyname)
         {
+            if (running)
+                if (startupInfo.killServerIfRunning)
+                {
+                    disconnect();
+                }
+                else
+                {
+                    throw new Exception("network allready used");
+                }
+
             this.startupInfo = startupInfo;
             CurrentGameRunMode = GameRunModes.lobby;
             this.objVersion = objVersion;
@@ -99,15 +109,6 @@ namespace PolluxNet.Gamelevel.Turnbased.Server
             internetServer = false;
 
             dedicatedServer = dedicated;
-            if (running)
-                if (startupInfo.killServerIfRunning)
-                {
-                    disconnect();
-                }
-                else
-                {
-                    throw new Exception("network allready used");
-                }
 
             // The disconnect request only sets a flag and pulses, so the old loop may need up to
             // one wait cycle to notice it and exit.
@@ -309,9 +310,13 @@ namespace PolluxNet.Gamelevel.Turnbased.Server
                         }
                         else
                         {
+                            // a game that left the lobby closed the lobby connection: listed again
+                            bool lobbyLeft = CurrentGameRunMode != GameRunModes.lobby;
                             serverState = new ServerState(startupInfo.setup);
-                            sendLobbyPlayerAmount();
                             CurrentGameRunMode = GameRunModes.lobby;
+                            if (internetServer && lobbyLeft)
+                                lobbyClient.start(lobbyServerAdress, lobbyServerPort);
+                            sendLobbyPlayerAmount();
                         }
                     }
                 }
