@@ -137,7 +137,10 @@ namespace PolluxNet.Gamelevel.Turnbased.Server
                     this.gameHost = null;
                 }
                 if (slot.Player != null)
+                {
                     this.playerCount--;
+                    this.playerNos.Remove(slot.Player.clientID);
+                }
                 if (slot.AI)
                     this.AICount--;
                 
