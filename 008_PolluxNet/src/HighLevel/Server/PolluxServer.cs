@@ -142,6 +142,10 @@ namespace PolluxNet.HighLevel.Server
                     }
                     con.startConnection();
                 }
+                else
+                {
+                    con.shutdown(); // never started: no sender thread would close it
+                }
             }
             
         }
