@@ -30,6 +30,7 @@ namespace DrasaRex
         private Framework framework;
 
         private Sprite sprite;
+        private readonly object playerLock = new object();
         public TestState(Framework framework)
         {
             this.framework = framework;
@@ -48,7 +49,8 @@ namespace DrasaRex
 
         private void framework_VideoEvent(Message message)
         {
-            player.VideoEvent(message);
+            lock (playerLock)
+                player.VideoEvent(message);
         }
 
         void inputBroadcaster_KeyUpEvent(Key key,SpecialKeys specialKeys)
@@ -56,10 +58,12 @@ namespace DrasaRex
             switch (key)
             {
                 case Key.P:
-                    player.Pause();
+                    lock (playerLock)
+                        player.Pause();
                     break;
                 case Key.R:
-                    player.Unpause();
+                    lock (playerLock)
+                        player.Unpause();
                     break;
                 case Key.F1:
                     // Play runs on its own thread so that building and starting the graph does not
@@ -72,7 +76,8 @@ namespace DrasaRex
                     th2.Start();
                     break;
                 case Key.S:
-                    player.Stop();
+                    lock (playerLock)
+                        player.Stop();
 
                     break;
 
@@ -81,12 +86,14 @@ namespace DrasaRex
 
         public void PlayHuman()
         {
-            player.Play("human.wmv",VideoOptions.Repeat);
+            lock (playerLock)
+                player.Play("human.wmv",VideoOptions.Repeat);
         }
 
         public void PlayTrailer()
         {
-            player.Play("polluxfilm.wmv", VideoOptions.SingleRun);
+            lock (playerLock)
+                player.Play("polluxfilm.wmv", VideoOptions.SingleRun);
         }
        
         public override void LoadGraphicsContent(bool loadAllContent, Microsoft.DirectX.Direct3D.Device device)
@@ -117,6 +124,7 @@ namespace DrasaRex
             device.BeginScene();
             // Texture is null unless the player is playing or paused, so nothing is drawn while
             // stopped.
+            lock (playerLock)
             if (player.Texture != null)
             {
                 sprite.Begin(SpriteFlags.None);
