@@ -19,6 +19,7 @@ namespace LostEmpire.Battleview
         private Effect effect;
         private Texture texture;
         private Device device;
+        private VertexDeclaration vertexDeclaration;
         private float textureScroll;
 
         private EffectHandle effectProjection;
@@ -87,6 +88,11 @@ namespace LostEmpire.Battleview
                 mesh.Dispose();
                 texture.Dispose();
                 effect.Dispose();
+                if (vertexDeclaration != null)
+                {
+                    vertexDeclaration.Dispose();
+                    vertexDeclaration = null;
+                }
             }
             else
             {
@@ -112,7 +118,9 @@ namespace LostEmpire.Battleview
 
             device.RenderState.CullMode = Cull.None;
             device.Indices = mesh.IndexBuffer;
-            device.VertexDeclaration = new VertexDeclaration(device, mesh.Declaration);
+            if (vertexDeclaration == null)
+                vertexDeclaration = new VertexDeclaration(device, mesh.Declaration);
+            device.VertexDeclaration = vertexDeclaration;
             device.SetStreamSource(0, mesh.VertexBuffer, 0);
             if (glow)
             {
