@@ -226,7 +226,7 @@ namespace LostEmpire.Battleview
 
         public void Render(Matrix world)
         {
-            if (verts != null)
+            if (verts != null && primCount > 0)
             {
                 effect.SetValue(viewProjection, camera.ViewProjection);
                 effect.SetValue(viewInverse, camera.ViewInverse);
