@@ -513,8 +513,7 @@ namespace LostEmpire.Battleview
 		}
 
 		/// <summary>
-		/// Numbers are written with ToString(), so they follow the current culture, not the
-		/// invariant one used by the text file.
+		/// Numbers are written with the invariant culture, as the text file is.
 		/// </summary>
 		public bool Save(string fileName)
 		{
@@ -534,7 +533,7 @@ namespace LostEmpire.Battleview
 			foreach (HullClasses _hullClass in sizes.Keys)
 			{
 				xmlWriter.WriteStartAttribute(_hullClass.ToString());
-				xmlWriter.WriteString(sizes[_hullClass].ToString());
+				xmlWriter.WriteString(sizes[_hullClass].ToString(CultureInfo.InvariantCulture));
 				xmlWriter.WriteEndAttribute();
 			}
 			xmlWriter.WriteEndElement();
@@ -548,7 +547,7 @@ namespace LostEmpire.Battleview
 					HullClasses t = (HullClasses)c;
 
 					xmlWriter.WriteStartAttribute(t.ToString());
-					xmlWriter.WriteString(meshScales[_race][t].ToString());
+					xmlWriter.WriteString(meshScales[_race][t].ToString(CultureInfo.InvariantCulture));
 					xmlWriter.WriteEndAttribute();
 				}
 				xmlWriter.WriteEndElement();
@@ -668,8 +667,13 @@ namespace LostEmpire.Battleview
 												HullClasses _hullClass = (HullClasses)i;
 												if (xmlReader.Name.ToLower() == _hullClass.ToString().ToLower())
 												{
-													// Convert.ToSingle parses with the current culture.
-													properties.meshScales[r][_hullClass] = Convert.ToSingle(xmlReader.ReadContentAsString());
+													// Parsed with the invariant culture, and with the current culture for values
+													// that do not parse that way.
+													string scaleText = xmlReader.ReadContentAsString();
+													float scale;
+													if (!float.TryParse(scaleText, NumberStyles.Float, CultureInfo.InvariantCulture, out scale))
+														scale = Convert.ToSingle(scaleText);
+													properties.meshScales[r][_hullClass] = scale;
 												}
 											}
 										}
@@ -688,7 +692,11 @@ namespace LostEmpire.Battleview
 									HullClasses _hullClass = (HullClasses)i;
 									if (xmlReader.Name.ToLower() == _hullClass.ToString().ToLower())
 									{
-										properties.sizes[_hullClass] = Convert.ToSingle(xmlReader.ReadContentAsString());
+										string sizeText = xmlReader.ReadContentAsString();
+										float size;
+										if (!float.TryParse(sizeText, NumberStyles.Float, CultureInfo.InvariantCulture, out size))
+											size = Convert.ToSingle(sizeText);
+										properties.sizes[_hullClass] = size;
 									}
 								}
 								break;
