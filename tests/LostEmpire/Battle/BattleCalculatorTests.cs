@@ -1,7 +1,10 @@
+using System.Collections.Generic;
 using System.Linq;
 using LostEmpire;
 using LostEmpire.Battleview;
+using LostEmpire.Battleview.Behaviors;
 using LostEmpire.GameLogic;
+using Microsoft.DirectX;
 using Xunit;
 
 namespace Tests.LostEmpire.Battle
@@ -62,6 +65,22 @@ namespace Tests.LostEmpire.Battle
 
             Assert.Equal(BattleResult.AttackersWon, result);
             Assert.Equal(battle.Frames[0].Ships[0].Position, battle.Frames[100].Ships[0].Position);
+        }
+
+        [Fact]
+        public void AShipsFreeWeaponTakesTheNearerOfTwoEnemies()
+        {
+            BattleGame.Start();
+            Ship ship = BattleGame.Scouts(BattleGame.NewPlayer(0, Race.Human, "Agent"), 1, 1).First();
+            Fleet enemies = BattleGame.Scouts(BattleGame.NewPlayer(1, Race.Horde, "Enemy"), 2, 1);
+            BattleShip agent = new BattleShip(modInitiate.ShipProperties, ship, new ShipBehavior(), 0.8f);
+            List<BattleShip> targets = enemies.Select(s => new BattleShip(modInitiate.ShipProperties, s, new ShipBehavior(), 0.8f)).ToList();
+            targets[0].Position = new Vector3(0, 0, 1000);
+            targets[1].Position = new Vector3(0, 0, 100);
+
+            new ShipBehavior().FindEnemyTargets(agent, targets);
+
+            Assert.Equal(new Vector3(0, 0, 100), agent.Weapons.Single().Target.Position);
         }
     }
 }
