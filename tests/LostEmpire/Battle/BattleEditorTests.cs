@@ -52,5 +52,21 @@ namespace Tests.LostEmpire.Battle
             menu.Close();
             File.Delete(file);
         }
+
+        [Fact]
+        public void ASetupOfTwoPlayersLoadsIntoAListOfOneAsFarAsItGoes()
+        {
+            BattleGame.Start();
+            Fleet first = BattleGame.Scouts(BattleGame.NewPlayer(0, Race.Human, "First"), 2, 1);
+            BattleGame.Scouts(BattleGame.NewPlayer(1, Race.Horde, "Second"), 1, 1);
+            Player[] players = { modInitiate.players[0], modInitiate.players[1] };
+            string file = Path.Combine(Path.GetTempPath(), "BattleEditorTests.Two.xml");
+            BattleEditorInfo.Save(file, players.ToList());
+            first.RemoveAllShips();
+
+            Assert.True(BattleEditorInfo.Load(file, new[] { players[0] }.ToList()));
+            Assert.Equal(2, first.Count());
+            File.Delete(file);
+        }
     }
 }
