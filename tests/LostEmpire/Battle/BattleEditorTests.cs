@@ -5,6 +5,8 @@ using LostEmpire;
 using LostEmpire.Battleview;
 using LostEmpire.Battleview.BattleEditor;
 using LostEmpire.GameLogic;
+using LostEmpire.GameLogic.Science;
+using Tests.LostEmpire.GamePlay;
 using Xunit;
 
 namespace Tests.LostEmpire.Battle
@@ -67,6 +69,23 @@ namespace Tests.LostEmpire.Battle
             Assert.True(BattleEditorInfo.Load(file, new[] { players[0] }.ToList()));
             Assert.Equal(2, first.Count());
             File.Delete(file);
+        }
+
+        [Fact]
+        public void AScienceLevelSetAfterTheOtherPlayerIsPickedChangesNoScienceOfTheFirst()
+        {
+            BattleGame.Start();
+            BattleEditor editor = new BattleEditor(BattleGame.Framework);
+            editor.Start();
+            BattleEditorMenu menu = Application.OpenForms.OfType<BattleEditorMenu>().Last();
+            RunningGame.Field<ListBox>(menu, "sciencesList").SelectedIndex = 0;
+            IScience science = RunningGame.Field<IScience>(menu, "selectedScience");
+            RunningGame.Field<ComboBox>(menu, "players").SelectedIndex = 1;
+
+            RunningGame.Field<NumericUpDown>(menu, "scienceLevel").Value = 3;
+
+            Assert.Equal(1, science.Level);
+            menu.Close();
         }
     }
 }
