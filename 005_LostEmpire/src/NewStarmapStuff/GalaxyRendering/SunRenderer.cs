@@ -216,7 +216,7 @@ namespace LostEmpire.NewStarmapStuff.GalaxyRendering
         {
             short[] data = new short[this.stars * 6];
             short num2 = 0;
-            for (short i = 0; i < data.Length; i = (short) (i + 6))
+            for (int i = 0; i < data.Length; i += 6)
             {
                 data[i] = num2;
                 data[i + 1] = (short) (num2 + 1);
