@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using LostEmpire;
 using LostEmpire.Sound;
 using Microsoft.Xna.Framework.Audio;
 using Xunit;
@@ -68,6 +70,40 @@ namespace Tests.LostEmpire.Sound
             block.Play(0);
 
             Assert.False(block.IsStopped());
+        }
+
+        [Fact]
+        public void MusicSwitchedOnOnTheStarMapAfterABattleWithMusicOffPlaysStarMapBlocks()
+        {
+            // The sound system as Program.Main starts it, in the folder of the game's data.
+            Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
+            GameData.gameEventsManager = GameEventsManager.Instance;
+            if (SoundSystem.SoundManager == null)
+                SoundSystem.init();
+            SoundSetting before = GameSettings.AudioSetting;
+            GameSettings.AudioSetting = SoundSetting.Default;
+            GameSettings.AudioSetting.MusicOn = false;
+            try
+            {
+                MusicManager music = new MusicManager(SoundSystem.SoundManager);
+                // The title, a battle and back to the star map with music off, then music switched on.
+                foreach (MusicType type in new[] { MusicType.mainTitle, MusicType.battleView, MusicType.starmap })
+                {
+                    music.ScheduleMusicTypeChange(type);
+                    music.Update();
+                }
+                GameSettings.AudioSetting.MusicOn = true;
+                music.ScheduleEnableMusic(MusicType.mainTitle);
+                music.Update();
+
+                List<MusicBlock> playing = Tests.LostEmpire.GamePlay.RunningGame.Field<List<MusicBlock>>(music, "currentlyPlayingBlocks");
+                Assert.NotEmpty(playing);
+                Assert.All(playing, block => Assert.StartsWith("Starmap_", block.CueName));
+            }
+            finally
+            {
+                GameSettings.AudioSetting = before;
+            }
         }
     }
 }
