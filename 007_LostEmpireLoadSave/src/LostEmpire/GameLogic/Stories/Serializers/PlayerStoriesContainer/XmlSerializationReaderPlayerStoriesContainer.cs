@@ -414,7 +414,7 @@ namespace LostEmpire.GameLogic.Stories.Serializers.PlayerStoriesContainer
 		/// <summary>
 		/// No xsi:nil handling here, so a story element always yields an object, never null.
 		/// </summary>
-		PlayerStory Read3_PlayerStory(bool checkType)
+		LostEmpire.GameLogic.Stories.PlayerStory Read3_PlayerStory(bool checkType)
 		{
 			System.Xml.XmlQualifiedName xsiType = checkType ? GetXsiType() : null;
 			if (checkType) 
@@ -425,11 +425,11 @@ namespace LostEmpire.GameLogic.Stories.Serializers.PlayerStoriesContainer
 				}
 			}
 			
-			PlayerStory o;
+			LostEmpire.GameLogic.Stories.PlayerStory o;
 			try {
 				// Reflection with NonPublic lets a non-public parameterless constructor work. The
 				// two catches turn failures into serializer exceptions that name the type.
-				o = (PlayerStory)System.Activator.CreateInstance(typeof(PlayerStory), System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.CreateInstance, null,  new object[0], null);
+				o = (LostEmpire.GameLogic.Stories.PlayerStory)System.Activator.CreateInstance(typeof(LostEmpire.GameLogic.Stories.PlayerStory), System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.CreateInstance, null,  new object[0], null);
 			}
 			catch (System.MissingMethodException) {
 				throw CreateInaccessibleConstructorException("global::LostEmpire.GameLogic.Stories.PlayerStory");
