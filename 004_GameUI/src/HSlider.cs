@@ -384,6 +384,9 @@ namespace GameUI
 			// The knob width is copied before Value, so the knob is placed using the copied
 			// width.
 			KnobWidth = sourceSlider.KnobWidth;
+			MinValue = sourceSlider.MinValue;
+			MaxValue = sourceSlider.MaxValue;
+			Step = sourceSlider.Step;
 			Value = sourceSlider.Value;
 		}
 		internal override Gadget Clone(Gadget parent)
