@@ -210,6 +210,31 @@ namespace Tests.GameUI
         }
 
         [Fact]
+        public void RemovingItemsKeepsTheListBoxSelectionOnItsItem()
+        {
+            Screen s = new Screen();
+            ListBox list = (ListBox)s.Controls["list"];
+            Gadget ok = list.Items[2];
+            list.SelectedIndex = 2;
+            list.RemoveItem(0);
+            Assert.Same(ok, list.SelectedItem);
+            Assert.Equal(1, list.SelectedIndex);
+            list.RemoveItem(ok);
+            Assert.Null(list.SelectedItem);
+            Assert.Equal(-1, list.SelectedIndex);
+
+            // The Shift anchor follows too: a Shift-click after the anchor's item went stays in the list.
+            list.MultiSelect = true;
+            s.ClickOn(list.Items[2]);
+            list.RemoveItem(2);
+            list.RemoveItem(1);
+            s.Gui.KeyDown((int)Keys.LeftShift);
+            s.ClickOn(list.Items[0]);
+            s.Gui.KeyUp((int)Keys.LeftShift);
+            Assert.Equal(new[] { list.Items[0] }, list.SelectedItems);
+        }
+
+        [Fact]
         public void SlidersAndScrollBarsChangeValueAndRaiseChanged()
         {
             Screen s = new Screen();
