@@ -235,6 +235,18 @@ namespace Tests.GameUI
         }
 
         [Fact]
+        public void SavedAndReloadedLabelKeepsItsTextWrap()
+        {
+            Screen s = new Screen();
+            Label title = (Label)s.Controls["title"];
+            title.TextWrap = true;
+            MemoryStream saved = new MemoryStream();
+            s.Gui.Save(saved, title);
+            Label reloaded = (Label)s.Gui.Load(saved, s.Layer)["title"];
+            Assert.True(reloaded.TextWrap);
+        }
+
+        [Fact]
         public void SlidersAndScrollBarsChangeValueAndRaiseChanged()
         {
             Screen s = new Screen();
