@@ -100,6 +100,23 @@ namespace Tests.Oblato
             Assert.True(with.VerifyMinimumDistance(80));
         }
 
+        [Fact]
+        public void QuadTree_FindSystemToDistanceCheck_LeavesOutFarQuarters()
+        {
+            // A 6 x 6 tree holding one system a leaf: (0, 0) and (5, 5) lie in opposite quarters.
+            Type quadTree = typeof(GalaxySystem).Assembly.GetType("Oblato.GalaxyGeneration.QuadTree");
+            object tree = Activator.CreateInstance(quadTree, new object[] { new Vector2(0, 0), new Vector2(6, 6), 1u, 1f });
+            GalaxySystem near = new GalaxySystem(new Vector2(0, 0));
+            GalaxySystem far = new GalaxySystem(new Vector2(5, 5));
+            quadTree.GetMethod("AddToTree").Invoke(tree, new object[] { near });
+            quadTree.GetMethod("AddToTree").Invoke(tree, new object[] { far });
+
+            List<GalaxySystem> found = (List<GalaxySystem>)quadTree.GetMethod("FindSystemToDistanceCheck").Invoke(tree, new object[] { new Vector2(0, 0), 1f });
+
+            Assert.Contains(near, found);
+            Assert.DoesNotContain(far, found);
+        }
+
         static Galaxy GenerateSeeded(GenerationParameters p, int seed)
         {
             GalaxyGenerator generator = new GalaxyGenerator();
