@@ -83,11 +83,12 @@ namespace LostEmpire
         #region IEnumerable Members
 
         /// <summary>
-        /// Unlike the generic version, this does not reset the cursor. A second non-generic
-        /// enumeration therefore continues from where the last one stopped.
+        /// Like the generic version, this resets the cursor, so each new non-generic enumeration
+        /// starts from the first item.
         /// </summary>
         IEnumerator IEnumerable.GetEnumerator()
         {
+            index = -1;
             return this;
         }
 
