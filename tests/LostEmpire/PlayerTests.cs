@@ -102,5 +102,17 @@ namespace Tests.LostEmpire
             Assert.Equal(human.Government.GovernmentModifier(GovernmentModifiers.FoodProduction),
                 loaded.Government.GovernmentModifier(GovernmentModifiers.FoodProduction));
         }
+
+        [Fact]
+        public void MinesAboveFourHundredTakeNoTradeAway()
+        {
+            Game.New();
+            PlanetarySystem capital = Game.Human.Capital;
+            capital.TradePorts = 30;
+            capital.Mines = 500;
+
+            // No developed-world bonus in this game, so the 100 mines over 400 add nothing.
+            Assert.Equal(30, capital.TradeCapabilities);
+        }
     }
 }
