@@ -114,5 +114,18 @@ namespace Tests.LostEmpire
             // No developed-world bonus in this game, so the 100 mines over 400 add nothing.
             Assert.Equal(30, capital.TradeCapabilities);
         }
+
+        [Fact]
+        public void ADesignAddedAfterARemovalTakesAnIndexOfItsOwn()
+        {
+            Game.New();
+            HullDesign first = Game.Design();
+            HullDesign second = Game.Design();
+            Game.Human.HullDesigns.RemoveHullDesign(first);
+            HullDesign third = Game.Design();
+
+            Assert.Same(second, Game.Human.HullDesigns[HullClasses.Destroyer, second.Index]);
+            Assert.Same(third, Game.Human.HullDesigns[HullClasses.Destroyer, third.Index]);
+        }
     }
 }
