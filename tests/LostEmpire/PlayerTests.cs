@@ -1,5 +1,6 @@
 using LostEmpire;
 using LostEmpire.GameLogic;
+using LostEmpire.GameLogic.Diplomacy;
 using LostEmpire.LoadSave.DataElements;
 using Xunit;
 
@@ -126,6 +127,22 @@ namespace Tests.LostEmpire
 
             Assert.Same(second, Game.Human.HullDesigns[HullClasses.Destroyer, second.Index]);
             Assert.Same(third, Game.Human.HullDesigns[HullClasses.Destroyer, third.Index]);
+        }
+
+        [Fact]
+        public void AcknowledgingAThreatOfWarPaidOffChargesTheThreatenedEmpireNothing()
+        {
+            Game.New();
+            Player rival = new Player(1, modInitiate.Sciences, RaceDescription.EmptyDescription);
+            modInitiate.players[1] = rival;
+            rival.MineralStock = 500;
+            DiplomaticMessage threat = new DiplomaticMessage(0, 1, new MessageType(MessageTypes.ThreathenWar), 100, new MessageType(MessageTypes.ReplyYes));
+            DiplomaticMessage paid = new DiplomaticMessage(threat, new MessageType(MessageTypes.ReplyYes), new MessageType(MessageTypes.ReplyOk));
+
+            // The rival pays when its yes is committed; the human's Ok only acknowledges it.
+            paid.ResponsesSpecific[0].Reply();
+
+            Assert.Equal(500, rival.MineralStock);
         }
     }
 }
