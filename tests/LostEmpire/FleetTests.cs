@@ -127,5 +127,26 @@ namespace Tests.LostEmpire
             Assert.Equal(new[] { 1, design.HullStrength }, loaded.Select(s => s.HitPoints));
             Assert.Equal(5, loaded.army.Size);
         }
+
+        [Fact]
+        public void PointsLeftWhenAShipIsDoneGoToTheNextOrderOnce()
+        {
+            Game.New();
+            // No engine: the ship is made where it is built, not sent on its way.
+            HullDesign design = new HullDesign(HullClasses.Destroyer, 0);
+            design.HullEquipment[Sci_HullEquipment.MarineAssaultModule].NumberOfItemsInstalled = 3;
+            Game.Human.HullDesigns.AddHullDesign(design);
+            BuildQueue queue = Game.Human.Capital.BuildQueue;
+            Fleet fleet = Fleet.CreateFleet(0);
+            queue.OrderShip(design, fleet);
+            queue.OrderShip(design, fleet);
+            int need = queue.First.ConstructionPointsNeeded;
+
+            queue.TurnUpdate(100000, need + 1);
+
+            Assert.True(need > 1);
+            Assert.Equal(1, queue.Count());
+            Assert.Equal(1, queue.First.ConstructionDone);
+        }
     }
 }
