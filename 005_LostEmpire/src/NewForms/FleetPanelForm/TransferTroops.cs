@@ -95,14 +95,15 @@ namespace LostEmpire.NewForms.FleetPanelForm
         void tbAssignCount_Changed(GameUI.Gadget source, float x, float y)
         {
             // An empty box also counts as bad input here, because IsNumeric returns true for an
-            // empty string and int.Parse would then throw.
+            // empty string and it would then not parse.
             if (!this.IsNumeric(tbAssignCount.Text) || tbAssignCount.Text.Length == 0)
             {
                 tbAssignCount.Text = ForceNumeric(tbAssignCount.Text);
             }
-            // Setting Text above may raise Changed again; after ForceNumeric the text holds only
-            // digits, so parsing succeeds unless the value exceeds int range.
-            transferCount = int.Parse(tbAssignCount.Text);
+            // Setting Text above may raise Changed again. A text that still does not parse (too
+            // large, or non-ASCII numerals) keeps the previous count.
+            int parsedCount;
+            if (int.TryParse(tbAssignCount.Text, out parsedCount)) transferCount = parsedCount;
         }
 
         GameLogic.Fleet currentFleet;
