@@ -254,6 +254,29 @@ namespace Tests.LostEmpire.Turn
         }
 
         [Fact]
+        public void AHostsTurnWithABattleOfAFleetTheClientNoLongerKnowsRestoresOnTheClient()
+        {
+            NewQuickGame();
+            Fleet enemy = null;
+            foreach (Fleet f in modInitiate.Fleets.Values)
+                if (f.Owner is MinorRace && f.ShipCount > 0)
+                    enemy = f;
+            Fleet fleet = new List<Fleet>(modInitiate.CurrentPlayer.OwnedFleets.Values)[0];
+            fleet.Position = enemy.Position + new Microsoft.DirectX.Vector3(5, 0, 0);
+            fleet.SetWayPoint(enemy.Position, true, true);
+            modTurnCalc.TurnCalc();
+            // The host's turn holds the battle; its attacking fleet was lost in it.
+            StoredGameDataNetworkHost turn = new StoredGameDataNetworkHost();
+            turn.readDataFromGame();
+            Assert.False(modInitiate.Fleets.ContainsKey(fleet.Index));
+
+            turn.restoreDataToGame();
+
+            Assert.Single(modInitiate.Battles);
+            Assert.Same(enemy, modInitiate.Fleets[enemy.Index]);
+        }
+
+        [Fact]
         public void SavedGameLoadsWithTheSameTurnPlayersAndFleets()
         {
             NewQuickGame();
