@@ -277,6 +277,25 @@ namespace Tests.LostEmpire.Turn
         }
 
         [Fact]
+        public void QuickGameStartsTheComputerPlayersAtTheDifficultyChosenInItsWindow()
+        {
+            Start();
+            Click(Field<FrontMenu>(menu, "frontMenu").StartNewGame);
+            DropDown difficulty = Field<DropDown>(Field<StartNewGameWindow>(menu, "startNewGameWindow"), "ddDifficulty");
+            difficulty.SelectedIndex = 2;
+            Assert.Equal(Difficulties.Hard, difficulty.SelectedItem.Data);
+            try
+            {
+                Click(Field<Gadget>(Field<StartNewGameWindow>(menu, "startNewGameWindow"), "btnStart"));
+                Assert.Equal(5, System.Linq.Enumerable.Count(modInitiate.ActivePlayers.Values, p => p.Active == PlayerType.AI && p.Difficulty == Difficulties.Hard));
+            }
+            finally
+            {
+                difficulty.SelectedIndex = 1;
+            }
+        }
+
+        [Fact]
         public void SavedGameLoadsWithTheSameTurnPlayersAndFleets()
         {
             NewQuickGame();
