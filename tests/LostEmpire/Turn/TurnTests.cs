@@ -296,6 +296,14 @@ namespace Tests.LostEmpire.Turn
         }
 
         [Fact]
+        public void SaveToAFolderThatDoesNotExistFails()
+        {
+            NewQuickGame();
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "game.sav");
+            Assert.ThrowsAny<IOException>(() => LoadSaveGame.Save(file, false));
+        }
+
+        [Fact]
         public void SavedGameLoadsWithTheSameTurnPlayersAndFleets()
         {
             NewQuickGame();
