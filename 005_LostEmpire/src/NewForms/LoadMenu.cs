@@ -187,14 +187,29 @@ namespace LostEmpire.NewForms
         {
             // The file name is built from player name, race and turn, so a second save on the same
             // turn replaces the earlier one.
-            LoadSaveGame.Save(GameData.getApplicationSaveGameFolder() + modInitiate.CurrentPlayer.Name + " - " + modInitiate.CurrentPlayer.Race.ToString() + " - " + modInitiate.TurnNo + ".sav", false);
-            UpdateSavedGames();
+            SaveGame(GameData.getApplicationSaveGameFolder() + modInitiate.CurrentPlayer.Name + " - " + modInitiate.CurrentPlayer.Race.ToString() + " - " + modInitiate.TurnNo + ".sav");
         }
 
         void btnSaveGame_Released(Gadget source, float x, float y)
         {
             // Overwrites the selected file in place.
-            LoadSaveGame.Save((string)this.lbSaveGames.SelectedItem.Data, false);
+            SaveGame((string)this.lbSaveGames.SelectedItem.Data);
+        }
+
+        /// <summary>
+        /// A save that fails (a name the file system refuses, a full disk) is reported in the
+        /// in-game dialog with the system's message, and the game goes on.
+        /// </summary>
+        void SaveGame(string file)
+        {
+            try
+            {
+                LoadSaveGame.Save(file, false);
+            }
+            catch (Exception ex)
+            {
+                DialogWindow.getInstance(DialogWindow.instanceType.inGame).showDialogWindow(btnSaveGame.Text, ex.Message, DialogWindow.dialogButtons.ok, null);
+            }
             UpdateSavedGames();
         }
 
