@@ -108,6 +108,23 @@ namespace Tests.LostEmpire.GamePlay
         }
 
         [Fact]
+        public void SaveThatCannotBeWrittenIsReportedAndTheGamePlaysOn()
+        {
+            QuickGame();
+            // A name with a slash: the save's file would lie in a folder that does not exist.
+            game.Do(() => modInitiate.CurrentPlayer.Name = "Tester/" + System.Diagnostics.Process.GetCurrentProcess().Id);
+            game.Press(System.Windows.Forms.Keys.Escape);
+            game.Click(RunningGame.Field<Button>(game.Get(() => GameData.windowManager.getWindow(WindowTypes.inGameMenu)), "btnLoadSave"));
+            LoadMenu saves = (LoadMenu)game.Get(() => GameData.windowManager.getWindow(WindowTypes.loadSaveWindow));
+            game.Click(RunningGame.Field<Button>(saves, "btnNewSaveGame"));
+            DialogWindow dialog = game.Get(() => DialogWindow.getInstance(DialogWindow.instanceType.inGame));
+            Assert.True(game.Get(() => dialog.Visible));
+            game.Click(RunningGame.Field<Button>(dialog, "btnOK"));
+            game.Click(RunningGame.Field<Button>(saves, "closeButton"));
+            EndTurn();
+        }
+
+        [Fact]
         public void SavedGameLoadsFromTheMainMenuAndIsDeletedThere()
         {
             QuickGame();
