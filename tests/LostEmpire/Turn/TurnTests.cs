@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Runtime.Serialization;
 using GameUI;
 using LostEmpire;
+using LostEmpire.AI;
 using LostEmpire.Battleview;
 using LostEmpire.GameLogic;
 using LostEmpire.GameLogic.MinorRaces;
@@ -194,6 +195,28 @@ namespace Tests.LostEmpire.Turn
             // The scout has no weapons: it is lost and its fleet leaves the map.
             Assert.Equal(0, fleet.ShipCount);
             Assert.False(modInitiate.Fleets.ContainsKey(fleet.Index));
+        }
+
+        [Fact]
+        public void AComputerShipDesignGetsShieldsBesideItsArmour()
+        {
+            NewQuickGame();
+            Player empire = modInitiate.ActivePlayers[1];
+            ShipDesignerAI designer = ShipDesignerAI.GetInstance();
+            HullDesign design = designer.CreateBaseShip(empire, HullClasses.Patrol, FleetType.Defend);
+            int armour = design.HullEquipment[Sci_HullEquipment.ReactiveArmor].NumberOfItemsInstalled;
+            int shieldCost = 0;
+            foreach (Sci_Shields shield in Enum.GetValues(typeof(Sci_Shields)))
+                shieldCost = Math.Max(shieldCost, empire.SciShields[shield].Data.MineralCost);
+
+            // 7 of the 10 slots take armour; what is left pays for two or three shields of any kind.
+            designer.UpgradeArmor(empire, design, 7 * empire.SciHullEquip[Sci_HullEquipment.ReactiveArmor].Data.MineralCost + 2 * shieldCost, 10);
+
+            Assert.Equal(armour + 7, design.HullEquipment[Sci_HullEquipment.ReactiveArmor].NumberOfItemsInstalled);
+            int shields = 0;
+            foreach (Sci_Shields shield in Enum.GetValues(typeof(Sci_Shields)))
+                shields += design.Shields[shield].NumberOfItemsInstalled;
+            Assert.InRange(shields, 2, 3);
         }
 
         /// <summary>
