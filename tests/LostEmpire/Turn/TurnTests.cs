@@ -6,6 +6,7 @@ using System.Runtime.Serialization;
 using GameUI;
 using LostEmpire;
 using LostEmpire.AI;
+using LostEmpire.AI.Pathfinder;
 using LostEmpire.Battleview;
 using LostEmpire.GameLogic;
 using LostEmpire.GameLogic.MinorRaces;
@@ -217,6 +218,28 @@ namespace Tests.LostEmpire.Turn
             foreach (Sci_Shields shield in Enum.GetValues(typeof(Sci_Shields)))
                 shields += design.Shields[shield].NumberOfItemsInstalled;
             Assert.InRange(shields, 2, 3);
+        }
+
+        [Fact]
+        public void AFleetsRouteIsFoundThroughAChainOfSystems()
+        {
+            NewQuickGame();
+            Player empire = modInitiate.ActivePlayers[1];
+            Fleet fleet = new List<Fleet>(empire.OwnedFleets.Values)[0];
+            // Three free systems in a row far from the others, each one hop from the next but the last two
+            // hops from the first.
+            List<PlanetarySystem> free = new List<PlanetarySystem>();
+            foreach (PlanetarySystem star in modInitiate.Stars)
+                if (!star.IsColonized && star.Owner == null && free.Count < 3)
+                    free.Add(star);
+            float hop = free[0].FuelRangeModifier * fleet.Range * 0.95f;
+            for (int i = 0; i < 3; i++)
+                free[i].Position = new Microsoft.DirectX.Vector3(100000 + i * hop * 0.75f, 0, 100000);
+
+            PathCalculator path = new PathCalculator();
+
+            Assert.True(path.CalcPath(free[0], free[2], empire, fleet));
+            Assert.True(path.isPathComplete);
         }
 
         /// <summary>
