@@ -77,7 +77,8 @@ namespace PolluxNet.Gamelevel
         void client_connectionOpen()
         {
             currentState = state.connected;
-            connectionSucceded();
+            if (connectionSucceded != null)
+                connectionSucceded();
         }
 
         void client_commandReceived(NetCommand command)
