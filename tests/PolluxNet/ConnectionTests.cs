@@ -36,5 +36,25 @@ namespace Tests.PolluxNet
             }
             finally { server.stopServer(); }
         }
+
+        [Fact]
+        public void ConnectionPastTheServersLimitIsClosed()
+        {
+            ushort port = Net.FreePort();
+            PolluxServer server = new PolluxServer(1, port);
+            AutoResetEvent connected = new AutoResetEvent(false), lost = new AutoResetEvent(false);
+            server.ClientConnected += c => connected.Set();
+            server.startServer();
+            try
+            {
+                PolluxClient first = new PolluxClient(), second = new PolluxClient();
+                second.connectionLost += () => lost.Set();
+                first.connect(Net.Host, port);
+                Assert.True(connected.WaitOne(Net.Wait));
+                second.connect(Net.Host, port);
+                Assert.True(lost.WaitOne(Net.Wait), "the connection past the limit was left open");
+            }
+            finally { server.stopServer(); }
+        }
     }
 }
