@@ -1,4 +1,6 @@
 using System.Threading;
+using PolluxNet.Gamelevel.Commands;
+using PolluxNet.Gamelevel.Turnbased.Server;
 using PolluxNet.HighLevel.Client;
 using PolluxNet.HighLevel.Server;
 using Xunit;
@@ -55,6 +57,28 @@ namespace Tests.PolluxNet
                 Assert.True(lost.WaitOne(Net.Wait), "the connection past the limit was left open");
             }
             finally { server.stopServer(); }
+        }
+
+        /// <summary>
+        /// A connection that never sends its connect command is closed after the connect timeout (20 s); the players stay.
+        /// </summary>
+        [Fact]
+        public void ConnectionThatNeverConnectsTimesOutAndThePlayersStay()
+        {
+            ushort port;
+            Player host = new Player(), other = new Player();
+            NetworkHandlerServer server = Net.StartGame(2, null, out port, host, other);
+            try
+            {
+                PolluxClient silent = new PolluxClient();
+                AutoResetEvent lost = new AutoResetEvent(false);
+                silent.connectionLost += () => lost.Set();
+                silent.connect(Net.Host, port);
+                Assert.True(lost.WaitOne(20000 + Net.Wait), "the silent connection was left open");
+                other.Send(new command_GameChat(-1, "still here"));
+                Assert.NotNull(host.Next<command_GameChat>(c => c.text == "still here"));
+            }
+            finally { server.disconnect(); }
         }
     }
 }
