@@ -63,6 +63,23 @@ namespace Tests.PolluxNet
         }
 
         [Fact]
+        public void JoinerPastTheLastSlotIsRefusedUntilAPlayerLeaves()
+        {
+            ushort port;
+            Player host = new Player(), other = new Player(), late = new Player();
+            NetworkHandlerServer server = Net.StartGame(2, null, out port, host, other);
+            try
+            {
+                Assert.Equal(ConnectAnswer.serverfull, Refusal(new SoftwareID(Player.GUID, 4), port));
+                other.Drop();
+                Assert.Equal(1, host.Next<command_DisconnectPlayerNo>().PlayerNo);
+                late.Join(port);
+                Assert.Equal(1, late.No);
+            }
+            finally { server.disconnect(); }
+        }
+
+        [Fact]
         public void LobbyPlayersTakeSlotsAndShareHostChatInfoAndColours()
         {
             ushort port;
