@@ -80,6 +80,28 @@ namespace Tests.PolluxNet
         }
 
         [Fact]
+        public void SlotOpenedByTheHostIsNotFreedAgainWhenItsFormerPlayerLeaves()
+        {
+            ushort port;
+            Player host = new Player(), kicked = new Player(), next = new Player(), late = new Player();
+            NetworkHandlerServer server = Net.StartGame(3, new List<bool> { false, false, true }, out port, host, kicked);
+            try
+            {
+                PlayerInfo open = new PlayerInfo("", 1, 1);
+                open.open = true;
+                host.Send(open);
+                Assert.NotNull(host.Next<PlayerInfo>(i => i.open));
+                next.Join(port);
+                Assert.Equal(1, next.No);
+                kicked.Drop();
+                Assert.NotNull(host.Next<command_DisconnectPlayerNo>());
+                late.client.Connect(new ClientConnectInfo(Net.Host, port));
+                Assert.NotNull(late.Next<command_GameConnectionClose>());
+            }
+            finally { server.disconnect(); }
+        }
+
+        [Fact]
         public void LobbyPlayersTakeSlotsAndShareHostChatInfoAndColours()
         {
             ushort port;
