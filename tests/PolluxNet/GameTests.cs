@@ -102,6 +102,34 @@ namespace Tests.PolluxNet
         }
 
         [Fact]
+        public void StartingAServerAgainLeavesTheRunningGameAsItWas()
+        {
+            ushort port;
+            Player host = new Player();
+            NetworkHandlerServer server = Net.StartGame(2, null, out port, host);
+            try
+            {
+                Assert.NotNull(host.Next<command_assignGameHost>());
+                host.Send(new command_RequestStartGame());
+                Assert.NotNull(host.Next<command_RequestStartGame>());
+                Func<bool> again = () =>
+                {
+                    try { server.startServer(new ServerStartupInfo("again", Net.FreePort(), new Setup(2, new List<bool> { false, false })), true, Net.Version, Net.Program); }
+                    catch (Exception) { return false; }
+                    return true;
+                };
+                Assert.False(again());
+                // the game is still not dedicated: with its host gone it stops, and a server can start again
+                host.Drop();
+                bool started = false;
+                for (DateTime end = DateTime.Now.AddMilliseconds(Net.Wait); !started && DateTime.Now < end; Thread.Sleep(100))
+                    started = again();
+                Assert.True(started, "the game went on without its host");
+            }
+            finally { server.disconnect(); }
+        }
+
+        [Fact]
         public void LobbyPlayersTakeSlotsAndShareHostChatInfoAndColours()
         {
             ushort port;
