@@ -1,17 +1,15 @@
 namespace LostEmpire
 {
-    using System;
-
     /// <summary>
-    /// Each indexer casts the enum to int for ConfigArray. The values must start at zero and have
-    /// no gaps.
+    /// Explicit values 0 to 3 let the options be used as indices.
     /// </summary>
-    internal struct MapOptionsIndexer : IIndexer<MapOptions>
+    enum MapOptions
     {
-        public int Index(MapOptions a) { return (int)a; }
+        ShowAllWaypoints = 0,
+        ShowRangeCircles = 1,
+        ShowCommScanner = 2,
+        ShowDeepSpaceScanner = 3
     }
-    internal struct IAttitudeIndexer : IIndexer<Attitude>
-    {
-        public int Index(Attitude a) { return (int)a; }
-    }
+    
+
 }
