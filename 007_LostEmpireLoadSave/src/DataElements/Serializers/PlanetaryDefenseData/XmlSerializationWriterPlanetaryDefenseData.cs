@@ -1,3 +1,5 @@
+using System.Xml.Serialization;
+using LostEmpire.LoadSave.DataElements;
 namespace LostEmpire.LoadSave.DataElements.Serializers.PlanetaryDefenseData {
     /// <summary>
     /// Writes a PlanetaryDefenseData and its defending army as XML elements in the empty namespace;

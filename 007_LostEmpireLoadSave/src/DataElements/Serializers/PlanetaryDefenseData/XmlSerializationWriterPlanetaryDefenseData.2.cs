@@ -1,4 +1,0 @@
-using System.Xml.Serialization;
-using LostEmpire.LoadSave.DataElements;
-namespace LostEmpire.LoadSave.DataElements.Serializers.PlanetaryDefenseData {
-}
