@@ -17,7 +17,7 @@ namespace PolluxNet.Gamelevel.Lobby
 
         public LobbyClient(ServerStatus status, Version objVersion, string name)
         {
-            client = new GameClient(5000, "POLLUX-LOBBY", new GameClient.CommandReceived(client_newCommand), new GameClient.ClientStatus(client_connectionLost), new GameClient.ClientStatus(client_connectionFailed),new GameClient.ClientStatus(client_conectionSucceded));
+            client = new GameClient(5000, LobbyGUID.PolluxLobbyGUID, new GameClient.CommandReceived(client_newCommand), new GameClient.ClientStatus(client_connectionLost), new GameClient.ClientStatus(client_connectionFailed),new GameClient.ClientStatus(client_conectionSucceded));
             serverStatus = status;
             this.objVersion = objVersion;
             this.name = name;
