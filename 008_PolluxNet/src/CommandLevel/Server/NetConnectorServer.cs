@@ -75,7 +75,6 @@ namespace PolluxNet.CommandLevel.Server
         public void start()
         {
             currentState = ServerNetStates.starting;
-            ThreadStart threadDelegate = new ThreadStart(this.threadDataReceivedLoop);
             thread = new Thread(new ThreadStart(this.threadDataReceivedLoop));
             thread.IsBackground = true;
             thread.Name = "NetConnecterClient";
