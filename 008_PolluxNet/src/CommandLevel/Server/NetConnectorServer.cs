@@ -77,7 +77,7 @@ namespace PolluxNet.CommandLevel.Server
             currentState = ServerNetStates.starting;
             thread = new Thread(new ThreadStart(this.threadDataReceivedLoop));
             thread.IsBackground = true;
-            thread.Name = "NetConnecterClient";
+            thread.Name = "NetConnectorServer";
             thread.Start();
             server.startServer();
             currentState = ServerNetStates.accept;
