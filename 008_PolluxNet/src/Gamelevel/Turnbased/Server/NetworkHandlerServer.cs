@@ -370,8 +370,7 @@ namespace PolluxNet.Gamelevel.Turnbased.Server
                         updateList.Add(endTurnData);
                 }
 
-                command_ToGamehostDoCalculations calculateReadyToCalculate = new command_ToGamehostDoCalculations(updateList);
-                server.sendCommand(calculateReadyToCalculate, serverState.GameHost);
+                server.sendCommand(new command_ToGamehostDoCalculations(updateList), serverState.GameHost);
             }
             else
             {
@@ -481,8 +480,7 @@ namespace PolluxNet.Gamelevel.Turnbased.Server
                     server.sendCommand(gameCommand, serverState.GameHost);
 
                     // tell all but host to wait for host to load game
-                    command_WaitForGameHostStartGameLoadDone waitForGameHostStatLoadDone = new command_WaitForGameHostStartGameLoadDone();
-                    serverBroadcastToClients(waitForGameHostStatLoadDone);
+                    serverBroadcastToClients(new command_WaitForGameHostStartGameLoadDone());
 
                     CurrentGameRunMode = GameRunModes.gameHostLoading;
                     break;
