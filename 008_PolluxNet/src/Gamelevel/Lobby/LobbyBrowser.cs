@@ -110,8 +110,7 @@ namespace PolluxNet.Gamelevel.Lobby
             {
                 this.currentStatus = lobbyStatus.running;
             }
-            command_RequestListUpdate request = new command_RequestListUpdate(this.version, this.assemblyName);
-            this.client.sendCommand(request);
+            this.client.sendCommand(new command_RequestListUpdate(this.version, this.assemblyName));
         }
     }
 }
