@@ -21,8 +21,7 @@ namespace PolluxNet.LowLevel.Client
                 Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
                 socket.Connect(IPs, port);
 
-                Connection connection = new Connection(socket);
-                return connection;
+                return new Connection(socket);
             }
             catch (Exception e)
             {
