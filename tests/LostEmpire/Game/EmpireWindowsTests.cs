@@ -24,9 +24,9 @@ namespace Tests.LostEmpire.GamePlay
         /// <summary>A window opened by its button on the interface.</summary>
         T FromInterface<T>(WindowTypes type, string button) where T : Window
         {
-            Interface hud = (Interface)InGame(WindowTypes.interfacescreen);
+            Interface hud = Window<Interface>(WindowTypes.interfacescreen);
             game.Click(RunningGame.Field<Button>(hud, button));
-            T window = (T)InGame(type);
+            T window = Window<T>(type);
             Assert.True(game.Get(() => window.Visible), button + " does not open " + type);
             return window;
         }

@@ -16,11 +16,6 @@ namespace Tests.LostEmpire.GamePlay
     // The in-game windows, opened as the player opens them, on the current game.
     public partial class GameTests
     {
-        Window InGame(WindowTypes type)
-        {
-            return game.Get(() => GameData.windowManager.getWindow(type));
-        }
-
         /// <summary>Closes a window with its own close button.</summary>
         void Close(Window window)
         {
@@ -35,13 +30,13 @@ namespace Tests.LostEmpire.GamePlay
         public void EveryWindowOfTheInterfaceOpensFromItsButtonAndCloses()
         {
             AtCapital();
-            Interface hud = (Interface)InGame(WindowTypes.interfacescreen);
+            Interface hud = Window<Interface>(WindowTypes.interfacescreen);
             foreach (var (button, type) in new[] { ("btnSystem", WindowTypes.systemOverview), ("btnEmpire", WindowTypes.empirescreen),
                 ("btnLeaders", WindowTypes.leaders), ("btnFleet", WindowTypes.fleetOverview), ("btnBuild", WindowTypes.build),
                 ("btnScience", WindowTypes.science), ("btnDiplomacy", WindowTypes.Diplomacy), ("btnBattle", WindowTypes.battle) })
             {
                 game.Click(RunningGame.Field<Button>(hud, button));
-                Window window = InGame(type);
+                Window window = Window<Window>(type);
                 Assert.True(game.Get(() => window.Visible), button + " does not open " + type);
                 Close(window);
             }
@@ -52,7 +47,7 @@ namespace Tests.LostEmpire.GamePlay
         {
             PlanetarySystem capital = AtCapital();
             game.Press(Keys.F5);
-            BuildWindow build = (BuildWindow)InGame(WindowTypes.build);
+            BuildWindow build = Window<BuildWindow>(WindowTypes.build);
             Assert.True(game.Get(() => build.Visible));
             int queued = game.Get(() => capital.BuildQueue.Count());
             // The colony ships' second design chosen by a click on its row.
@@ -66,7 +61,7 @@ namespace Tests.LostEmpire.GamePlay
             Assert.Same(second.Data, game.Get(() => capital.BuildQueue.Last().HullDesign));
             // The ship designer opens from the build window.
             game.Click(RunningGame.Field<Button>(build, "btnDesign"));
-            Window design = InGame(WindowTypes.design);
+            Window design = Window<Window>(WindowTypes.design);
             Assert.True(game.Get(() => design.Visible));
             Close(design);
         }
@@ -87,7 +82,7 @@ namespace Tests.LostEmpire.GamePlay
         {
             AtCapital();
             game.Press(Keys.F6);
-            Window science = InGame(WindowTypes.science);
+            Window science = Window<Window>(WindowTypes.science);
             game.Click((Button)RunningGame.Field<Dictionary<string, Gadget>>(science, "controls")["scienceButton0"]);
             int pick = game.Get(() =>
             {
@@ -114,10 +109,10 @@ namespace Tests.LostEmpire.GamePlay
                 game.Get(() => (int)((tab.GlobalY + tab.Height / 2) * GameSettings.GFXSetting.Height / 1000f)));
             game.Until(() => RunningGame.Field<Panel>(frame, "news").X == -10);
             game.Click(RunningGame.Field<Button>(frame, "btnNews"));
-            Window news = InGame(WindowTypes.news);
+            Window news = Window<Window>(WindowTypes.news);
             Assert.True(game.Get(() => news.Visible));
             game.Click(RunningGame.Field<Button>(news, "btnStory"));
-            Window stories = InGame(WindowTypes.storyWindow);
+            Window stories = Window<Window>(WindowTypes.storyWindow);
             Assert.True(game.Get(() => stories.Visible));
             Close(stories);
         }
@@ -127,7 +122,7 @@ namespace Tests.LostEmpire.GamePlay
         {
             AtCapital();
             game.Press(Keys.Escape);
-            Window menu = InGame(WindowTypes.inGameMenu);
+            Window menu = Window<Window>(WindowTypes.inGameMenu);
             Assert.True(game.Get(() => menu.Visible));
             game.Click(RunningGame.Field<Button>(menu, "btnResumeGame"));
             Assert.False(game.Get(() => menu.Visible));
@@ -139,7 +134,7 @@ namespace Tests.LostEmpire.GamePlay
         {
             AtCapital();
             game.Press(Keys.F2);
-            Window empire = InGame(WindowTypes.empirescreen);
+            Window empire = Window<Window>(WindowTypes.empirescreen);
             Assert.True(game.Get(() => empire.Visible));
             Button other = game.Get(() => RunningGame.Field<List<Button>>(empire, "governmentButtons")
                 .First(b => (Governments)b.Data != modInitiate.CurrentPlayer.Government.currentGovernment));
@@ -154,11 +149,11 @@ namespace Tests.LostEmpire.GamePlay
         {
             AtCapital();
             game.Press(Keys.F1);
-            Window systems = InGame(WindowTypes.systemOverview);
+            Window systems = Window<Window>(WindowTypes.systemOverview);
             Assert.Equal(game.Get(() => modInitiate.CurrentPlayer.OwnedSystems.Count), game.Get(() => RunningGame.Field<ListBox>(systems, "planetList").Items.Count));
             Close(systems);
             game.Press(Keys.F3);
-            Window leaders = InGame(WindowTypes.leaders);
+            Window leaders = Window<Window>(WindowTypes.leaders);
             Assert.Equal(game.Get(() => modInitiate.CurrentPlayer.Leaders.Count), game.Get(() => RunningGame.Field<ListBox>(leaders, "leaderListBox").Items.Count));
             Close(leaders);
         }
