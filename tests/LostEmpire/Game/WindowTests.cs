@@ -87,7 +87,7 @@ namespace Tests.LostEmpire.GamePlay
             int pick = game.Get(() =>
             {
                 var list = RunningGame.Field<List<global::LostEmpire.GameLogic.Science.IScience>>(science, "scienceList");
-                int i = list.FindIndex(s => !s.Active && s.Data.AreaLevel <= modInitiate.CurrentPlayer.GetAreaLevel((Sci_Areas)0));
+                int i = list.FindIndex(s => !s.Active && s.Data.AreaLevel <= modInitiate.CurrentPlayer.GetAreaLevel(Sci_Areas.Systems));
                 RunningGame.Field<ListBox>(science, "scienceListBox").SelectedIndex = i;
                 return i;
             });
