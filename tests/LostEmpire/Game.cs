@@ -62,8 +62,7 @@ namespace Tests.LostEmpire
                 ("shield inc.", "0"), ("damage reduction", "0"), ("damage reduction inc.", "0"), ("targets", "1"),
                 ("targetType", "Enemy"), ("effectType", "IncreaseChanceToHit"), ("civilian dmg", "0") })
             {
-                string value = pair.Item2;
-                columns[pair.Item1] = r => value;
+                columns[pair.Item1] = r => pair.Item2;
             }
             columns["name"] = r => r;
             columns["id"] = r => (nextId++).ToString();
