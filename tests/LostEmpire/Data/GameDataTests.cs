@@ -15,6 +15,7 @@ using LostEmpire.NewStarmapStuff;
 using LostEmpire.NewStarmapStuff.GalaxyRendering;
 using LostEmpire.NewStarmapStuff.Icons;
 using Oblato.GalaxyGeneration;
+using Tests.LostEmpire.GamePlay;
 using Xunit;
 
 namespace Tests.LostEmpire.Data
@@ -177,10 +178,7 @@ namespace Tests.LostEmpire.Data
         public void EveryGalaxyPresetLoadsAndGenerates()
         {
             // the presets the game's project ships beside LostEmpire.exe
-            string game = GameFolder;
-            while (!Directory.Exists(Path.Combine(game, "005_LostEmpire")))
-                game = Path.GetDirectoryName(game.TrimEnd(Path.DirectorySeparatorChar));
-            string[] files = Directory.GetFiles(Path.Combine(game, "005_LostEmpire", "bin", "Debug", "Configuration", "Galaxies"));
+            string[] files = Directory.GetFiles(Path.Combine(RunningGame.Folder, "Configuration", "Galaxies"));
             Assert.Contains(files, f => Path.GetFileName(f) == "4spirals_large_dist");
             Assert.Contains(files, f => Path.GetFileName(f) == "tutorial");
             var presets = new List<GenerationParameters>();
