@@ -535,7 +535,7 @@ namespace GameUI
                         // Characters at or above 256 are dropped entirely here, with no
                         // placeholder, so they do not count toward position indices in this mode.
                         // Word-wrap mode treats them differently.
-                        if ((int)letter < 256)
+                        if (letter < 256)
                         {
                             if (letter == (int)'\n')
                             {	// newline
@@ -635,7 +635,7 @@ namespace GameUI
                         for (int j = 0; j < word.Length; j++)
                         {
                             letter = word[j];
-                            if ((int)letter < 256)
+                            if (letter < 256)
                             {
                                 if (font.Characters[letter].Element != null)
                                 {
@@ -668,7 +668,7 @@ namespace GameUI
                             letter = word[j];
                             // Characters at or above 256 are skipped here and get no Character,
                             // even though the measuring pass counted a charSpace for them.
-                            if ((int)letter < 256)
+                            if (letter < 256)
                             {
                                 if (letter == (int)'\n')
                                 {	// newline
