@@ -77,7 +77,7 @@ namespace Oblato.GalaxyGeneration
                 {
                     // A child is visited if pos lies inside it, or if on each axis pos is within
                     // radius of one of the child's edges or inside the child's span.
-                    if ((((pos.X <= node.bottomRight.X) && (pos.X >= node.topLeft.X)) && ((pos.Y <= node.bottomRight.Y) && (pos.Y >= node.topRight.Y))) || ((((Math.Abs((float) (pos.X - node.topLeft.X)) < radius) || (Math.Abs((float) (pos.X - node.bottomRight.X)) < radius)) || ((pos.X <= node.bottomRight.X) && (pos.X >= node.topLeft.X))) && (((Math.Abs((float) (pos.Y - node.topLeft.Y)) < radius) || (Math.Abs((float) (pos.Y - node.bottomRight.Y)) < radius)) || ((pos.Y <= node.bottomRight.Y) && (pos.Y >= node.topLeft.Y)))))
+                    if ((((pos.X <= node.bottomRight.X) && (pos.X >= node.topLeft.X)) && ((pos.Y <= node.bottomRight.Y) && (pos.Y >= node.topRight.Y))) || ((((Math.Abs(pos.X - node.topLeft.X) < radius) || (Math.Abs(pos.X - node.bottomRight.X) < radius)) || ((pos.X <= node.bottomRight.X) && (pos.X >= node.topLeft.X))) && (((Math.Abs(pos.Y - node.topLeft.Y) < radius) || (Math.Abs(pos.Y - node.bottomRight.Y) < radius)) || ((pos.Y <= node.bottomRight.Y) && (pos.Y >= node.topLeft.Y)))))
                     {
                         node.FindNodes(pos, radius, list);
                     }
