@@ -171,7 +171,7 @@ namespace Oblato.GalaxyGeneration
         /// </summary>
         public int CalcPlayerDistance()
         {
-            Vector2 vector = new Vector2((float) this.playerParameters[0].playerCircleRadius, 0f);
+            Vector2 vector = new Vector2(this.playerParameters[0].playerCircleRadius, 0f);
             Vector2 vector2 = new Vector2();
             // 2π divided by the player count.
             float num = (float) (6.2831853071795862 / ((double) this.playerParameters[0].numberOfPlayers));
