@@ -29,8 +29,7 @@ namespace Oblato.GalaxyGeneration
         private Bitmap LoadBitmap(string bitmapName)
         {
             string path = Path.Combine("galaxyBitmaps", bitmapName);
-            Bitmap b = new Bitmap(path, true);
-            return b;
+            return new Bitmap(path, true);
         }
 
         /// <summary>
