@@ -135,8 +135,7 @@ namespace ParticleSystem {
             // An effect without a ParticleBehavior child gives null, and the caller must handle
             // that.
             if( particleBehavior != null ) {
-                ParticleEffect particleEffect = new ParticleEffect( particleBehavior, particleLifeTime, emitQuantity, emitFrequency, emitCycles, startDelay );
-                return particleEffect;
+                return new ParticleEffect( particleBehavior, particleLifeTime, emitQuantity, emitFrequency, emitCycles, startDelay );
             }
             return null;
         }
