@@ -582,8 +582,8 @@ namespace Oblato.GalaxyGeneration
         /// </summary>
         private bool CreatePlayerStartSystems(GenerationParameters parameters, Galaxy galaxy, QuadTree tree)
         {
-            const int yeah = 10;
-            for (int x = 0; x < yeah; x++)
+            const int unforcedAttempts = 10;
+            for (int x = 0; x < unforcedAttempts; x++)
             {
                 bool retVal = CreatePlayerStartSystemsInternal(parameters, galaxy, tree, false);
                 if (retVal) 
