@@ -1116,14 +1116,14 @@ namespace Oblato.GalaxyGeneration
         {
             for (int i = 0; i < parameters.playerParameters.Length; i++)
             {
-                float test1 = parameters.playerParameters[i].playerDistanceFromCenter;
-                float test2 = parameters.playerParameters[i].playerRandomDistance;
-                float test3 = parameters.playerParameters[i].playerCircleRadius;
-                float testT = test1 + test2+test3;
-                if (testT > parameters.width / 2)
+                float distanceFromCenter = parameters.playerParameters[i].playerDistanceFromCenter;
+                float randomDistance = parameters.playerParameters[i].playerRandomDistance;
+                float circleRadius = parameters.playerParameters[i].playerCircleRadius;
+                float reach = distanceFromCenter + randomDistance+circleRadius;
+                if (reach > parameters.width / 2)
                 {
                 }
-                if (testT > parameters.height / 2)
+                if (reach > parameters.height / 2)
                 {
                 }
             }
