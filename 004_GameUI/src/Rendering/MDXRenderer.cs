@@ -147,7 +147,7 @@ namespace GameUI.Rendering
             // 10000 quads need 60000 indices and address up to vertex 39999, which stays below the
             // 16-bit short limit of 32767 only up to quad 8191. Beyond that, the short cast wraps
             // around.
-            for (int i = 0; i < 10000; i++)
+            for (int i = 0; i < Gui.MaxQuadsPerBatch; i++)
             {
                 // Each quad at base v becomes the triangles (v+2, v+1, v) and (v+3, v+2, v).
                 // Culling is disabled, so winding order has no effect.
