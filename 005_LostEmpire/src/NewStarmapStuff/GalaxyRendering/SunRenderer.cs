@@ -176,10 +176,10 @@ namespace LostEmpire.NewStarmapStuff.GalaxyRendering
                     // A random alpha per system gives each sun its own value, shared by its four
                     // corners; it changes every time the buffer is rebuilt.
                     colour.A = (byte) modInitiate.Random.Next(0xff);
-                    data[i] = new StarVertex((float) this.systems[index].X, 0f, (float) this.systems[index].Y, 0f, 0f, -15f, 15f, colour);
-                    data[i + 1] = new StarVertex((float) this.systems[index].X, 0f, (float) this.systems[index].Y, 1f, 0f, 15f, 15f, colour);
-                    data[i + 2] = new StarVertex((float) this.systems[index].X, 0f, (float) this.systems[index].Y, 1f, 1f, 15f, -15f, colour);
-                    data[i + 3] = new StarVertex((float) this.systems[index].X, 0f, (float) this.systems[index].Y, 0f, 1f, -15f, -15f, colour);
+                    data[i] = new StarVertex((float) this.systems[index].X, 0f, (float) this.systems[index].Y, 0f, 0f, -SUNSIZE, SUNSIZE, colour);
+                    data[i + 1] = new StarVertex((float) this.systems[index].X, 0f, (float) this.systems[index].Y, 1f, 0f, SUNSIZE, SUNSIZE, colour);
+                    data[i + 2] = new StarVertex((float) this.systems[index].X, 0f, (float) this.systems[index].Y, 1f, 1f, SUNSIZE, -SUNSIZE, colour);
+                    data[i + 3] = new StarVertex((float) this.systems[index].X, 0f, (float) this.systems[index].Y, 0f, 1f, -SUNSIZE, -SUNSIZE, colour);
                     index++;
                 }
                 if (this.vBuffer != null)
