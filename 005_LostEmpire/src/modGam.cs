@@ -15,8 +15,7 @@ namespace LostEmpire
             xdif = x2 - X;
             ydif = y2 - Y;
             // Plain Euclidean distance. Example: from (0,0) to (3,4) gives 5.
-            float tempfloat = (float)System.Math.Sqrt(xdif * xdif + ydif * ydif);
-            return tempfloat;
+            return (float)System.Math.Sqrt(xdif * xdif + ydif * ydif);
         }
         /// <summary>
         /// Skips the square root; this is enough to compare distances, as long as both sides are
