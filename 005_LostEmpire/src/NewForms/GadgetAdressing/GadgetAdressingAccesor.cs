@@ -43,8 +43,7 @@ namespace LostEmpire.NewForms.GadgetAdressing
                 string prefix = gadgetAdressParts[0];
                 string adress = gadgetAdressParts[1];
                 IGadgetAdressor ga = gadgetAdressors[prefix];
-                GameUI.Gadget g = ga.getGadgetAdresses()[adress].Gadget;
-                return g;
+                return ga.getGadgetAdresses()[adress].Gadget;
             }
             return null;
         }

@@ -655,8 +655,7 @@ namespace LostEmpire.NewForms.MultiplayerStartGame
 			conditions[GameLogic.VictoryCondition.Research] = this.chkVictoryCondition4.Checked;
 			conditions[GameLogic.VictoryCondition.CapitalDefeat] = this.chkVictoryCondition5.Checked;
 
-			GameLogic.MultiPlayerGameCreationInfo setup = new GameLogic.MultiPlayerGameCreationInfo(localPlayerNo, playerList, currentGalaxyParameters, currentGalaxy, conditions);
-			return setup;
+			return new GameLogic.MultiPlayerGameCreationInfo(localPlayerNo, playerList, currentGalaxyParameters, currentGalaxy, conditions);
 		}
 
 

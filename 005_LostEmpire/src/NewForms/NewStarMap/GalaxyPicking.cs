@@ -28,8 +28,7 @@ namespace LostEmpire.NewForms.NewStarMap
         public List<PickedItem<Fleet>> PickFleets(int x, int y)
         {
             Ray ray = Picking.CalculatePickRay(x, y, viewPort, camera);
-            List<PickedItem<Fleet>> result = modInitiate.QuadTree.PickItems<Fleet>(ray);
-            return result;
+            return modInitiate.QuadTree.PickItems<Fleet>(ray);
         }
 
         /// <summary>

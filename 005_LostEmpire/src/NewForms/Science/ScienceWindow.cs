@@ -607,8 +607,7 @@ namespace LostEmpire.NewForms.Science
                 research.Visible = true;
                 pause.Visible = false;
             }
-            float heigth = DisplayScienceData(selectedScience);
-            return heigth;
+            return DisplayScienceData(selectedScience);
         }
 
         /// <summary>

@@ -223,8 +223,7 @@ namespace LostEmpire.NewStarmapStuff.Icons {
 		/// into 4 or 0.
 		/// </summary>
 		public static int GetStatBarIndex(int MaxKnownStat, int currentStat) {
-			int index = Math.Max(0, Math.Min(4, (int)(((float)currentStat / MaxKnownStat) * 4.0f)));
-			return index;
+			return Math.Max(0, Math.Min(4, (int)(((float)currentStat / MaxKnownStat) * 4.0f)));
 		}
 
 		/// <summary>
