@@ -374,7 +374,7 @@ namespace LostEmpire
             }
             foreach (Fleet fleet in modInitiate.Fleets.Values)
             {
-                fleetStrength = Math.Max(fleetStrength, (int)fleet.FleetStrength);
+                fleetStrength = Math.Max(fleetStrength, fleet.FleetStrength);
             }
             modInitiate.MaxGalaxyAggriculturalAreas = agriculture;
             modInitiate.MaxGalaxyMineralDeposits = minerals;

@@ -21,7 +21,7 @@ namespace LostEmpire.Sound
                 hash = 0;
                 foreach (MusicBlockAttribute m in this.MusicBlockAttributes)
                 {
-                    hash |= (int)(1 << m.GetHashCode());
+                    hash |= 1 << m.GetHashCode();
                 }
                 return new MusicBlockAttributeHash(hash);
             }

@@ -1017,7 +1017,7 @@ namespace LostEmpire.NewForms.Build
 					int constructionCapacity = system.ConstructionCapacity;
 					setToolTip(lBarConstructionCapacity, constructionCapacity + "/" + constructionLimit);
 					//update planet picture
-					pDisplayRoom.Start((selectedSystem as PlanetarySystem).Planets[(selectedSystem as PlanetarySystem).MainPlanet]);
+					pDisplayRoom.Start(selectedSystem.Planets[selectedSystem.MainPlanet]);
 					imageSystem.SetDesign(pDisplayRoom.RenderedTexture);
 					
 					// TopLevel is set to the game-wide maximum, so bars of different systems share

@@ -582,7 +582,7 @@ namespace LostEmpire.NewForms.CustomGame
                 {
                     // The default name uses the zero-based row number, e.g. row 2 gives "<AI text>
                     // 2 <race name>".
-                    name = aiText + " " + i + " " + modInitiate.RaceDesc[(Race)race].Name;
+                    name = aiText + " " + i + " " + modInitiate.RaceDesc[race].Name;
                 }
 
                 playerNames.Add(name);
@@ -881,7 +881,7 @@ namespace LostEmpire.NewForms.CustomGame
                 List<PlayerColors> list = new List<PlayerColors>();
                 foreach (PlayerColors r in Enum.GetValues(typeof(PlayerColors)))
                 {
-                    list.Add((PlayerColors)r);
+                    list.Add(r);
                 }
 
                 list.Remove((PlayerColors)ddColor.SelectedItem.Data);

@@ -605,14 +605,14 @@ namespace LostEmpire.NewForms.Empire
                                 result = 0;                                
                             }
                             else {
-                                result = (float)(govStat.MaxValue);
+                                result = govStat.MaxValue;
                             }
                         }
                         else
                         {
                             if (govStat.MaxValue >= 0)
                             {
-                                result = (float)govStat.MaxValue;
+                                result = govStat.MaxValue;
                             }
                             else {
                                 result = 0f;

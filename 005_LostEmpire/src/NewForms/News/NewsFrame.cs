@@ -157,7 +157,7 @@ namespace LostEmpire.NewForms.News
 
             for (int i = 0; i < maxI; i++)
             {
-                NewsItem item = (NewsItem)modNews.CurrentNewsItems[i];
+                NewsItem item = modNews.CurrentNewsItems[i];
                 newsButtons[j].Visible = true;
                 newsButtons[j].Text = item.Caption + "\n" + item.CaptionVariable;
                 newsButtons[j].Label.Color = modNews.GetNewsColor(item);
