@@ -288,7 +288,7 @@ namespace LostEmpire.NewStarmapStuff
         /// <param name="device">The device to draw to</param>
         private void BuildCircle(Device device)
         {
-            CircleVertex[] cVertices = new CircleVertex[182];      // Temporary vertex array
+            CircleVertex[] cVertices = new CircleVertex[BUFFEDNUMPOINTS + 2];      // Temporary vertex array
             int loop;
             circlevBuffer = new VertexBuffer(typeof(CircleVertex), BUFFEDNUMPOINTS + 2, device, Usage.WriteOnly, CircleVertex.Format, Pool.Managed);
             float angle = 0;
@@ -346,7 +346,7 @@ namespace LostEmpire.NewStarmapStuff
         /// <param name="device">The device to draw to</param>
         private void BuildStencilCircle(Device device)
         {
-            StencilVertex[] sVerts = new StencilVertex[61];
+            StencilVertex[] sVerts = new StencilVertex[STENCILNUMPOINTS + 1];
             float anglestep = 0;
             float x1 = 0;
             float z1 = 0;
