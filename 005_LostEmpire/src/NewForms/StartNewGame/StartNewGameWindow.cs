@@ -140,7 +140,7 @@ namespace LostEmpire.NewForms.StartNewGame
         {
             // Passes the current galaxy and its parameters to whoever subscribed to ChooseGalaxy;
             // the chosen result comes back through SetGalaxy.
-            bb(this.currentGalaxy, this.currentGalaxyParameters);
+            chooseGalaxy(this.currentGalaxy, this.currentGalaxyParameters);
         }
 
         private void StartNewGame_loadLanguage(string data)
@@ -672,7 +672,7 @@ namespace LostEmpire.NewForms.StartNewGame
 
         public delegate void ChooseGalaxyHandler(Galaxy currentGalaxy, GenerationParameters param);
 
-        private ChooseGalaxyHandler bb;
+        private ChooseGalaxyHandler chooseGalaxy;
 
 
         /// <summary>
@@ -684,12 +684,12 @@ namespace LostEmpire.NewForms.StartNewGame
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                bb += value;
+                chooseGalaxy += value;
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                bb -= value;
+                chooseGalaxy -= value;
             }
         }
         #endregion
