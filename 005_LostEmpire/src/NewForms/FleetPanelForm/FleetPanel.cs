@@ -370,10 +370,10 @@ namespace LostEmpire.NewForms.FleetPanelForm
                         armiesCount.Text = "0";
                     }
 
-                    PlanetarySystem as1 = fleet.AtPlanetarySystem;
+                    PlanetarySystem atSystem = fleet.AtPlanetarySystem;
                     // Troop transfer needs the owner's own fleet sitting at a colonized system
                     // that the same player owns.
-                    if (fleet.Owner == modInitiate.CurrentPlayer && as1 != null && as1.Owner == fleet.Owner && as1.IsColonized)
+                    if (fleet.Owner == modInitiate.CurrentPlayer && atSystem != null && atSystem.Owner == fleet.Owner && atSystem.IsColonized)
                     {
                         this.button.ToolTip = cantransfer;
                         this.button.Enabled = true;
