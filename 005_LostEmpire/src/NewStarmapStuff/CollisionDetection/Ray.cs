@@ -34,10 +34,10 @@ namespace LostEmpire.NewStarmapStuff.CollisionDetection
         /// </summary>
         public float? Intersects(AABB aabb)
         {
-			float res = 0f;
+			float entryDistance = 0f;
 			// This stands in for an unbounded exit distance. Boxes farther than this along the ray
 			// are missed.
-			float num = 1E+08f;
+			float exitDistance = 1E+08f;
 			// Near-zero direction components are treated as parallel to the slab. This avoids the
 			// infinities that 1/x would produce.
 			float epsilon = 0.00001f;
@@ -50,24 +50,24 @@ namespace LostEmpire.NewStarmapStuff.CollisionDetection
 			}
 			else
 			{
-				float num2 = 1f / direction.X;
-				float num3 = (aabb.Min.X - position.X) * num2;
-				float num4 = (aabb.Max.X - position.X) * num2;
-				if (num3 > num4)
+				float inverseDirection = 1f / direction.X;
+				float slabEntry = (aabb.Min.X - position.X) * inverseDirection;
+				float slabExit = (aabb.Max.X - position.X) * inverseDirection;
+				if (slabEntry > slabExit)
 				{
-					float num5 = num3;
-					num3 = num4;
-					num4 = num5;
+					float swap = slabEntry;
+					slabEntry = slabExit;
+					slabExit = swap;
 				}
-				if (num3 > res)
+				if (slabEntry > entryDistance)
 				{
-					res = num3;
+					entryDistance = slabEntry;
 				}
-				if (num4 < num)
+				if (slabExit < exitDistance)
 				{
-					num = num4;
+					exitDistance = slabExit;
 				}
-				if (res > num)
+				if (entryDistance > exitDistance)
 				{
 					return null;
 				}
@@ -81,24 +81,24 @@ namespace LostEmpire.NewStarmapStuff.CollisionDetection
 			}
 			else
 			{
-				float num6 = 1f / direction.Y;
-				float num7 = (aabb.Min.Y - position.Y) * num6;
-				float num8 = (aabb.Max.Y - position.Y) * num6;
-				if (num7 > num8)
+				float inverseDirection = 1f / direction.Y;
+				float slabEntry = (aabb.Min.Y - position.Y) * inverseDirection;
+				float slabExit = (aabb.Max.Y - position.Y) * inverseDirection;
+				if (slabEntry > slabExit)
 				{
-					float num9 = num7;
-					num7 = num8;
-					num8 = num9;
+					float swap = slabEntry;
+					slabEntry = slabExit;
+					slabExit = swap;
 				}
-				if (num7 > res)
+				if (slabEntry > entryDistance)
 				{
-					res = num7;
+					entryDistance = slabEntry;
 				}
-				if (num8 < num)
+				if (slabExit < exitDistance)
 				{
-					num = num8;
+					exitDistance = slabExit;
 				}
-				if (res > num)
+				if (entryDistance > exitDistance)
 				{
 					return null;
 				}
@@ -112,29 +112,29 @@ namespace LostEmpire.NewStarmapStuff.CollisionDetection
 			}
 			else
 			{
-				float num10 = 1f / direction.Z;
-				float num11 = (aabb.Min.Z - position.Z) * num10;
-				float num12 = (aabb.Max.Z - position.Z) * num10;
-				if (num11 > num12)
+				float inverseDirection = 1f / direction.Z;
+				float slabEntry = (aabb.Min.Z - position.Z) * inverseDirection;
+				float slabExit = (aabb.Max.Z - position.Z) * inverseDirection;
+				if (slabEntry > slabExit)
 				{
-					float num13 = num11;
-					num11 = num12;
-					num12 = num13;
+					float swap = slabEntry;
+					slabEntry = slabExit;
+					slabExit = swap;
 				}
-				if (num11 > res)
+				if (slabEntry > entryDistance)
 				{
-					res = num11;
+					entryDistance = slabEntry;
 				}
-				if (num12 < num)
+				if (slabExit < exitDistance)
 				{
-					num = num12;
+					exitDistance = slabExit;
 				}
-				if (res > num)
+				if (entryDistance > exitDistance)
 				{
 					return null;
 				}
 			}
-			return new float?(res);
+			return new float?(entryDistance);
         }
         /// <summary>
         /// Returns the nearer root of the ray-sphere quadratic, which assumes direction has unit
