@@ -26,35 +26,35 @@ namespace LostEmpire.NewStarmapStuff.CollisionDetection
         /// </summary>
         public OverlapResult Overlaps(BoundingSphere sphere)
         {
-			float num = 0f;
-			float num2 = sphere.Center.X;
-			if (num2 < this.min.X)
+			float squaredDistance = 0f;
+			float centre = sphere.Center.X;
+			if (centre < this.min.X)
 			{
-				num += ((this.min.X - num2) * (this.min.X - num2));
+				squaredDistance += ((this.min.X - centre) * (this.min.X - centre));
 			}
-			if (num2 > this.max.X)
+			if (centre > this.max.X)
 			{
-				num += ((num2 - this.max.X) * (num2 - this.max.X));
+				squaredDistance += ((centre - this.max.X) * (centre - this.max.X));
 			}
-			num2 = sphere.Center.Y;
-			if (num2 < this.min.Y)
+			centre = sphere.Center.Y;
+			if (centre < this.min.Y)
 			{
-				num += ((this.min.Y - num2) * (this.min.Y - num2));
+				squaredDistance += ((this.min.Y - centre) * (this.min.Y - centre));
 			}
-			if (num2 > this.max.Y)
+			if (centre > this.max.Y)
 			{
-				num += ((num2 - this.max.Y) * (num2 - this.max.Y));
+				squaredDistance += ((centre - this.max.Y) * (centre - this.max.Y));
 			}
-			num2 = sphere.Center.Z;
-			if (num2 < this.min.Z)
+			centre = sphere.Center.Z;
+			if (centre < this.min.Z)
 			{
-				num += ((this.min.Z - num2) * (this.min.Z - num2));
+				squaredDistance += ((this.min.Z - centre) * (this.min.Z - centre));
 			}
-			if (num2 > this.max.Z)
+			if (centre > this.max.Z)
 			{
-				num += ((num2 - this.max.Z) * (num2 - this.max.Z));
+				squaredDistance += ((centre - this.max.Z) * (centre - this.max.Z));
 			}
-			if (num <= sphere.Radius * sphere.Radius)
+			if (squaredDistance <= sphere.Radius * sphere.Radius)
 			{
 				// The containment check looks only at X and Z; Y is ignored. A sphere that touches
 				// or crosses a side on those axes counts as Intersects.
