@@ -56,11 +56,11 @@ namespace LostEmpire
             }
             // The file is read in order. The #n: lines pick a bank, and #FIRSTNAMES: and
             // #LASTNAMES: choose which list in that bank the following lines go into.
-            using (StreamReader sw = File.OpenText("Configuration\\Leadernames.txt"))
+            using (StreamReader reader = File.OpenText("Configuration\\Leadernames.txt"))
             {
                 do
                 {
-                    line = sw.ReadLine();
+                    line = reader.ReadLine();
                     // The file may end without an #END line, so end of file also finishes the
                     // read.
                     if (line == null) break;
