@@ -27,7 +27,7 @@ namespace LostEmpire.Battleview
         private int shotsMax;
         private int shotCount;
 
-        private FireEvent bd;
+        private FireEvent fire;
 
         private bool isFinished;
 
@@ -72,12 +72,12 @@ namespace LostEmpire.Battleview
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                bd += value;
+                fire += value;
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                bd -= value;
+                fire -= value;
             }
         }
 
@@ -111,7 +111,7 @@ namespace LostEmpire.Battleview
                         // Every shot re-sorts the enemies and takes the top one, so all shots of a
                         // volley aim at the same ship.
                         BattleShip targeted = FindEnemyTarget(enemies);
-                        if (targeted != null && bd != null)
+                        if (targeted != null && fire != null)
                         {
                             bool willMissTargetBattleShip = WeaponMissTarget(targeted);
 
@@ -129,7 +129,7 @@ namespace LostEmpire.Battleview
                             // direction.
                             Vector3 hitPosition = this.position + vs * this.radius;
 
-                            this.bd(this.Damage, hitPosition, targeted, targeted.GetRandomCoord(targeted, hitPosition, willMissTargetBattleShip, 50.0f), willMissTargetBattleShip);
+                            this.fire(this.Damage, hitPosition, targeted, targeted.GetRandomCoord(targeted, hitPosition, willMissTargetBattleShip, 50.0f), willMissTargetBattleShip);
 
                         }
                     }
