@@ -104,7 +104,7 @@ namespace LostEmpire.AI.Pathfinder
             closed.Clear();
             open.Clear();
             closed.Add(cur, cur);
-            Node nodemporary = null;
+            Node closestToEnd = null;
             Node nextCur;
             // Only 95% of the computed range is used. For example, a modifier of 1 and a range of
             // 100 gives 95, or 190 when the target system is also owned.
@@ -139,12 +139,12 @@ namespace LostEmpire.AI.Pathfinder
                         // If the end is adjacent but out of range, remember the closest system
                         // that touched it. It becomes the fallback partial route when the queue
                         // runs dry.
-                        if (nodemporary != null)
+                        if (closestToEnd != null)
                         {
-                            if ((end.Position - cur.Planet.Position).Length() < (end.Position - nodemporary.Planet.Position).Length())
-                            { nodemporary = cur; }
+                            if ((end.Position - cur.Planet.Position).Length() < (end.Position - closestToEnd.Planet.Position).Length())
+                            { closestToEnd = cur; }
                         }
-                        else { nodemporary = cur; }
+                        else { closestToEnd = cur; }
                     }
                     if (!nextCur.Planet.IsColonized || nextCur.Planet.Owner == player)
                     {
@@ -190,9 +190,9 @@ namespace LostEmpire.AI.Pathfinder
                 // This point is reached only when no unvisited node was left to choose.
                 if (!found)
                 {
-                    if (nodemporary != null)
+                    if (closestToEnd != null)
                     {
-                        cur = nodemporary;
+                        cur = closestToEnd;
                         // A partial route toward the nearest fallback system is traced, and the
                         // method still returns false.
                         TracePath(graph.Planets[start], cur);
