@@ -301,10 +301,10 @@ namespace LostEmpire.AI
                         float warStrength = fuv.GetMilitaryPower(me, p);
                         // The heap is rebuilt for each warring player. Only its first entry is
                         // compared with p.
-                        NewStarmapStuff.BinaryHeap bythSort = GetByStanding(me);
-                        if(bythSort.Count > 0)
+                        NewStarmapStuff.BinaryHeap byStanding = GetByStanding(me);
+                        if(byStanding.Count > 0)
                         {
-                            GameLogic.Player bP = (GameLogic.Player)bythSort.Remove();
+                            GameLogic.Player bP = (GameLogic.Player)byStanding.Remove();
                             // An enemy is kept for the strength sort unless it is the first entry
                             // in the by-standing heap and this player's standing toward it is 0 or
                             // below.
