@@ -220,7 +220,7 @@ namespace LostEmpire.AI
 			// scaled by the state's science share.
 			float tmp = player.TotalCreditsProduction * player.StrategicSM.CurrentState.CreditsScience +
 				player.CreditsStock * player.StrategicSM.CurrentState.CreditsScience;
-			int tmp2 = (int)tmp;
+			int creds = (int)tmp;
 			tmp = player.TotalMineralProduction * player.StrategicSM.CurrentState.MineralsImprovements +
 				player.MineralStock * player.StrategicSM.CurrentState.MineralsImprovements;
 			int mins = (int)tmp;
@@ -250,21 +250,21 @@ namespace LostEmpire.AI
 				}
 
 			// Upping the amount of credits to use for science, if demand is higher than whats being used
-			if (tmp2 > player.CreditsUsedForScience)
-				while (tmp2 > player.CreditsUsedForScience && player.CreditDistribution < 2.0f)
+			if (creds > player.CreditsUsedForScience)
+				while (creds > player.CreditsUsedForScience && player.CreditDistribution < 2.0f)
 				{
 					player.CreditDistribution += 0.1f;   // increases the chance to get more credits for Science
 					tmp = player.TotalCreditsProduction * player.StrategicSM.CurrentState.CreditsScience;
-					tmp2 = (int)tmp;
+					creds = (int)tmp;
 				}
 
 			// Downing the amount of credits to use for Science, if demand is lower than whats being used
-			else if (tmp2 < player.CreditsUsedForScience)
-				while (tmp2 < player.CreditsUsedForScience)
+			else if (creds < player.CreditsUsedForScience)
+				while (creds < player.CreditsUsedForScience)
 				{
 					player.CreditDistribution -= 0.1f;   // reduce the chance to get more credits for Science
 					tmp = player.TotalCreditsProduction * player.StrategicSM.CurrentState.CreditsScience;
-					tmp2 = (int)tmp;
+					creds = (int)tmp;
 					if (player.CreditDistribution < 0.6f)
 						break;
 				}
@@ -282,11 +282,11 @@ namespace LostEmpire.AI
 				// Find out if we do need a new research on SoilEnrichment
 				if (player.TotalFoodProduction < 0)
 				{
-					IScience tmp3 = player.SciSystems[Sci_Systems.SoilEnrichment];
+					IScience sciSoilEnrichment = player.SciSystems[Sci_Systems.SoilEnrichment];
 					// Index 0 puts soil enrichment ahead of everything queued, and it is inserted
 					// again on each turn food stays negative.
-					player.ScienceToResearch.Insert(0, tmp3); // HACK PLACING ON TOP
-					tmp3.Active = true;
+					player.ScienceToResearch.Insert(0, sciSoilEnrichment); // HACK PLACING ON TOP
+					sciSoilEnrichment.Active = true;
 				}
 			}
 			else
@@ -328,22 +328,22 @@ namespace LostEmpire.AI
 
 			#region Hull Level Management
 
-			IScience tmp4 = player.SciHullEquip[Sci_HullEquipment.HullSize];
+			IScience sciHullSize = player.SciHullEquip[Sci_HullEquipment.HullSize];
 
 			// Hull size is pushed to be at least one level per eight turns. Example: turn 40 gives
 			// 5, so research starts while the level is below 5.
-			if (modInitiate.TurnNo / 8 > tmp4.Level)
+			if (modInitiate.TurnNo / 8 > sciHullSize.Level)
 			{
-				tmp4.Active = true;
-				player.KnowledgeBase.HullLevel = tmp4.Level;
+				sciHullSize.Active = true;
+				player.KnowledgeBase.HullLevel = sciHullSize.Level;
 				// The first argument is the negative cost of the next level, used as the position
 				// or priority given to Insert.
-				player.ScienceToResearch.Insert((-tmp4.NextLevelCosts()), tmp4);
+				player.ScienceToResearch.Insert((-sciHullSize.NextLevelCosts()), sciHullSize);
 			}
-			else if (tmp4.Level > player.KnowledgeBase.HullLevel)
+			else if (sciHullSize.Level > player.KnowledgeBase.HullLevel)
 			{
-				tmp4.Active = false;
-				player.SciencesBeeingResearched.Remove(tmp4);
+				sciHullSize.Active = false;
+				player.SciencesBeeingResearched.Remove(sciHullSize);
 			}
 
 			#endregion Hull Level Management
@@ -694,8 +694,8 @@ namespace LostEmpire.AI
 					if (player.KnowledgeBase.TurnsInPrepair >= player.KnowledgeBase.MaxTurnsBeforeAttack ||
 						MilitaryToCheck > 0.7f)
 					{
-						IScience tmp4 = player.SciHullEquip[Sci_HullEquipment.HullSize];
-						if (player.IsAtWar(p2) == false && EnemyWars < 2 && tmp4.Level > 7)
+						IScience sciHullSize = player.SciHullEquip[Sci_HullEquipment.HullSize];
+						if (player.IsAtWar(p2) == false && EnemyWars < 2 && sciHullSize.Level > 7)
 						{
 							DiplomacyAI.DeclareWar(player, p2);
 							player.KnowledgeBase.TurnsInPrepair = 0;
