@@ -330,7 +330,7 @@ namespace LostEmpire.AI
         {
             // tl is the engine tier: 2 if Duridium or Antimatter engines are in reach, 1 for
             // Fusion or Dilithium, otherwise 0.
-            int engineLevel = (int) player.GetAreaLevel(Sci_Areas.Engines);
+            int engineLevel = player.GetAreaLevel(Sci_Areas.Engines);
             int tl = 0;
             int hullLevel = player.SciHullEquip[Sci_HullEquipment.HullSize].Level;
             ShipDesignerAI sdai = ShipDesignerAI.GetInstance();
