@@ -175,18 +175,28 @@ namespace Tests.LostEmpire.Turn
             }
         }
 
-        [Fact]
-        public void AFleetThatMeetsAnEnemyFleetFightsItThroughTheBattleCalculator()
+        /// <summary>
+        /// Puts the current player's first fleet beside a minor race's fleet, with a waypoint onto it; returns the
+        /// player's fleet.
+        /// </summary>
+        static Fleet SendAFleetToAMinorRacesFleet(out Fleet enemy)
         {
-            NewQuickGame();
             // Minor races are at war with everyone; their fleets move in their own turn, after the battles.
-            Fleet enemy = null;
+            enemy = null;
             foreach (Fleet f in modInitiate.Fleets.Values)
                 if (f.Owner is MinorRace && f.ShipCount > 0)
                     enemy = f;
             Fleet fleet = new List<Fleet>(modInitiate.CurrentPlayer.OwnedFleets.Values)[0];
             fleet.Position = enemy.Position + new Microsoft.DirectX.Vector3(5, 0, 0);
             fleet.SetWayPoint(enemy.Position, true, true);
+            return fleet;
+        }
+
+        [Fact]
+        public void AFleetThatMeetsAnEnemyFleetFightsItThroughTheBattleCalculator()
+        {
+            NewQuickGame();
+            Fleet fleet = SendAFleetToAMinorRacesFleet(out Fleet enemy);
 
             modTurnCalc.TurnCalc();
 
@@ -303,13 +313,7 @@ namespace Tests.LostEmpire.Turn
         public void AHostsTurnWithABattleOfAFleetTheClientNoLongerKnowsRestoresOnTheClient()
         {
             NewQuickGame();
-            Fleet enemy = null;
-            foreach (Fleet f in modInitiate.Fleets.Values)
-                if (f.Owner is MinorRace && f.ShipCount > 0)
-                    enemy = f;
-            Fleet fleet = new List<Fleet>(modInitiate.CurrentPlayer.OwnedFleets.Values)[0];
-            fleet.Position = enemy.Position + new Microsoft.DirectX.Vector3(5, 0, 0);
-            fleet.SetWayPoint(enemy.Position, true, true);
+            Fleet fleet = SendAFleetToAMinorRacesFleet(out Fleet enemy);
             modTurnCalc.TurnCalc();
             // The host's turn holds the battle; its attacking fleet was lost in it.
             StoredGameDataNetworkHost turn = new StoredGameDataNetworkHost();
