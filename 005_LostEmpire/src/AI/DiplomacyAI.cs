@@ -622,8 +622,7 @@ namespace LostEmpire.AI
                 if (odm.Type == GameLogic.Diplomacy.MessageTypes.EndPact)
                 {
                     // An ended pact is only acknowledged. No state changes here.
-                    DiplomaticMessage dm = odm.Reply(MessageTypes.ReplyOk);
-                    return dm;
+                    return odm.Reply(MessageTypes.ReplyOk);
                 }
                 else return null;
             }
