@@ -123,8 +123,8 @@ namespace LostEmpire.GameLogic
         {
             Army defendingArmy = system.PlanetaryDefense.DefendingArmy;
             // Strength per soldier; a Size of 0 on either side gives infinity or NaN here.
-            float attCritical = (float)((float) attackingArmy.ArmyStrength / (float) attackingArmy.Size);
-            float defCritical = (float)((float)defendingArmy.ArmyStrength / (float)defendingArmy.Size);
+            float attCritical = (float) attackingArmy.ArmyStrength / (float) attackingArmy.Size;
+            float defCritical = (float)defendingArmy.ArmyStrength / (float)defendingArmy.Size;
              
             // The upper bound is exclusive, so losses range from 0 to half the defenders; the +1
             // keeps the range non-empty when the defenders number 0 or 1.

@@ -19,7 +19,7 @@ namespace LostEmpire.GameLogic
             SheetSection assignmentSect = adminSheet.Sections["LeaderAssignments"];
             // One entry per LeaderPositions value, stored in enum order so a position's int value
             // is its index.
-            this.Positions = new ConfigArray<LeaderPosition,ILeaderPositionIndexer,LeaderPositions>((int)Enum.GetValues(typeof(LeaderPositions)).Length);
+            this.Positions = new ConfigArray<LeaderPosition,ILeaderPositionIndexer,LeaderPositions>(Enum.GetValues(typeof(LeaderPositions)).Length);
             for (int i = 0; i < this.Positions.Length; ++i)
                 this.Positions[i] = new LeaderPosition(assignmentSect, (LeaderPositions)i);
 

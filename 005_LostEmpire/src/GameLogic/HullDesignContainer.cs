@@ -92,7 +92,7 @@ namespace LostEmpire.GameLogic
         {
             for (int i = 0; i < hullDesigns.Length; i++)
             {
-                hullDesigns[(int)i].Clear();
+                hullDesigns[i].Clear();
             }
         }
 

@@ -97,9 +97,9 @@ namespace LostEmpire.GameLogic
             ShieldRecharge = int.Parse(s["recharge rate"]);
 
             s = sheet.Sections["ProtectionBonus"];
-            DefenseBonus[(int)ProtectionBonus.None] = float.Parse((string)s["none"], CultureInfo.InvariantCulture);
-            DefenseBonus[(int)ProtectionBonus.NearbyFortress] = float.Parse((string)s["protected"], CultureInfo.InvariantCulture);
-            DefenseBonus[(int)ProtectionBonus.IsFortress] = float.Parse((string)s["is fortress"], CultureInfo.InvariantCulture);
+            DefenseBonus[(int)ProtectionBonus.None] = float.Parse(s["none"], CultureInfo.InvariantCulture);
+            DefenseBonus[(int)ProtectionBonus.NearbyFortress] = float.Parse(s["protected"], CultureInfo.InvariantCulture);
+            DefenseBonus[(int)ProtectionBonus.IsFortress] = float.Parse(s["is fortress"], CultureInfo.InvariantCulture);
         }
         public PlanetaryDefense(PlanetarySystem owningSystem)
         {

@@ -86,8 +86,7 @@ namespace LostEmpire.GameLogic.Tutorials
                 newData.nextCondition = getNextCondition(tutorialSection["nextCondition", index]);
                 newData.pointAtType = (PointAtTypes)Enum.Parse(typeof(PointAtTypes), tutorialSection["pointAt", index]);
                 newData.requirement = (Requirements)Enum.Parse(typeof(Requirements), tutorialSection["requirement", index]);
-                // The cast is redundant, since float.Parse already returns a float.
-                newData.completionDelay = (float)float.Parse(tutorialSection["completionDelay", index]);
+                newData.completionDelay = float.Parse(tutorialSection["completionDelay", index]);
                 returner.addTutorialData(newData);
             }
             return returner;
