@@ -38,7 +38,7 @@ namespace LostEmpire.GameLogic.Diplomacy
             // second entry.
             if(fleetsSpiedUpon.ContainsKey(fleet.Index))
             {
-                (fleetsSpiedUpon[fleet.Index] as FleetSpy).NewSpy();
+                fleetsSpiedUpon[fleet.Index].NewSpy();
             }
             else
             {

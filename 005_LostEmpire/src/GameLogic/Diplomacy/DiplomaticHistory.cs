@@ -32,11 +32,11 @@ namespace LostEmpire.GameLogic.Diplomacy
             {
                 if (modifiers[i] < 0)
                 {
-                    modifiers[i] = (float)Math.Min(0, modifiers[i] + 1);
+                    modifiers[i] = Math.Min(0, modifiers[i] + 1);
                 }
                 else
                 {
-                    modifiers[i] = (float)Math.Max(0, modifiers[i] - 1);
+                    modifiers[i] = Math.Max(0, modifiers[i] - 1);
                 }
             }
         }
@@ -55,7 +55,7 @@ namespace LostEmpire.GameLogic.Diplomacy
 
                 // The total is clamped to [-25, 25], so summing entries of 30 and -10 gives 20,
                 // and summing 40 and 0 gives 25.
-                return (int)Math.Min(25, Math.Max(-25, modifier));
+                return Math.Min(25, Math.Max(-25, modifier));
             }
         }
 
