@@ -209,7 +209,7 @@ namespace LostEmpire.GameLogic
             Player winner = modInitiate.CurrentPlayer;
             if (deadImmortal.Race == Race.Bythos)
             {
-                Immortal enais=(Immortal)modInitiate.EnaisPlayer;
+                Immortal enais=modInitiate.EnaisPlayer;
                 if(enais!=null && enais.Active!=PlayerType.Dead && enais.HasAlliance(winner))
                 {
                     RaiseVictoryEvent(GameVictoryType.TranscendenceEnais);
@@ -218,7 +218,7 @@ namespace LostEmpire.GameLogic
             }
             else if (deadImmortal.Race == Race.Enais)
             {
-                Immortal bythos = (Immortal)modInitiate.BythosPlayer;
+                Immortal bythos = modInitiate.BythosPlayer;
                 if (bythos != null && bythos.Active != PlayerType.Dead && bythos.HasAlliance(winner))
                 {
                     RaiseVictoryEvent(GameVictoryType.TranscendenceBythos);
@@ -231,11 +231,11 @@ namespace LostEmpire.GameLogic
             Immortal otherImmortal;
             if (deadImmortal.Race == Race.Enais)
             {
-                otherImmortal = (Immortal)modInitiate.BythosPlayer;
+                otherImmortal = modInitiate.BythosPlayer;
             }
             else
             {
-                otherImmortal = (Immortal)modInitiate.EnaisPlayer;
+                otherImmortal = modInitiate.EnaisPlayer;
             }
             if (otherImmortal == null || otherImmortal.Active == PlayerType.Dead)
             {
@@ -285,7 +285,7 @@ namespace LostEmpire.GameLogic
             {
                 // There is no zero guard here, unlike the two shares below. When every score is 0
                 // this is 0/0, which gives NaN, and NaN never passes the domination threshold.
-                ps1.dominationPercent = (float)ps1.score/(float)totalScore;
+                ps1.dominationPercent = (float)ps1.score/totalScore;
 
                 if (totalScientific == 0)
                 {

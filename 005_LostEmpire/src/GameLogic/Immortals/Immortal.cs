@@ -201,11 +201,11 @@ namespace LostEmpire.GameLogic.Immortals
         {
             if (this.Race == Race.Bythos)
             {
-                return (Immortal)modInitiate.EnaisPlayer;
+                return modInitiate.EnaisPlayer;
             }
             else
             {
-                return (Immortal)modInitiate.BythosPlayer;
+                return modInitiate.BythosPlayer;
             }
         }
 
