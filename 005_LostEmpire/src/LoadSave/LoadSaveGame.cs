@@ -38,18 +38,18 @@ namespace LostEmpire.LoadSave
                     // speed.
                     mainZipOut.SetLevel(2);
 
-                    XmlSerializer b = new System.Xml.Serialization.XmlSerializer(typeof(StoredGameData));
-                    XmlSerializer c = new XmlSerializer(typeof(SaveGameInfo));
+                    XmlSerializer gameDataSerializer = new System.Xml.Serialization.XmlSerializer(typeof(StoredGameData));
+                    XmlSerializer infoSerializer = new XmlSerializer(typeof(SaveGameInfo));
                     gameData.readDataFromGame();
                     savegameInfo.readDataFromGame();
                     if (autosave) savegameInfo.IsAutoSave();
                     mainZipOut.IsStreamOwner = true;
                     mainZipOut.PutNextEntry(new ICSharpCode.SharpZipLib.Zip.ZipEntry("Info"));
-                    c.Serialize(mainZipOut, savegameInfo);
+                    infoSerializer.Serialize(mainZipOut, savegameInfo);
                     // The Info entry is written first, so the save description can be read without
                     // going through the game data.
                     mainZipOut.PutNextEntry(new ICSharpCode.SharpZipLib.Zip.ZipEntry("SaveGame"));
-                    b.Serialize(mainZipOut, gameData);
+                    gameDataSerializer.Serialize(mainZipOut, gameData);
                     mainZipOut.Finish();
                     if (closeStream) mainZipOut.Close();
                 }
@@ -72,14 +72,14 @@ namespace LostEmpire.LoadSave
         {
             using (ICSharpCode.SharpZipLib.Zip.ZipInputStream mainZipIn = new ICSharpCode.SharpZipLib.Zip.ZipInputStream(mainStream))
             {
-                XmlSerializer b = new System.Xml.Serialization.XmlSerializer(typeof(StoredGameData));
+                XmlSerializer gameDataSerializer = new System.Xml.Serialization.XmlSerializer(typeof(StoredGameData));
                 while (mainZipIn.GetNextEntry().Name != "SaveGame");
 
                 using (XmlReader reader = XmlReader.Create(mainZipIn, CreateReaderSettings()))
                 {
                     // The loaded data replaces the static gameData, so later saves start from this
                     // object.
-                    gameData = (StoredGameData)b.Deserialize(reader);
+                    gameData = (StoredGameData)gameDataSerializer.Deserialize(reader);
                 }
 
                 return gameData;
@@ -90,11 +90,11 @@ namespace LostEmpire.LoadSave
         {
             using (ICSharpCode.SharpZipLib.Zip.ZipInputStream mainZipIn = new ICSharpCode.SharpZipLib.Zip.ZipInputStream(File.Open(filename, FileMode.Open)))
             {
-                XmlSerializer b = new System.Xml.Serialization.XmlSerializer(typeof(SaveGameInfo));
+                XmlSerializer infoSerializer = new System.Xml.Serialization.XmlSerializer(typeof(SaveGameInfo));
                 while (mainZipIn.GetNextEntry().Name != "Info");
                 using (XmlReader reader = XmlReader.Create(mainZipIn, CreateReaderSettings()))
                 {
-                    return (SaveGameInfo)b.Deserialize(reader);
+                    return (SaveGameInfo)infoSerializer.Deserialize(reader);
                 }
             }
         }
