@@ -246,9 +246,11 @@ namespace Tests.LostEmpire.GamePlay
             game.Click(RunningGame.Field<Button>(news, "exitButton"));
             Assert.False(Shown(WindowTypes.news));
 
-            // A scout of the capital put beside the major artifact nearest it, then sent onto its system by a right click.
+            // A scout of the capital put beside the major artifact nearest it (a minor one where the rivals' fleets found
+            // both majors in the turns before), then sent onto its system by a right click.
             PlanetarySystem capital = AtCapital();
-            PlanetarySystem site = game.Get(() => modInitiate.Stars.Where(s => s.storyID > -1 && s.storyType == (int)global::LostEmpire.GameLogic.Stories.storyTypes.majorArtifacts).OrderBy(s => (s.Position - capital.Position).Length()).First());
+            PlanetarySystem site = game.Get(() => modInitiate.Stars.Where(s => s.storyID > -1 && (s.storyType == (int)global::LostEmpire.GameLogic.Stories.storyTypes.majorArtifacts || s.storyType == (int)global::LostEmpire.GameLogic.Stories.storyTypes.minorArtifacst))
+                .OrderBy(s => s.storyType != (int)global::LostEmpire.GameLogic.Stories.storyTypes.majorArtifacts).ThenBy(s => (s.Position - capital.Position).Length()).First());
             Fleet scout = FleetsAt(capital)[0];
             game.Do(() =>
             {
