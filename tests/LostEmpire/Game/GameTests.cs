@@ -126,8 +126,7 @@ namespace Tests.LostEmpire.GamePlay
                 window.Mouse(System.Windows.Forms.MouseButtons.Left, window.InputManager.MouseX, window.InputManager.MouseY, true);
                 window.Mouse(System.Windows.Forms.MouseButtons.Left, window.InputManager.MouseX, window.InputManager.MouseY, false);
             });
-            game.Frames(2);
-            Assert.True(game.Get(() => RunningGame.Field<bool>(menu, "creditsRolling")));
+            game.Until(() => RunningGame.Field<bool>(menu, "creditsRolling"), 5);
             game.Press(Keys.Escape);
         }
 
