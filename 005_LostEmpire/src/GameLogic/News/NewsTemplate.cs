@@ -29,6 +29,16 @@ namespace LostEmpire.GameLogic.News
 
 		public NewsItem CreateNewsItem(int player, int turnno, Dictionary<NewsData, string> newsVariables)
 		{
+			return new NewsItem(newsType, player, turnno, caption, CaptionValue(newsVariables), BuildNewsBody(newsVariables), image);
+		}
+
+		public NewsItem CreateNewsItem(int player, int turnno, int x, int y, Dictionary<NewsData, string> newsVariables)
+		{
+			return new NewsItem(newsType, player, turnno, caption, CaptionValue(newsVariables), BuildNewsBody(newsVariables), image, x, y);
+		}
+
+		string CaptionValue(Dictionary<NewsData, string> newsVariables)
+		{
 			string captionvalue;
 			// With no caption variable the value is "-"; a missing value gives "Missing" instead
 			// of failing.
@@ -39,24 +49,7 @@ namespace LostEmpire.GameLogic.News
 			}
 			else
 				captionvalue = "-";
-
-			return new NewsItem(newsType, player, turnno, caption, captionvalue, BuildNewsBody(newsVariables), image);
-		}
-
-		public NewsItem CreateNewsItem(int player, int turnno, int x, int y, Dictionary<NewsData, string> newsVariables)
-		{
-			string captionvalue;
-			// As in the other overload, with no caption variable the value is "-"; a missing value
-			// gives "Missing" instead of failing.
-			if (captionVariable != NewsData.None)
-			{
-				if (!newsVariables.TryGetValue(captionVariable, out captionvalue))
-					captionvalue = "Missing";
-			}
-			else
-				captionvalue = "-";
-
-			return new NewsItem(newsType, player, turnno, caption, captionvalue, BuildNewsBody(newsVariables), image, x, y);
+			return captionvalue;
 		}
 
 		string BuildNewsBody(Dictionary<NewsData, string> newsVariables)
