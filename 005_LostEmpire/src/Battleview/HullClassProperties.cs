@@ -135,6 +135,20 @@ namespace LostEmpire.Battleview
         }
 
         /// <summary>
+        /// A number written with the invariant culture, or with the current culture for values
+        /// that do not parse that way (files saved before numbers were written invariant).
+        /// </summary>
+        internal static float ParseNumber(string text)
+        {
+            float number;
+            if (!float.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out number))
+            {
+                number = Convert.ToSingle(text);
+            }
+            return number;
+        }
+
+        /// <summary>
         /// Expects the reader positioned on a HullClassProperty element. Missing attributes keep
         /// their defaults: scale 1 and empty sound names.
         /// </summary>
@@ -144,11 +158,7 @@ namespace LostEmpire.Battleview
 
             if (file.MoveToAttribute("scale"))
             {
-                string scaleText = file.ReadContentAsString();
-                if (!float.TryParse(scaleText, NumberStyles.Float, CultureInfo.InvariantCulture, out scale))
-                {
-                    scale = Convert.ToSingle(scaleText);
-                }
+                scale = ParseNumber(file.ReadContentAsString());
             }
 
             HullClassProperties hullClassProperty = new HullClassProperties(scale);

@@ -669,11 +669,7 @@ namespace LostEmpire.Battleview
 												{
 													// Parsed with the invariant culture, and with the current culture for values
 													// that do not parse that way.
-													string scaleText = xmlReader.ReadContentAsString();
-													float scale;
-													if (!float.TryParse(scaleText, NumberStyles.Float, CultureInfo.InvariantCulture, out scale))
-														scale = Convert.ToSingle(scaleText);
-													properties.meshScales[r][_hullClass] = scale;
+													properties.meshScales[r][_hullClass] = HullClassProperties.ParseNumber(xmlReader.ReadContentAsString());
 												}
 											}
 										}
@@ -692,11 +688,7 @@ namespace LostEmpire.Battleview
 									HullClasses _hullClass = (HullClasses)i;
 									if (xmlReader.Name.ToLower() == _hullClass.ToString().ToLower())
 									{
-										string sizeText = xmlReader.ReadContentAsString();
-										float size;
-										if (!float.TryParse(sizeText, NumberStyles.Float, CultureInfo.InvariantCulture, out size))
-											size = Convert.ToSingle(sizeText);
-										properties.sizes[_hullClass] = size;
+										properties.sizes[_hullClass] = HullClassProperties.ParseNumber(xmlReader.ReadContentAsString());
 									}
 								}
 								break;
