@@ -273,6 +273,7 @@ namespace Tests.LostEmpire.GamePlay
             // the list scrolled as far down as the row lies.
             Gadget find = game.Get(() => list.Items[row]);
             game.Do(() => list.Scroll = row / System.Math.Max(1f, list.Items.Count - 1));
+            game.Frames(2);
             game.Click(find);
             Assert.Same(find, game.Get(() => list.SelectedItem));
             Assert.Contains(game.Get(() => site.Name), game.Get(() => RunningGame.Field<Label>(news, "newsText").Text));
