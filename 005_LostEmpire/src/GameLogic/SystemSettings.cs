@@ -27,19 +27,19 @@ namespace LostEmpire.GameLogic
             #region get generel system info
             curSection = sheet.Sections["SystemStats"];
             string buildSpeedKey = "build speed";
-            // Each Cost field reads the "build speed" row and each PerTurn field reads the "cost"
-            // row, matched exactly as the sheet gives them.
-            FarmCost = int.Parse(curSection[buildSpeedKey, "Farms"]);
-            MaxFarmsPerTurn = int.Parse(curSection["cost", "Farms"]);
-            MineCost = int.Parse(curSection[buildSpeedKey, "Mines"]);
-            MaxMinesPerTurn = int.Parse(curSection["cost", "Mines"]);
-            SpaceyardsCost = int.Parse(curSection[buildSpeedKey, "SpaceYards"]);
-            MaxSpaceyardsPerTurn = int.Parse(curSection["cost", "SpaceYards"]);
-            TradeportCost = int.Parse(curSection[buildSpeedKey, "TradePorts"]);
-            MaxTradeportsPerTurn = int.Parse(curSection["cost", "TradePorts"]);
-            HousingCost = int.Parse(curSection[buildSpeedKey, "Biospheres"]);
+            // Each Cost field reads the "cost" column and each PerTurn field reads the "build speed"
+            // column, matched exactly as the sheet gives them.
+            FarmCost = int.Parse(curSection["cost", "Farms"]);
+            MaxFarmsPerTurn = int.Parse(curSection[buildSpeedKey, "Farms"]);
+            MineCost = int.Parse(curSection["cost", "Mines"]);
+            MaxMinesPerTurn = int.Parse(curSection[buildSpeedKey, "Mines"]);
+            SpaceyardsCost = int.Parse(curSection["cost", "SpaceYards"]);
+            MaxSpaceyardsPerTurn = int.Parse(curSection[buildSpeedKey, "SpaceYards"]);
+            TradeportCost = int.Parse(curSection["cost", "TradePorts"]);
+            MaxTradeportsPerTurn = int.Parse(curSection[buildSpeedKey, "TradePorts"]);
+            HousingCost = int.Parse(curSection["cost", "Biospheres"]);
 
-            MaxHousingPerTurn = int.Parse(curSection["cost", "Biospheres"]);
+            MaxHousingPerTurn = int.Parse(curSection[buildSpeedKey, "Biospheres"]);
             #endregion
 
         }

@@ -152,6 +152,17 @@ namespace Tests.LostEmpire.Data
         }
 
         [Fact]
+        public void ImprovementsCostTheirCostColumnAndAreCappedByTheirBuildSpeed()
+        {
+            Loaded();
+            SheetSection stats = GameData.GameSheets["DATA_SYSTEMS"].Sections["SystemStats"];
+
+            Assert.Equal(int.Parse(stats["cost", "Farms"]), SystemSettings.FarmCost);
+            Assert.Equal(int.Parse(stats["cost", "Biospheres"]), SystemSettings.HousingCost);
+            Assert.Equal(int.Parse(stats["build speed", "Farms"]), SystemSettings.MaxFarmsPerTurn);
+        }
+
+        [Fact]
         public void ConnectionLostDialogReadsTheGeneralTexts()
         {
             Loaded();
