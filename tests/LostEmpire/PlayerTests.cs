@@ -1,6 +1,11 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
 using LostEmpire;
 using LostEmpire.GameLogic;
 using LostEmpire.GameLogic.Diplomacy;
+using LostEmpire.GameLogic.Missions;
+using LostEmpire.GameLogic.Missions.Templates;
 using LostEmpire.LoadSave.DataElements;
 using Xunit;
 
@@ -143,6 +148,19 @@ namespace Tests.LostEmpire
             paid.ResponsesSpecific[0].Reply();
 
             Assert.Equal(500, rival.MineralStock);
+        }
+
+        [Fact]
+        public void QuestGiversOfferingOnTheSameTurnAreSetOneMinimumGapApart()
+        {
+            var templates = new Dictionary<QuestGiver, List<MissionTemplate>> { [QuestGiver.Enais] = new List<MissionTemplate>(), [QuestGiver.Bythos] = new List<MissionTemplate>() };
+            // 5 turns between missions and no random extra: both givers offer in 5 turns; one step of 10 parts them.
+            var missions = new PlayerMissionManager(null, templates, null, null, 5, 0, 10, 0, 0);
+
+            typeof(PlayerMissionManager).GetMethod("EnusureMinimumTurnsBetweenEniasAndBythosMissions", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(missions, null);
+
+            var turns = Turn.TurnTests.Field<Dictionary<QuestGiver, uint>>(missions, "noOfTurnsTilNextMission");
+            Assert.Equal(10, Math.Abs((int)turns[QuestGiver.Enais] - (int)turns[QuestGiver.Bythos]));
         }
     }
 }

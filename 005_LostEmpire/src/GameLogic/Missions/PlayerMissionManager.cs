@@ -714,14 +714,13 @@ namespace LostEmpire.GameLogic.Missions
 
                 do
                 {
+                    noOfTurnsTilNextMission[questGiver] += minTurnsBetweenEnaisAndBythos;
                     diff = (int)(noOfTurnsTilNextMission[QuestGiver.Bythos] - noOfTurnsTilNextMission[QuestGiver.Enais]);
 
                         if(diff < 0)
                         {
                             diff *= -1;
                         }
-
-                            noOfTurnsTilNextMission[questGiver] += minTurnsBetweenEnaisAndBythos;
                 } while (diff < minTurnsBetweenEnaisAndBythos);
             }   //   if
         }
