@@ -93,9 +93,6 @@ namespace LostEmpire.AI.StateMachine.States
         }
         public override void Execute()
         {
-            // Unlike Enter, this does not check for null, so the player entry must exist by the
-            // time Execute runs.
-            modInitiate.players[ownerID].KnowledgeBase.ResetStateParams();
         }       
 
         public override BinaryHeap GetPriorityHeap() 
