@@ -97,6 +97,21 @@ namespace Tests.Video
             Assert.Equal(VideoState.Stopped, player.State);
         }
 
+        // Job: P or R with no clip playing (none played yet, or stopped) leaves the player as it is.
+        [Fact]
+        public void PauseResume_WithNoClipPlayingLeaveTheState()
+        {
+            player.Pause();
+            player.Unpause();
+            Assert.Equal(VideoState.NotInitialized, player.State);
+
+            player.Play(clip, VideoOptions.SingleRun);
+            player.Stop();
+            player.Pause();
+            Assert.Equal(VideoState.Stopped, player.State);
+            Assert.Null(player.Texture);
+        }
+
         // Job: a missing file fails as the code expects (Stopped, nothing thrown), and the player
         // still plays the next file.
         [Fact]

@@ -102,11 +102,20 @@ namespace Oblato.VideoPlayback
 
         public void Pause()
         {
+            // Before the first Play, or once Stop has released the graph, there is nothing to pause.
+            if (state != VideoState.Playing)
+            {
+                return;
+            }
             mediaControl.Pause();
             InternalState = VideoState.Paused;
         }
         public void Unpause()
         {
+            if (state != VideoState.Paused)
+            {
+                return;
+            }
             mediaControl.Run();
             InternalState = VideoState.Playing;
         }
