@@ -10,6 +10,7 @@ using LostEmpire.NewForms.InterfaceWindow;
 using LostEmpire.NewForms.NewStarMap;
 using LostEmpire.NewForms.TransferWindow;
 using LostEmpire.NewStarmapStuff;
+using LostEmpire.NewStarmapStuff.CollisionDetection;
 using Microsoft.DirectX;
 using Xunit;
 
@@ -74,6 +75,21 @@ namespace Tests.LostEmpire.GamePlay
             Interface hud = (Interface)game.Get(() => GameData.windowManager.getWindow(WindowTypes.interfacescreen));
             game.Click(hud.MiniMap, MouseButtons.Left, 0.2f, 0.2f);
             Assert.NotEqual(before, game.Get(() => camera.Position));
+        }
+
+        /// <summary>The camera's frustum: a small place ahead in the middle of the view lies inside it, and its left
+        /// and right planes meet on the camera's vertical line.</summary>
+        [Fact]
+        public void CameraFrustumHoldsWhatIsAheadAndItsSidesMeetAtTheCamera()
+        {
+            AtCapital();
+            RTSCamera camera = game.Get(() => RunningGame.Field<RTSCamera>(Starmap, "camera"));
+            Matrix[] m = game.Get(() => new[] { camera.ViewProjection, camera.ViewInverse });
+            Vector3 eye = new Vector3(m[1].M41, m[1].M42, m[1].M43), ahead = new Vector3(m[1].M31, m[1].M32, m[1].M33);
+            Frustum frustum = new Frustum(m[0]);
+            Assert.Equal(IntersecResult.Intersects, frustum.Intersects(new BoundingSphere(eye + 1000f * ahead, 1f)));
+            Ray side = frustum.CalculateRay(Frustum.Sides.Left, Frustum.Sides.Right);
+            Assert.InRange(Vector3.Cross(side.Position - eye, Vector3.Normalize(side.Direction)).Length(), 0, 1);
         }
 
         /// <summary>Left clicks on a fleet (the first may pick its system) until it is the selected fleet.</summary>

@@ -44,7 +44,7 @@ namespace LostEmpire.NewStarmapStuff.CollisionDetection
             PPlane pp2 = this.planes[(int)sideTwo];
             Vector3 direction = Vector3.Cross(pp.Normal, pp2.Normal);
             float num = Vector3.Dot(direction, direction);
-            Vector3 left = Vector3.Cross(pp.D * pp2.Normal - pp2.D * pp.Normal, direction);
+            Vector3 left = Vector3.Cross(pp2.D * pp.Normal - pp.D * pp2.Normal, direction);
             left.Multiply(1f / num);
             return new Ray(left, direction);
         }
@@ -121,9 +121,8 @@ namespace LostEmpire.NewStarmapStuff.CollisionDetection
             }
         }
         /// <summary>
-        /// The loop returns on the first plane that is either fully behind the sphere or crossing
-        /// it. A sphere that lies inside all six planes without touching any therefore falls
-        /// through to Disjoint.
+        /// The loop returns Disjoint on the first plane that the sphere lies fully behind. A
+        /// sphere behind none of the six planes, crossing some or inside all, Intersects.
         /// </summary>
         public IntersecResult Intersects(BoundingSphere sphere)
         {
@@ -134,12 +133,8 @@ namespace LostEmpire.NewStarmapStuff.CollisionDetection
                 {
                     return IntersecResult.Disjoint;
                 }
-                if (System.Math.Abs(num) < sphere.Radius)
-                {
-                    return IntersecResult.Intersects;
-                }
             }
-            return IntersecResult.Disjoint;
+            return IntersecResult.Intersects;
         }
         /// <summary>
         /// Uses the positive and negative vertex method. n is the box corner furthest along the
