@@ -671,6 +671,7 @@ namespace ExcelLoader
         public void readFile(string file)
         {
             cellXfs.Clear();
+            numFormats.Clear();
             FileStream fs = new FileStream(file, FileMode.Open, FileAccess.Read);
             using (XmlTextReader tReader = new XmlTextReader(fs))
             {
@@ -697,12 +698,11 @@ namespace ExcelLoader
                                }
                                break;
                                case "numFmt":
-                               tReader.Read();
-                               while(tReader.NodeType != XmlNodeType.EndElement && tReader.Name.Equals("xf")){
+                               while(tReader.NodeType != XmlNodeType.EndElement && tReader.Name.Equals("numFmt")){
                                    NumFmt numFmt = new NumFmt();
                                    numFmt.numFmtId = int.Parse(tReader.GetAttribute("numFmtId"));
                                    numFmt.formatCode = tReader.GetAttribute("formatCode");
-                                   numFormats.Add(numFmt.numFmtId,numFmt);
+                                   numFormats[numFmt.numFmtId] = numFmt;
                                    tReader.Read();
                                }
                                break;

@@ -108,6 +108,21 @@ namespace Tests.ExcelLoader
         }
 
         [Fact]
+        public void CustomNumberFormatsBelongToTheirWorkbook()
+        {
+            // Style 1 has the workbook's own format 164: custom; in the next workbook, read by the
+            // same reader, 164 is not defined.
+            ExcelReader reader = new ExcelReader();
+            Dictionary<string, string> first = Xlsx.Parts(Rates), second = Xlsx.Parts(Rates);
+            first["xl/styles.xml"] = Xlsx.Styles(164).Replace("<cellXfs", "<numFmts count=\"1\"><numFmt numFmtId=\"164\" formatCode=\"0.0000\"/></numFmts><cellXfs");
+            second["xl/styles.xml"] = Xlsx.Styles(164);
+            foreach (var parts in new[] { first, second })
+                parts["xl/worksheets/sheet1.xml"] = parts["xl/worksheets/sheet1.xml"].Replace("<c r=\"C2\">", "<c r=\"C2\" s=\"1\">");
+            Assert.Equal(formatting.customFormattet, Read(reader, first)["DATA_RATES"].Sections["Rates"]["Tax", "Base", true]);
+            Assert.Equal(formatting.unknown, Read(reader, second)["DATA_RATES"].Sections["Rates"]["Tax", "Base", true]);
+        }
+
+        [Fact]
         public void TextCellsKeepTheirText()
         {
             // Shared strings with XML escapes, plain and in rich-text runs, and a formula whose
