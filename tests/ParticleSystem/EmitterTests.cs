@@ -73,6 +73,25 @@ namespace Tests.ParticleSystem
             Assert.Equal(expected, bursts);
         }
 
+        // Finished set back to false starts the emitter's effects over, also once its template has
+        // been given another effect.
+        [Fact]
+        public void Finished_SetFalseRestartsTheEffects()
+        {
+            var system = Particles.WithImages();
+            var behavior = new ParticleBehavior("fire", Alignment.FaceCamera);
+            ParticleTemplate template = Particles.Template(Effect(behavior, 0.5f, 1, 1, 1, 0));
+            var emitter = new ParticleEmitter(system, new Vector3(), template, false);
+            system.Update(0.25f);
+            system.Update(0.5f);
+            Assert.True(emitter.Finished);
+
+            template.AddEffect(Effect(behavior, 0.5f, 1, 1, 1, 0));
+            emitter.Finished = false;
+            system.Update(0.25f);
+            Assert.Single(emitter.Particles);
+        }
+
         // Start and end values get one random offset from the spread slots; the current value is the
         // straight blend by age / lifetime.
         [Fact]

@@ -177,9 +177,9 @@ namespace ParticleSystem {
             world = Matrix.Scaling( scale, scale, scale ) * Matrix.RotationQuaternion( rotation ) * Matrix.Translation( position );
         }
         private void ResetCounters() {
-            // This indexes template.Effects, not the copied list. If the template's effect count
-            // changed, it runs out of step with cycleCount and effectTick.
-            for( int i = 0; i < template.Effects.Count; i++ ) {
+            // This indexes the copied list, which is in step with cycleCount and effectTick even
+            // when the template has since been given other effects.
+            for( int i = 0; i < effects.Count; i++ ) {
                 effectTick[i] = 0;
                 cycleCount[i] = 0;
             }
