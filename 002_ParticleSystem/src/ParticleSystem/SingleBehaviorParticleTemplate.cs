@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using Microsoft.DirectX;
+using System.Xml;
 using System.Xml.Serialization;
 
 namespace ParticleSystem
@@ -40,10 +41,11 @@ namespace ParticleSystem
 				XmlSerializer serializer = new XmlSerializer(typeof(ParticleOptions));
 				using (FileStream fs = new FileStream(filename, FileMode.Open))
 				{
-					template.Options = (ParticleOptions)serializer.Deserialize(fs);
+					XmlReader reader = XmlReader.Create(fs, new XmlReaderSettings { ConformanceLevel = ConformanceLevel.Fragment });
+					template.Options = (ParticleOptions)serializer.Deserialize(reader);
 					serializer = new XmlSerializer(typeof(ParticleBehavior));
 
-					template.Behavior = (ParticleBehavior)serializer.Deserialize(fs);
+					template.Behavior = (ParticleBehavior)serializer.Deserialize(reader);
 				}
 			}
 			catch(Exception e)
