@@ -1056,7 +1056,7 @@ namespace GameUI
 		{
 			Gadget gadget = null;		
 			bool loop = true;
-			while (file.Read() && loop != false)
+			while (loop != false && file.Read())
 			{
 				switch (file.NodeType)
 				{

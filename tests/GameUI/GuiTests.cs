@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Text;
+using System.Text.RegularExpressions;
 using GameUI;
 using GameUI.GuiDesigner;
 using GameUI.Rendering;
@@ -120,6 +122,15 @@ namespace Tests.GameUI
             Assert.Equal(2, list.Items.Count);
             Assert.Same(list, s.Controls["inList"].Parent);
             Assert.Same(s.Layer, s.Controls["after"].Parent);
+
+            // The same layout with no whitespace between its tags: each end of Items and Children
+            // is followed straight by the next element.
+            string oneLine = Regex.Replace(File.ReadAllText(Path.Combine(Screen.Folder, "Layouts", "ItemsThenChildren.xml")), @">\s+<", "><");
+            Layer layer = new Layer(s.Gui);
+            Dictionary<string, Gadget> c = s.Gui.Load(new MemoryStream(Encoding.UTF8.GetBytes(oneLine)), layer);
+            Assert.Equal(2, ((ListBox)c["list"]).Items.Count);
+            Assert.Same(c["list"], c["inList"].Parent);
+            Assert.Same(layer, c["after"].Parent);
         }
 
         [Fact]
