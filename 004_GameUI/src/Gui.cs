@@ -246,7 +246,7 @@ namespace GameUI
 			else
 			{
 				// Portrait screens take this branch. The mapping is mirrored: the layout is 1000
-				// units wide, and the aspect snaps to 1.3333334 or 1.7777778 from width/height.
+				// units wide, and the aspect snaps to 0.75 or 0.5625 from width/height.
 				float newXScale = 1000.0f / width;
 				if (aspect < 0.0f)
 				{
@@ -254,13 +254,13 @@ namespace GameUI
 					if (!ignoreAspect)
 					{
 						aspect = (float)width / (float)height;
-						if (aspect >= 1.3333334f)
+						if (aspect >= 0.75f)
 						{
-							aspect = 1.3333334f;
+							aspect = 0.75f;
 						}
 						else
 						{
-							aspect = 1.7777778f;
+							aspect = 0.5625f;
 						}
 					}
 				}
@@ -268,8 +268,8 @@ namespace GameUI
 				scales[0] = 0.002f;
 				scales[1] = 0.002f * aspect;
 
-				// This mirrors the landscape case. For 600x800 with aspect 1.3333334 it gives 800
-				// / 450 ≈ 1.778, so the Y input scale is (1000/600) / 1.778 ≈ 0.94.
+				// This mirrors the landscape case. For 600x800 with aspect 0.75 it gives 800 / 800
+				// = 1, so the Y input scale equals the X input scale, 1.667.
 				float uiHeightInPixels = height / (width / aspect);
 
 				inputScales[0] = newXScale;

@@ -114,6 +114,18 @@ namespace Tests.GameUI
             Assert.Same(c["ok"], c["window"].GetChild("ok"));
         }
 
+        // A portrait screen is laid out as a landscape one turned: 1000 units across, and as many
+        // down as its 3:4 aspect gives, in square units.
+        [Fact]
+        public void PortraitScreenKeepsSquareUnits()
+        {
+            Screen s = new Screen();
+            s.Gui.SetScreenSize(600, 800, false);
+            Assert.Equal(s.Gui.InputScales[0], s.Gui.InputScales[1], 4);
+            Assert.InRange(s.Gui.ScreenWidth, 999.9f, 1000.1f);
+            Assert.InRange(s.Gui.ScreenHeight, 1333.2f, 1333.4f);
+        }
+
         [Fact]
         public void ChildrenAfterItemsBelongToTheListBox()
         {
