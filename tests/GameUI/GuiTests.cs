@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Text;
+using System.Text.RegularExpressions;
 using GameUI;
 using GameUI.GuiDesigner;
 using GameUI.Rendering;
@@ -112,6 +114,18 @@ namespace Tests.GameUI
             Assert.Same(c["ok"], c["window"].GetChild("ok"));
         }
 
+        // A portrait screen is laid out as a landscape one turned: 1000 units across, and as many
+        // down as its 3:4 aspect gives, in square units.
+        [Fact]
+        public void PortraitScreenKeepsSquareUnits()
+        {
+            Screen s = new Screen();
+            s.Gui.SetScreenSize(600, 800, false);
+            Assert.Equal(s.Gui.InputScales[0], s.Gui.InputScales[1], 4);
+            Assert.InRange(s.Gui.ScreenWidth, 999.9f, 1000.1f);
+            Assert.InRange(s.Gui.ScreenHeight, 1333.2f, 1333.4f);
+        }
+
         [Fact]
         public void ChildrenAfterItemsBelongToTheListBox()
         {
@@ -120,6 +134,15 @@ namespace Tests.GameUI
             Assert.Equal(2, list.Items.Count);
             Assert.Same(list, s.Controls["inList"].Parent);
             Assert.Same(s.Layer, s.Controls["after"].Parent);
+
+            // The same layout with no whitespace between its tags: each end of Items and Children
+            // is followed straight by the next element.
+            string oneLine = Regex.Replace(File.ReadAllText(Path.Combine(Screen.Folder, "Layouts", "ItemsThenChildren.xml")), @">\s+<", "><");
+            Layer layer = new Layer(s.Gui);
+            Dictionary<string, Gadget> c = s.Gui.Load(new MemoryStream(Encoding.UTF8.GetBytes(oneLine)), layer);
+            Assert.Equal(2, ((ListBox)c["list"]).Items.Count);
+            Assert.Same(c["list"], c["inList"].Parent);
+            Assert.Same(layer, c["after"].Parent);
         }
 
         [Fact]
