@@ -930,6 +930,7 @@ namespace LostEmpire.Battleview
             file.Write(shieldPoints);
             file.Write(offensiveStrength);
             file.Write(defensiveStrength);
+            file.Write(electronicStrength);
             file.Write(range);
             file.Write(combatSpeed);
             file.Write(cost);
@@ -957,6 +958,7 @@ namespace LostEmpire.Battleview
             rss.shieldPoints = file.ReadSingle();
             rss.offensiveStrength = file.ReadSingle();
             rss.defensiveStrength = file.ReadSingle();
+            rss.electronicStrength = file.ReadSingle();
             rss.range = file.ReadSingle();
             rss.combatSpeed = file.ReadSingle();
             rss.cost = file.ReadSingle();

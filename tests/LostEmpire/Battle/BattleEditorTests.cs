@@ -72,6 +72,24 @@ namespace Tests.LostEmpire.Battle
         }
 
         [Fact]
+        public void ABattleSavedByTheEditorLoadsWithItsShipsElectronicStrength()
+        {
+            BattleGame.Start();
+            BattleRecorder battle;
+            GroundBattle groundBattle;
+            new BattleCalculator().CalculateBattle(7, null, BattleGame.Scouts(BattleGame.NewPlayer(0, Race.Human, "Defender"), 1, 1),
+                BattleGame.Scouts(BattleGame.NewPlayer(1, Race.Horde, "Attacker"), 1, 1), false, out battle, out groundBattle);
+            battle.Ships[0].ElectronicStrength = 8;
+            string file = Path.Combine(Path.GetTempPath(), "BattleEditorTests.Battle");
+            battle.Save(file);
+
+            BattleRecorder loaded = BattleRecorder.Load(file);
+            Assert.Equal(battle.Ships.Select(s => s.ElectronicStrength), loaded.Ships.Select(s => s.ElectronicStrength));
+            Assert.Equal(battle.Ships.Select(s => s.Range), loaded.Ships.Select(s => s.Range));
+            File.Delete(file);
+        }
+
+        [Fact]
         public void AScienceLevelSetAfterTheOtherPlayerIsPickedChangesNoScienceOfTheFirst()
         {
             BattleGame.Start();
