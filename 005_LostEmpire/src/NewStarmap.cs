@@ -908,6 +908,7 @@ namespace LostEmpire
                     // class, so the rest of this Update runs on the first frame after the thread
                     // finishes.
                     calculatingTurn = false;
+                    miniMap.CreateStars(modInitiate.Stars, modInitiate.CurrentPlayer);
 
                 }
                 else
@@ -1382,12 +1383,12 @@ namespace LostEmpire
                 // A fresh Thread is needed because the previous turn's thread has already stopped
                 // and cannot be started again.
                 turnCalculationsThread = new Thread(modTurnCalc.TurnCalc);
-                // The turn is calculated off the UI thread. Update polls this thread's
-                // ThreadState, and Render skips drawing until the thread reaches Stopped.
-                turnCalculationsThread.Start();
                 modInitiate.DeletedFleetsIDThisRound.Clear();
+                // The turn is calculated off the UI thread. Update polls this thread's
+                // ThreadState and rebuilds the minimap once it has stopped, and Render skips
+                // drawing until then.
+                turnCalculationsThread.Start();
                 framework.Pause(false, false);
-                miniMap.CreateStars(modInitiate.Stars, modInitiate.CurrentPlayer);
 
             }
             else

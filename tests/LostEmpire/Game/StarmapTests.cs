@@ -76,6 +76,24 @@ namespace Tests.LostEmpire.GamePlay
             Assert.NotEqual(before, game.Get(() => camera.Position));
         }
 
+        [Fact]
+        public void MinimapShowsAfterATurnTheNewColonyThatTheTurnScanned()
+        {
+            NewStarmap map = QuickGame();
+            // A colony that the empire's scanners have not seen yet, as a colony ship founds one far out.
+            PlanetarySystem colony = game.Get(() =>
+            {
+                Player me = modInitiate.CurrentPlayer;
+                PlanetarySystem s = modInitiate.Stars.First(x => x.Owner == null && x.Inhabitable(me) && !x.Scanned[me.Index]);
+                s.Colonize(me);
+                return s;
+            });
+            EndTurn();
+            Assert.True(game.Get(() => colony.Scanned[modInitiate.CurrentPlayerID]));
+            MiniMap.MiniMapVertex corner = game.Get(() => RunningGame.Field<MiniMap.MiniMapVertex[]>(RunningGame.Field<MiniMap>(map, "miniMap"), "starVertices")[colony.Index * 4]);
+            Assert.Equal(game.Get(() => modInitiate.PlayerColors[modInitiate.CurrentPlayer.Color]), corner.Color);
+        }
+
         /// <summary>Left clicks on a fleet (the first may pick its system) until it is the selected fleet.</summary>
         void SelectFleet(Fleet fleet)
         {
