@@ -21,6 +21,7 @@ using LostEmpire.NewForms.Tutorials;
 using LostEmpire.NewForms.CheatWindoww;
 using LostEmpire.NewForms.NewStarMap;
 using Microsoft.DirectX;
+using Oblato.VideoPlayback;
 using Xunit;
 using Keys = System.Windows.Forms.Keys;
 
@@ -301,6 +302,13 @@ namespace Tests.LostEmpire.GamePlay
 
             game.Click(contact.contact);
             game.Until(() => contact.state == ContactWindow.State.Hidden, 10);
+            game.Click(contact.contact);
+            game.Until(() => contact.state == ContactWindow.State.Normal, 10);
+            // Its video plays again, and stops again when it slides away a second time.
+            Assert.Equal(VideoState.Playing, game.Get(() => modBattleVars.dxResources.VideoPlayer.State));
+            game.Click(contact.contact);
+            game.Until(() => contact.state == ContactWindow.State.Hidden, 10);
+            Assert.Equal(VideoState.Stopped, game.Get(() => modBattleVars.dxResources.VideoPlayer.State));
             game.Click(contact.contact);
             game.Until(() => contact.state == ContactWindow.State.Normal, 10);
 

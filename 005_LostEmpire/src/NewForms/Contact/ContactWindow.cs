@@ -393,6 +393,7 @@ namespace LostEmpire.NewForms.Contact
                 {
                     // The message is already on display, so only the video, which stops on hide,
                     // is restarted.
+                    playingVideo = true;
                     modBattleVars.dxResources.PlayFile(@"Pictures\Video\" + currentMessage.Sender.RaceDescription.ImageDesingName + ".wmv", VideoOptions.Repeat);
                 }
                 state = State.Showing;
