@@ -135,6 +135,33 @@ namespace Tests.LostEmpire.GamePlay
         }
     
         [Fact]
+        public void AmountTypedBeforeAReplyIsChosenCountsOnceALetterIsTypedAfterChoosingOne()
+        {
+            Player rival = MeetRival(out Player human);
+            ContactWindow contact = Window<ContactWindow>(WindowTypes.diploContact);
+            // The rival demands more minerals than the empire holds: the window preselects no reply.
+            game.Do(() =>
+            {
+                human.MineralStock = 500;
+                human.Messages.Clear();
+                human.Messages.Enqueue(DiploMessageHandler.CreateAIAskMessage(human, rival, new MessageType(MessageTypes.ThreathenWar), 900));
+                contact.SetDiplomaticMessages(human.Messages);
+            });
+            game.Until(() => contact.state == ContactWindow.State.Normal, 10);
+            Assert.Null(game.Get(() => contact.responses.SelectedItem));
+            game.Click(contact.amountResources);
+            game.Press(Keys.D7);
+            game.Click(game.Get(() => contact.responses.Items.First(i => ((DiplomaticResponse)i.Data).responseType.Type == MessageTypes.ReplyNo)));
+            game.Click(contact.amountResources);
+            game.Press(Keys.A);
+            string shown = game.Get(() => contact.amountResources.Text);
+            int offered = game.Get(() => contact.playerResources);
+            // Ignored: the box lets go of the keyboard.
+            game.Click(RunningGame.Field<Button>(contact, "ignore"));
+            Assert.Equal(shown, offered.ToString());
+        }
+
+        [Fact]
         public void PactProposedThroughTheContactWindowIsAnsweredByTheRivalAfterTheTurn()
         {
             Player rival = MeetRival(out Player human);

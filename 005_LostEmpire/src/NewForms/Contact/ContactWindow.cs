@@ -160,13 +160,12 @@ namespace LostEmpire.NewForms.Contact
 
             updating = true;
 
-            // Non-digit text is stripped first; that Text change fires this handler again and is
-            // then parsed.
+            // Non-digit text is stripped first; the updating flag keeps that Text change from
+            // re-entering this handler, so the stripped text is parsed below.
             if ((IsNumeric(amountResources.Text) == false) || (amountResources.Text.Length == 0))
             {
                 amountResources.Text = ForceNumeric(amountResources.Text);
             }
-            else
             {
                 try
                 {
@@ -223,7 +222,7 @@ namespace LostEmpire.NewForms.Contact
                     builder.Append(charArray[i]);
             }
 
-            // An empty result becomes "0", so the next pass parses it and clamps it up to 100.
+            // An empty result becomes "0", which is then parsed and clamped up to 100.
             if (builder.Length == 0)
                 builder.Append('0');
 
