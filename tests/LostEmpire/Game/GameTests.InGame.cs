@@ -21,6 +21,7 @@ using LostEmpire.NewForms.Tutorials;
 using LostEmpire.NewForms.CheatWindoww;
 using LostEmpire.NewForms.NewStarMap;
 using Microsoft.DirectX;
+using Oblato.VideoPlayback;
 using Xunit;
 using Keys = System.Windows.Forms.Keys;
 
@@ -133,6 +134,33 @@ namespace Tests.LostEmpire.GamePlay
             Assert.True(game.Get(() => human.IsAtWar(rival) && rival.IsAtWar(human)));
         }
     
+        [Fact]
+        public void AmountTypedBeforeAReplyIsChosenCountsOnceALetterIsTypedAfterChoosingOne()
+        {
+            Player rival = MeetRival(out Player human);
+            ContactWindow contact = Window<ContactWindow>(WindowTypes.diploContact);
+            // The rival demands more minerals than the empire holds: the window preselects no reply.
+            game.Do(() =>
+            {
+                human.MineralStock = 500;
+                human.Messages.Clear();
+                human.Messages.Enqueue(DiploMessageHandler.CreateAIAskMessage(human, rival, new MessageType(MessageTypes.ThreathenWar), 900));
+                contact.SetDiplomaticMessages(human.Messages);
+            });
+            game.Until(() => contact.state == ContactWindow.State.Normal, 10);
+            Assert.Null(game.Get(() => contact.responses.SelectedItem));
+            game.Click(contact.amountResources);
+            game.Press(Keys.D7);
+            game.Click(game.Get(() => contact.responses.Items.First(i => ((DiplomaticResponse)i.Data).responseType.Type == MessageTypes.ReplyNo)));
+            game.Click(contact.amountResources);
+            game.Press(Keys.A);
+            string shown = game.Get(() => contact.amountResources.Text);
+            int offered = game.Get(() => contact.playerResources);
+            // Ignored: the box lets go of the keyboard.
+            game.Click(RunningGame.Field<Button>(contact, "ignore"));
+            Assert.Equal(shown, offered.ToString());
+        }
+
         [Fact]
         public void PactProposedThroughTheContactWindowIsAnsweredByTheRivalAfterTheTurn()
         {
@@ -301,6 +329,13 @@ namespace Tests.LostEmpire.GamePlay
 
             game.Click(contact.contact);
             game.Until(() => contact.state == ContactWindow.State.Hidden, 10);
+            game.Click(contact.contact);
+            game.Until(() => contact.state == ContactWindow.State.Normal, 10);
+            // Its video plays again, and stops again when it slides away a second time.
+            Assert.Equal(VideoState.Playing, game.Get(() => modBattleVars.dxResources.VideoPlayer.State));
+            game.Click(contact.contact);
+            game.Until(() => contact.state == ContactWindow.State.Hidden, 10);
+            Assert.Equal(VideoState.Stopped, game.Get(() => modBattleVars.dxResources.VideoPlayer.State));
             game.Click(contact.contact);
             game.Until(() => contact.state == ContactWindow.State.Normal, 10);
 
