@@ -158,6 +158,21 @@ namespace Tests.PolluxNet
         }
 
         [Fact]
+        public void CommandHoldingAnObjectOfATypeNoCommandDeclaresIsRefused()
+        {
+            ushort port;
+            Player host = new Player(), client = new Player();
+            NetworkHandlerServer server = Net.StartGame(2, null, out port, host, client);
+            try
+            {
+                client.Send(new Attached(new System.Collections.ArrayList { "x" }));
+                client.Send(new command_GameChat(-1, "after"));
+                Assert.Equal("after", host.Next<command_GameChat>().text);
+            }
+            finally { server.disconnect(); }
+        }
+
+        [Fact]
         public void HostStartsGameAndEveryClientIsToldOfLoadDone()
         {
             ushort port;

@@ -77,6 +77,13 @@ namespace Tests.PolluxNet
         public Calculations(int turn) { this.turn = turn; }
     }
 
+    [Serializable]
+    class Attached : command_GameChat
+    {
+        public object attachment;
+        public Attached(object attachment) : base(-1, "attached") { this.attachment = attachment; }
+    }
+
     /// <summary>A game client joined like the game's NetworkHandlerClient; it keeps what it is sent.</summary>
     class Player : NetworkHandler
     {
