@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 
 using GameUI;
 using Keys = System.Windows.Forms.Keys;
@@ -11,6 +14,7 @@ using LostEmpire.NewForms;
 using LostEmpire.NewForms.MainMenu;
 using LostEmpire.NewStarmapStuff;
 using Oblato.VideoPlayback;
+using PolluxNet.Gamelevel.Lobby.Commands;
 using Xunit;
 using Xunit.Abstractions;
 using Xunit.Sdk;
@@ -128,6 +132,18 @@ namespace Tests.LostEmpire.GamePlay
             });
             game.Until(() => RunningGame.Field<bool>(menu, "creditsRolling"), 5);
             game.Press(Keys.Escape);
+        }
+
+        [Fact]
+        public void GameBrowserRefusesAListedGameWhoseSetupIsOfAnotherType()
+        {
+            MainMenuState menu = Menu;
+            MemoryStream data = new MemoryStream();
+            new BinaryFormatter().Serialize(data, new System.Collections.ArrayList { "x" });
+            var list = new List<ServerStatus> { new ServerStatus { Name = "other", customData = data.ToArray() } };
+            Exception error = Assert.ThrowsAny<Exception>(() => game.Do(() => GameEventsManager.Instance.RaiseEvent(GameEvents.lobbyBrowser_serverListUpdate, list)));
+            game.Do(() => GameEventsManager.Instance.RaiseEvent(GameEvents.lobbyBrowser_serverListUpdate, new List<ServerStatus>()));
+            Assert.IsType<SerializationException>(error.InnerException);
         }
 
         [Fact]

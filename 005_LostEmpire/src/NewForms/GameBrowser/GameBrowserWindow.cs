@@ -7,6 +7,7 @@ using PolluxNet.Gamelevel.Lobby.Commands;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
 using PolluxNet.Gamelevel.Commands;
+using PolluxNet.CommandLevel.Command;
 using LostEmpire.NewForms.Dialog;
 
 namespace LostEmpire.NewForms.GameBrowser
@@ -157,7 +158,7 @@ namespace LostEmpire.NewForms.GameBrowser
 			foreach (ServerStatus serverStatus in currentServerList)
 			{
 				MemoryStream customDataStream = new MemoryStream(serverStatus.customData);
-				LostEmpireServerSetup serverSetup = new BinaryFormatter().Deserialize(customDataStream) as LostEmpireServerSetup;
+				LostEmpireServerSetup serverSetup = new BinaryFormatter { Binder = new CommandBinder(typeof(LostEmpireServerSetup)) }.Deserialize(customDataStream) as LostEmpireServerSetup;
 
 				string sortkey = "";
 				switch (currentSortMode)
@@ -207,7 +208,7 @@ namespace LostEmpire.NewForms.GameBrowser
 					lblListElementGameName.Text = serverStatus.Name;
 
 					MemoryStream customDataStream = new MemoryStream(serverStatus.customData);
-					LostEmpireServerSetup serverSetup = new BinaryFormatter().Deserialize(customDataStream) as LostEmpireServerSetup;
+					LostEmpireServerSetup serverSetup = new BinaryFormatter { Binder = new CommandBinder(typeof(LostEmpireServerSetup)) }.Deserialize(customDataStream) as LostEmpireServerSetup;
 
 					lblListElementConnectedPlayers.Text = serverStatus.ConnectedPlayers.ToString() + "/" + serverSetup.maxPlayers;
 					lblListElementGalaxyType.Text = serverSetup.galaxyParameters.GetDescription(GameData.Language).descriptionName;
