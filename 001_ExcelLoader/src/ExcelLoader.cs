@@ -42,7 +42,7 @@ namespace ExcelLoader
         }
         public Dictionary<string, Sheet> readfile(string folder, string filename)
         {
-            if (Path.GetExtension(filename) == ".xls")
+            if (Path.GetExtension(filename).ToLower() == ".xls")
             {
                 return readXLSFile(folder, filename);
             }

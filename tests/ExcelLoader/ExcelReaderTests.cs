@@ -71,6 +71,16 @@ namespace Tests.ExcelLoader
         }
 
         [Fact]
+        public void ReadsXlsWithUpperCaseExtension()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ExcelLoader", "Units.xls"), Path.Combine(folder, "UNITS.XLS"));
+            try { AssertUnits(new ExcelReader().readfile(folder + @"\", "UNITS.XLS")); }
+            finally { Directory.Delete(folder, true); }
+        }
+
+        [Fact]
         public void LanguageLoaderFillsDataColumnsFromLangSheet()
         {
             Dictionary<string, Sheet> sheets = Read(new ExcelReader(), Xlsx.Parts(Units));
