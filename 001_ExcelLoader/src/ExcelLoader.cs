@@ -519,6 +519,7 @@ namespace ExcelLoader
                                         data[colum, row] = value;
                                         sheetFormatting[colum, row] = formatting.boolean;
                                         break;
+                                    case "n":
                                     case null:
                                         data[colum, row] = value;
                                         data[colum, row] = data[colum,row].Replace(',','.');

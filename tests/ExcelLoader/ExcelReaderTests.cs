@@ -147,6 +147,17 @@ namespace Tests.ExcelLoader
         }
 
         [Fact]
+        public void TypedNumberCellsKeepTheirValue()
+        {
+            // A number cell may say its type (t="n"), as some writers do.
+            Dictionary<string, string> parts = Xlsx.Parts(Rates);
+            parts["xl/worksheets/sheet1.xml"] = parts["xl/worksheets/sheet1.xml"].Replace("<c r=\"C2\">", "<c r=\"C2\" t=\"n\">");
+            SheetSection rates = Read(new ExcelReader(), parts)["DATA_RATES"].Sections["Rates"];
+            Assert.Equal("0.5", rates["Tax", "Base"]);
+            Assert.Equal(formatting.number, rates["Tax", "Base", true]);
+        }
+
+        [Fact]
         public void ReadsPrettyPrintedXlsx()
         {
             Dictionary<string, string> parts = Xlsx.Parts(Units);
