@@ -813,10 +813,9 @@ namespace GameUI
 
 		public Gadget GetGadgetFromMouse(int mouseX, int mouseY)
 		{
-			// Unlike Update, this divides the mouse position by the screen size instead of
-			// multiplying it by inputScales, so it hit-tests in different units from Update.
-			float inputX = (float)mouseX / (float)screenWidth;
-			float inputY = (float)mouseY / (float)screenHeight;
+			// As in Update, the pixel position is scaled by inputScales into gui units.
+			float inputX = (float)mouseX * inputScales[0];
+			float inputY = (float)mouseY * inputScales[1];
 			for (int loop = updateList.Count - 1; loop >= 0; loop--)
 			{
 				if (updateList[loop].HitTest(inputX, inputY))

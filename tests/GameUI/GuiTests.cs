@@ -173,6 +173,15 @@ namespace Tests.GameUI
         }
 
         [Fact]
+        public void GadgetFromMouseTakesAPixelPosition()
+        {
+            Screen s = new Screen();
+            Gadget ok = s.Controls["ok"];
+            int x = (int)((ok.GlobalX + ok.Width / 2) / s.Gui.InputScales[0]), y = (int)((ok.GlobalY + ok.Height / 2) / s.Gui.InputScales[1]);
+            Assert.Same(ok, s.Gui.GetGadgetFromMouse(x, y));
+        }
+
+        [Fact]
         public void TypingIntoFocusedTextBoxEditsItsText()
         {
             Screen s = new Screen();
