@@ -42,7 +42,7 @@ namespace ExcelLoader
         }
         public Dictionary<string, Sheet> readfile(string folder, string filename)
         {
-            if (Path.GetExtension(filename) == ".xls")
+            if (Path.GetExtension(filename).ToLower() == ".xls")
             {
                 return readXLSFile(folder, filename);
             }
@@ -519,6 +519,7 @@ namespace ExcelLoader
                                         data[colum, row] = value;
                                         sheetFormatting[colum, row] = formatting.boolean;
                                         break;
+                                    case "n":
                                     case null:
                                         data[colum, row] = value;
                                         data[colum, row] = data[colum,row].Replace(',','.');

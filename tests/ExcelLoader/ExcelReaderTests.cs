@@ -71,6 +71,16 @@ namespace Tests.ExcelLoader
         }
 
         [Fact]
+        public void ReadsXlsWithUpperCaseExtension()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ExcelLoader", "Units.xls"), Path.Combine(folder, "UNITS.XLS"));
+            try { AssertUnits(new ExcelReader().readfile(folder + @"\", "UNITS.XLS")); }
+            finally { Directory.Delete(folder, true); }
+        }
+
+        [Fact]
         public void LanguageLoaderFillsDataColumnsFromLangSheet()
         {
             Dictionary<string, Sheet> sheets = Read(new ExcelReader(), Xlsx.Parts(Units));
@@ -134,6 +144,17 @@ namespace Tests.ExcelLoader
             Assert.Equal("R&D <1>", rates["Note", "Base"]);
             Assert.Equal("R&D <2>", rates["Rich", "Base"]);
             Assert.Equal("R&D <1>!", rates["Label", "Base"]);
+        }
+
+        [Fact]
+        public void TypedNumberCellsKeepTheirValue()
+        {
+            // A number cell may say its type (t="n"), as some writers do.
+            Dictionary<string, string> parts = Xlsx.Parts(Rates);
+            parts["xl/worksheets/sheet1.xml"] = parts["xl/worksheets/sheet1.xml"].Replace("<c r=\"C2\">", "<c r=\"C2\" t=\"n\">");
+            SheetSection rates = Read(new ExcelReader(), parts)["DATA_RATES"].Sections["Rates"];
+            Assert.Equal("0.5", rates["Tax", "Base"]);
+            Assert.Equal(formatting.number, rates["Tax", "Base", true]);
         }
 
         [Fact]
