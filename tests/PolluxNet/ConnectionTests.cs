@@ -1,8 +1,12 @@
+using System;
+using System.Net;
+using System.Net.Sockets;
 using System.Threading;
 using PolluxNet.Gamelevel.Commands;
 using PolluxNet.Gamelevel.Turnbased.Server;
 using PolluxNet.HighLevel.Client;
 using PolluxNet.HighLevel.Server;
+using PolluxNet.LowLevel.Common;
 using Xunit;
 
 namespace Tests.PolluxNet
@@ -79,6 +83,32 @@ namespace Tests.PolluxNet
                 Assert.NotNull(host.Next<command_GameChat>(c => c.text == "still here"));
             }
             finally { server.disconnect(); }
+        }
+
+        [Fact]
+        public void ConnectionResetByThePeerIsClosed()
+        {
+            Socket peer;
+            AutoResetEvent lost = new AutoResetEvent(false);
+            Connection con = Accepted(out peer, lost);
+            peer.LingerState = new LingerOption(true, 0);
+            peer.Close(); // closing without lingering resets the connection
+            Assert.True(lost.WaitOne(Net.Wait));
+            Assert.False(con.Connected, "the reset connection was left open");
+        }
+
+        /// <summary>A started connection accepted on 127.0.0.1 from the returned peer socket; lost is set when it is lost.</summary>
+        static Connection Accepted(out Socket peer, AutoResetEvent lost)
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, Net.FreePort());
+            listener.Start();
+            peer = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+            peer.Connect(listener.LocalEndpoint);
+            Connection con = new Connection(listener.AcceptSocket());
+            listener.Stop();
+            con.connectionLost += id => lost.Set();
+            con.startConnection();
+            return con;
         }
     }
 }

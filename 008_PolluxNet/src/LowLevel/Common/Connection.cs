@@ -108,8 +108,7 @@ namespace PolluxNet.LowLevel.Common
             catch (SocketException error)
             {
                 if (error.SocketErrorCode == SocketError.ConnectionReset)
-                    if (connectionLost != null)
-                        connectionLost(ConnectionID);
+                    NotifyConnectLost();
                 
             }
             catch (ObjectDisposedException)
