@@ -97,6 +97,20 @@ namespace Tests.PolluxNet
             Assert.False(con.Connected, "the reset connection was left open");
         }
 
+        [Fact]
+        public void ConnectionWhoseDataHandlerFailsIsLost()
+        {
+            Socket peer;
+            AutoResetEvent lost = new AutoResetEvent(false);
+            Connection con = Accepted(out peer, lost);
+            con.dataReceived += (data, id) => { throw new InvalidOperationException(); };
+            peer.Send(BitConverter.GetBytes(1));
+            peer.Send(new byte[] { 7 });
+            Assert.True(lost.WaitOne(Net.Wait), "the connection stopped receiving without being lost");
+            Assert.Equal(0, peer.Receive(new byte[1])); // closed at this end too
+            peer.Close();
+        }
+
         /// <summary>A started connection accepted on 127.0.0.1 from the returned peer socket; lost is set when it is lost.</summary>
         static Connection Accepted(out Socket peer, AutoResetEvent lost)
         {

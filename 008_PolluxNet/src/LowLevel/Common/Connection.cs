@@ -105,11 +105,9 @@ namespace PolluxNet.LowLevel.Common
                 beginReceive(new SocketState(4,state.socket, true));
 
             }
-            catch (SocketException error)
+            catch (SocketException)
             {
-                if (error.SocketErrorCode == SocketError.ConnectionReset)
-                    NotifyConnectLost();
-                
+                NotifyConnectLost();
             }
             catch (ObjectDisposedException)
             {
@@ -117,6 +115,7 @@ namespace PolluxNet.LowLevel.Common
             }
             catch
             {
+                NotifyConnectLost();
             }
         }
 
