@@ -944,7 +944,7 @@ namespace LostEmpire.Battleview
 
                 foreach (BattleShip bShip in defendingShips)
                 {
-                    if (bShip.Ship != null && bShip.ArmySize < bShip.Ship.HullDesign.HullEquipment[Sci_HullEquipment.MarineAssaultModule].NumberOfItemsInstalled)
+                    if (bShip.Ship != null && bShip.ArmySize < (bShip.Ship.HullDesign.HullEquipment[Sci_HullEquipment.MarineAssaultModule] as EquipmentGeneric).Effectiveness)
                     {
                         bShip.ArmySize++;
                         defendingArmySize--;

@@ -53,6 +53,23 @@ namespace Tests.LostEmpire.Battle
         }
 
         [Fact]
+        public void ADefendingFleetThatWinsKeepsAllTheTroopsItsMarineModulesHold()
+        {
+            BattleGame.Start();
+            Fleet defending = BattleGame.Ships(BattleGame.NewPlayer(0, Race.Human, "Defender"), HullClasses.Battleship, 2, 5);
+            Fleet attacking = BattleGame.Scouts(BattleGame.NewPlayer(1, Race.Horde, "Attacker"), 1, 0);
+            defending.First().HullDesign.HullEquipment[Sci_HullEquipment.MarineAssaultModule].NumberOfItemsInstalled = 1;
+            defending.army.Size = defending.getMaxArmy();
+            BattleRecorder battle;
+            GroundBattle groundBattle;
+
+            BattleResult result = new BattleCalculator().CalculateBattle(7, null, defending, attacking, false, out battle, out groundBattle);
+
+            Assert.Equal(BattleResult.DefendersWon, result);
+            Assert.Equal(defending.getMaxArmy(), defending.army.Size);
+        }
+
+        [Fact]
         public void AnUnarmedShipWithNoFriendToFollowHoldsItsPlaceAndIsCaughtByASlowerWarship()
         {
             BattleGame.Start();
