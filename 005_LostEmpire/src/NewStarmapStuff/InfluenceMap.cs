@@ -244,7 +244,7 @@ namespace LostEmpire.NewStarmapStuff
                             }
                             else if (neighborrec.CList == LocationRecord.Category.OPEN)
                             {
-                                if (neighborrec.Strength < newStrength)
+                                if (neighborrec.Strength >= newStrength)
                                     continue;
                             }
                             else
@@ -327,7 +327,7 @@ namespace LostEmpire.NewStarmapStuff
                             }
                             else if (neighborrec.CList == LocationRecord.Category.OPEN)
                             {
-                                if (neighborrec.Danger < newDanger)
+                                if (neighborrec.Danger >= newDanger)
                                     continue;
                             }
                             else
