@@ -27,6 +27,14 @@ namespace LostEmpire.NewStarmapStuff
             return queue.Dequeue().Value;
         }
 
+        /// <summary>
+        /// Replaces the queued item equal to item by newItem under a key no lower than its old one.
+        /// </summary>
+        public void Raise(object item, IComparable key, object newItem)
+        {
+            queue.Raise(item, newItem, key);
+        }
+
         public bool Contains(object item)
         {
             foreach (object o in queue.Values)

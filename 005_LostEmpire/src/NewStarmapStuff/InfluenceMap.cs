@@ -257,12 +257,16 @@ namespace LostEmpire.NewStarmapStuff
                         // the new strength.
                         neighborrec.City = record.City;
                         neighborrec.Strength = newStrength;
-                        // A record already open keeps its heap entry, so only its fields change
-                        // and it is not queued twice.
+                        // A record already open keeps its heap entry, which the changed copy
+                        // replaces under its new strength, so it is not queued twice.
                         if (neighborrec.CList != LocationRecord.Category.OPEN)
                         {
                             neighborrec.CList = LocationRecord.Category.OPEN;
                             openList.Insert(neighborrec.Strength, neighborrec);
+                        }
+                        else
+                        {
+                            openList.Raise(neighbor, neighborrec.Strength, neighborrec);
                         }
                     }
                 }
@@ -342,6 +346,10 @@ namespace LostEmpire.NewStarmapStuff
                         {
                             neighborrec.CList = LocationRecord.Category.OPEN;
                             openList.Insert(neighborrec.Danger, neighborrec);
+                        }
+                        else
+                        {
+                            openList.Raise(neighbor, neighborrec.Danger, neighborrec);
                         }
                     }
                 }

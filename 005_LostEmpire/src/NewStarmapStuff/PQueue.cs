@@ -56,6 +56,26 @@ namespace LostEmpire.NewStarmapStuff
         }
 
         /// <summary>
+        /// Puts newValue with a priority no lower than the old one in the place of the first entry
+        /// equal to value and moves it up to keep the heap order; with no such entry nothing changes.
+        /// </summary>
+        public void Raise(TValue value, TValue newValue, TPriority priority)
+        {
+            int i = heap.FindIndex(item => Equals(item.Value, value));
+            if (i < 0)
+                return;
+            heap[i] = new PQueueItem<TValue, TPriority>(newValue, priority);
+            while (i > 0)
+            {
+                int parent = (i - 1) / 2;
+                if (comparer.Compare(heap[i].Priority, heap[parent].Priority) <= 0)
+                    break;
+                Swap(i, parent);
+                i = parent;
+            }
+        }
+
+        /// <summary>
         /// The queued values in heap order, not in priority order.
         /// </summary>
         public IEnumerable<TValue> Values
