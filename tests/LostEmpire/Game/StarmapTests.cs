@@ -92,6 +92,22 @@ namespace Tests.LostEmpire.GamePlay
             Assert.InRange(Vector3.Cross(side.Position - eye, Vector3.Normalize(side.Direction)).Length(), 0, 1);
         }
 
+        /// <summary>The camera's frustum: the line where its left and top planes meet runs along the top of the view,
+        /// the one where its left and bottom planes meet along the bottom (the camera's up, seen ahead).</summary>
+        [Fact]
+        public void CameraFrustumsTopSideIsAboveTheViewAndItsBottomSideBelow()
+        {
+            AtCapital();
+            RTSCamera camera = game.Get(() => RunningGame.Field<RTSCamera>(Starmap, "camera"));
+            Matrix[] m = game.Get(() => new[] { camera.ViewProjection, camera.ViewInverse });
+            Vector3 up = new Vector3(m[1].M21, m[1].M22, m[1].M23), ahead = new Vector3(m[1].M31, m[1].M32, m[1].M33);
+            Frustum frustum = new Frustum(m[0]);
+            Vector3 top = frustum.CalculateRay(Frustum.Sides.Left, Frustum.Sides.Top).Direction;
+            Vector3 bottom = frustum.CalculateRay(Frustum.Sides.Left, Frustum.Sides.Bottom).Direction;
+            Assert.True(Vector3.Dot(top, up) * Vector3.Dot(top, ahead) > 0);
+            Assert.True(Vector3.Dot(bottom, up) * Vector3.Dot(bottom, ahead) < 0);
+        }
+
         [Fact]
         public void MinimapShowsAfterATurnTheNewColonyThatTheTurnScanned()
         {

@@ -25,8 +25,8 @@ namespace LostEmpire.NewStarmapStuff.CollisionDetection
         {
             Left,
             Right,
-            Bottom,
             Top,
+            Bottom,
             Near,
             Far
         }
