@@ -108,6 +108,25 @@ namespace Tests.LostEmpire.GamePlay
             Assert.True(Vector3.Dot(bottom, up) * Vector3.Dot(bottom, ahead) < 0);
         }
 
+        /// <summary>Each corner ray of the camera's frustum (the minimap's view outline) points ahead into its own corner
+        /// of the view: up for the top ones, right for the right ones.</summary>
+        [Fact]
+        public void CameraFrustumsCornerRaysPointIntoTheirCornersOfTheView()
+        {
+            AtCapital();
+            RTSCamera camera = game.Get(() => RunningGame.Field<RTSCamera>(Starmap, "camera"));
+            Matrix[] m = game.Get(() => new[] { camera.ViewProjection, camera.ViewInverse });
+            Vector3 right = new Vector3(m[1].M11, m[1].M12, m[1].M13), up = new Vector3(m[1].M21, m[1].M22, m[1].M23), ahead = new Vector3(m[1].M31, m[1].M32, m[1].M33);
+            Frustum frustum = new Frustum(m[0]);
+            foreach (Frustum.Corner corner in new[] { Frustum.Corner.TopLeft, Frustum.Corner.TopRight, Frustum.Corner.BottomRight, Frustum.Corner.BottomLeft })
+            {
+                Vector3 direction = frustum.CalcCornerRay(m[0], corner).Direction;
+                Assert.True(Vector3.Dot(direction, ahead) > 0, corner + " ahead");
+                Assert.Equal(corner == Frustum.Corner.TopLeft || corner == Frustum.Corner.TopRight, Vector3.Dot(direction, up) > 0);
+                Assert.Equal(corner == Frustum.Corner.TopRight || corner == Frustum.Corner.BottomRight, Vector3.Dot(direction, right) > 0);
+            }
+        }
+
         [Fact]
         public void MinimapShowsAfterATurnTheNewColonyThatTheTurnScanned()
         {

@@ -60,19 +60,19 @@ namespace LostEmpire.NewStarmapStuff.CollisionDetection
                     screen = new Vector3(-1f, 1f, -1f);
                     // Crossing the planes in this order makes the edge direction point into the
                     // view volume, away from the camera.
-                    direction = Vector3.Cross(this.planes[0].Normal, this.planes[3].Normal);
+                    direction = Vector3.Cross(this.planes[2].Normal, this.planes[0].Normal);
                     break;
                 case Corner.TopRight:
                     screen = new Vector3(1f, 1f, -1f);
-                    direction = Vector3.Cross(this.planes[3].Normal, this.planes[1].Normal);
+                    direction = Vector3.Cross(this.planes[1].Normal, this.planes[2].Normal);
                     break;
                 case Corner.BottomRight:
                     screen = new Vector3(1f, -1f, -1f);
-                    direction = Vector3.Cross(this.planes[1].Normal, this.planes[2].Normal);
+                    direction = Vector3.Cross(this.planes[3].Normal, this.planes[1].Normal);
                     break;
                 case Corner.BottomLeft:
                     screen = new Vector3(-1f, -1f, -1f);
-                    direction = Vector3.Cross(this.planes[2].Normal, this.planes[0].Normal);
+                    direction = Vector3.Cross(this.planes[0].Normal, this.planes[3].Normal);
                     break;
             }
             Matrix matrix = viewProjection;
