@@ -162,6 +162,32 @@ namespace Tests.LostEmpire.GamePlay
         }
 
         [Fact]
+        public void DirectContactOpensInFrontOfAQueuedMessageThatComesBackUnansweredAfterIt()
+        {
+            Player rival = MeetRival(out Player human);
+            ContactWindow contact = Window<ContactWindow>(WindowTypes.diploContact);
+            ContactMessage queued = game.Get(() =>
+            {
+                human.Messages.Clear();
+                human.Messages.Enqueue(DiploMessageHandler.CreateAIAskMessage(human, rival, new MessageType(MessageTypes.ThreathenWar), 100));
+                contact.SetDiplomaticMessages(human.Messages);
+                return human.Messages.Peek();
+            });
+            game.Until(() => contact.state == ContactWindow.State.Normal, 10);
+            // Slid away behind its tab, the rival contacted from the diplomacy window.
+            game.Click(contact.contact);
+            game.Until(() => contact.state == ContactWindow.State.Hidden, 10);
+            game.Press(Keys.F7);
+            game.Click(RunningGame.Field<Button>(Window<DiplomacyWindow>(WindowTypes.Diplomacy), "btnContact"));
+            game.Until(() => contact.state == ContactWindow.State.Normal, 10);
+            Assert.NotSame(queued, game.Get(() => RunningGame.Field<ContactMessage>(contact, "currentMessage")));
+            // Ignored, the direct contact gives way to the queued message, still in its queue.
+            game.Click(RunningGame.Field<Button>(contact, "ignore"));
+            Assert.Same(queued, game.Get(() => RunningGame.Field<ContactMessage>(contact, "currentMessage")));
+            Assert.Same(queued, game.Get(() => human.Messages.Single()));
+        }
+
+        [Fact]
         public void PactProposedThroughTheContactWindowIsAnsweredByTheRivalAfterTheTurn()
         {
             Player rival = MeetRival(out Player human);

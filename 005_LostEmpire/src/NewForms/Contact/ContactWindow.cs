@@ -252,8 +252,13 @@ namespace LostEmpire.NewForms.Contact
             {
                 currentMessage.Ignore();
                 // The head of the queue is the message on display; it is removed only after being
-                // handled, and the next one is shown in its place.
-                if (messages != null && messages.Count > 1)
+                // handled, and the next one is shown in its place. A direct contact is shown in
+                // front of the queue: after it, the head, still unanswered, comes back.
+                if (contactMessage != null && messages != null && messages.Count > 0)
+                {
+                    ShowMessage(messages.Peek());
+                }
+                else if (messages != null && messages.Count > 1)
                 {
                     messages.Dequeue();
                     ShowMessage(messages.Peek());
@@ -280,7 +285,11 @@ namespace LostEmpire.NewForms.Contact
                 if (responses.SelectedItem != null)
                     (responses.SelectedItem.Data as IContactResponse).Reply();
 
-                if (messages != null && messages.Count > 1)
+                if (contactMessage != null && messages != null && messages.Count > 0)
+                {
+                    ShowMessage(messages.Peek());
+                }
+                else if (messages != null && messages.Count > 1)
                 {
                     messages.Dequeue();
                     ShowMessage(messages.Peek());
@@ -498,6 +507,7 @@ namespace LostEmpire.NewForms.Contact
             InstaHide();
 
             contactMessage = message;
+            currentMessage = null;
             contact.Enabled = true;
             contact_Click(null, 0, 0);
         }
