@@ -13,14 +13,15 @@ namespace LostEmpire.NewStarmapStuff.Bloom
         protected struct CUSTOMVERTEX
         {
             /// <summary>
-            /// Two floats of 4 bytes each.
+            /// Three floats of 4 bytes each, as the Position format reads them; Z stays 0.
             /// </summary>
-            public const int StrideSize = 8;
-            public float X, Y;
+            public const int StrideSize = 12;
+            public float X, Y, Z;
             public CUSTOMVERTEX(float x, float y)
             {
                 X = x;
                 Y = y;
+                Z = 0;
             }
         }
         const VertexFormats CustomFormat = VertexFormats.Position;
@@ -201,8 +202,8 @@ namespace LostEmpire.NewStarmapStuff.Bloom
             this.surface1 = this.renderTexture1.GetSurfaceLevel(0);
             this.surface2 = this.renderTexture2.GetSurfaceLevel(0);
             this.surface3 = this.renderTexture3.GetSurfaceLevel(0);
-            // Four vertices of two 4-byte floats each make a full-screen quad in clip space.
-            this.vBuffer = new VertexBuffer(device, 4 * 2 * 4, Usage.WriteOnly, VertexFormats.Position, Pool.Managed);
+            // Four vertices of three 4-byte floats each make a full-screen quad in clip space.
+            this.vBuffer = new VertexBuffer(device, 4 * 3 * 4, Usage.WriteOnly, VertexFormats.Position, Pool.Managed);
             float x0, y0, x1, y1;
             x0 = -1;
             x1 = 1;
