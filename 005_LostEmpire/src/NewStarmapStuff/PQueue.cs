@@ -19,15 +19,7 @@ namespace LostEmpire.NewStarmapStuff
         public void Enqueue(TValue value, TPriority priority)
         {
             heap.Add(new PQueueItem<TValue, TPriority>(value, priority));
-            int i = heap.Count - 1;
-            while (i > 0)
-            {
-                int parent = (i - 1) / 2;
-                if (comparer.Compare(heap[i].Priority, heap[parent].Priority) <= 0)
-                    break;
-                Swap(i, parent);
-                i = parent;
-            }
+            MoveUp(heap.Count - 1);
         }
 
         public PQueueItem<TValue, TPriority> Dequeue()
@@ -65,14 +57,7 @@ namespace LostEmpire.NewStarmapStuff
             if (i < 0)
                 return;
             heap[i] = new PQueueItem<TValue, TPriority>(newValue, priority);
-            while (i > 0)
-            {
-                int parent = (i - 1) / 2;
-                if (comparer.Compare(heap[i].Priority, heap[parent].Priority) <= 0)
-                    break;
-                Swap(i, parent);
-                i = parent;
-            }
+            MoveUp(i);
         }
 
         /// <summary>
@@ -92,6 +77,18 @@ namespace LostEmpire.NewStarmapStuff
             PQueue<TValue, TPriority> copy = new PQueue<TValue, TPriority>();
             copy.heap.AddRange(heap);
             return copy;
+        }
+
+        private void MoveUp(int i)
+        {
+            while (i > 0)
+            {
+                int parent = (i - 1) / 2;
+                if (comparer.Compare(heap[i].Priority, heap[parent].Priority) <= 0)
+                    break;
+                Swap(i, parent);
+                i = parent;
+            }
         }
 
         private void Swap(int a, int b)
