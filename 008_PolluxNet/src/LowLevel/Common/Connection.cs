@@ -105,10 +105,6 @@ namespace PolluxNet.LowLevel.Common
                 beginReceive(new SocketState(4,state.socket, true));
 
             }
-            catch (SocketException)
-            {
-                NotifyConnectLost();
-            }
             catch (ObjectDisposedException)
             {
                 return;
