@@ -82,9 +82,7 @@ namespace Tests.LostEmpire.GamePlay
         [Fact]
         public void CameraFrustumHoldsWhatIsAheadAndItsSidesMeetAtTheCamera()
         {
-            AtCapital();
-            RTSCamera camera = game.Get(() => RunningGame.Field<RTSCamera>(Starmap, "camera"));
-            Matrix[] m = game.Get(() => new[] { camera.ViewProjection, camera.ViewInverse });
+            Matrix[] m = CameraAtCapital();
             Vector3 eye = new Vector3(m[1].M41, m[1].M42, m[1].M43), ahead = new Vector3(m[1].M31, m[1].M32, m[1].M33);
             Frustum frustum = new Frustum(m[0]);
             Assert.Equal(IntersecResult.Intersects, frustum.Intersects(new BoundingSphere(eye + 1000f * ahead, 1f)));
@@ -97,9 +95,7 @@ namespace Tests.LostEmpire.GamePlay
         [Fact]
         public void CameraFrustumsTopSideIsAboveTheViewAndItsBottomSideBelow()
         {
-            AtCapital();
-            RTSCamera camera = game.Get(() => RunningGame.Field<RTSCamera>(Starmap, "camera"));
-            Matrix[] m = game.Get(() => new[] { camera.ViewProjection, camera.ViewInverse });
+            Matrix[] m = CameraAtCapital();
             Vector3 up = new Vector3(m[1].M21, m[1].M22, m[1].M23), ahead = new Vector3(m[1].M31, m[1].M32, m[1].M33);
             Frustum frustum = new Frustum(m[0]);
             Vector3 top = frustum.CalculateRay(Frustum.Sides.Left, Frustum.Sides.Top).Direction;
@@ -113,9 +109,7 @@ namespace Tests.LostEmpire.GamePlay
         [Fact]
         public void CameraFrustumsCornerRaysPointIntoTheirCornersOfTheView()
         {
-            AtCapital();
-            RTSCamera camera = game.Get(() => RunningGame.Field<RTSCamera>(Starmap, "camera"));
-            Matrix[] m = game.Get(() => new[] { camera.ViewProjection, camera.ViewInverse });
+            Matrix[] m = CameraAtCapital();
             Vector3 right = new Vector3(m[1].M11, m[1].M12, m[1].M13), up = new Vector3(m[1].M21, m[1].M22, m[1].M23), ahead = new Vector3(m[1].M31, m[1].M32, m[1].M33);
             Frustum frustum = new Frustum(m[0]);
             foreach (Frustum.Corner corner in new[] { Frustum.Corner.TopLeft, Frustum.Corner.TopRight, Frustum.Corner.BottomRight, Frustum.Corner.BottomLeft })
@@ -143,6 +137,14 @@ namespace Tests.LostEmpire.GamePlay
             Assert.True(game.Get(() => colony.Scanned[modInitiate.CurrentPlayerID]));
             MiniMap.MiniMapVertex corner = game.Get(() => RunningGame.Field<MiniMap.MiniMapVertex[]>(RunningGame.Field<MiniMap>(map, "miniMap"), "starVertices")[colony.Index * 4]);
             Assert.Equal(game.Get(() => modInitiate.PlayerColors[modInitiate.CurrentPlayer.Color]), corner.Color);
+        }
+
+        /// <summary>The star map's camera at the capital: its view-projection and its inverse view matrix.</summary>
+        Matrix[] CameraAtCapital()
+        {
+            AtCapital();
+            RTSCamera camera = game.Get(() => RunningGame.Field<RTSCamera>(Starmap, "camera"));
+            return game.Get(() => new[] { camera.ViewProjection, camera.ViewInverse });
         }
 
         /// <summary>Left clicks on a fleet (the first may pick its system) until it is the selected fleet.</summary>
